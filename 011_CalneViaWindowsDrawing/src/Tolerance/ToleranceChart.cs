@@ -108,6 +108,7 @@ namespace CalneVia.Windows.Drawing.Tolerance
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.ContextMenuStrip = this.contextMenuStrip1;
             this.Name = "ToleranceChart";
             this.Size = new System.Drawing.Size(300, 160);
             this.Load += new System.EventHandler(this.ToleranceChart_Load);
