@@ -150,7 +150,9 @@ namespace Telveria.FW.Common
     {
         CRC16CCITT =0,
         CRC16=1,
-        CRC32=2
+        CRC32=2,
+        Method_1=3,
+        ASCII=4
     }
      
     public enum PressureModuleType
