@@ -60,9 +60,9 @@ namespace Telveria.FW.Controller
 
                     switch (referVersion.ReferenceType)
                     {
-                        // Hartreference rows always map to ADT223ACalTask, whatever the instrument
+                        // DPC (ADT223A) rows always map to ADT223ACalTask, whatever the instrument
                         // type.
-                        case ReferenceTypeEnum.Hartreference:  //111平台
+                        case ReferenceTypeEnum.DPC:  //111平台
                             if (string.IsNullOrEmpty(dataContent)) //反序列化数据
                             {
                                 dataInfo = new ADT223ACalTask();
@@ -83,15 +83,15 @@ namespace Telveria.FW.Controller
                             }
                             break;
                     
-                       // TDPlatform rows also need the instrument type, because each gauge kind
+                       // APC (FenvoLix) rows also need the instrument type, because each gauge kind
                        // has its own result class.
-                       case ReferenceTypeEnum.TDPlatform: //850平台
+                       case ReferenceTypeEnum.APC: //850平台
 
                             // Each case below repeats the same pattern: an empty DataContent means
                             // binary deserialize, otherwise the legacy text parse.
                             switch (uutData.UutTypeID)
                             {
-                                case InstrumentTypeEnum.FenvoLixDialPressureGauge: //unit test type - 表压
+                                case InstrumentTypeEnum.P_DialPressureGauges: //unit test type - 表压
                                     if (string.IsNullOrEmpty(dataContent)) //反序列化数据
                                     {
                                         dataInfo = new FenvoLixDialPressureGaugeTaskInfo();
@@ -105,7 +105,7 @@ namespace Telveria.FW.Controller
                                         parseSuccessful = dataInfo.ParseCalData(dataContent);
                                     }
                                     break;
-                                case InstrumentTypeEnum.FenvoLixDigitalPressureGauge: //unit test type - 数显
+                                case InstrumentTypeEnum.P_DigitalPressureGauges: //unit test type - 数显
                                     if (string.IsNullOrEmpty(dataContent)) //反序列化数据
                                     {
                                         dataInfo = new FenvoLixDigitalPressureGaugeTaskInfo();
@@ -120,7 +120,7 @@ namespace Telveria.FW.Controller
                                     }
                                     break;
                                 
-                                case InstrumentTypeEnum.FenvoLixPressurTransmitter: //unit test type - 压力变送器
+                                case InstrumentTypeEnum.P_PressureTransmitters: //unit test type - 压力变送器
                                     if (string.IsNullOrEmpty(dataContent)) //反序列化数据
                                     {
                                         dataInfo = new FenvoLixPressureTransmitterTaskInfo();
@@ -135,7 +135,7 @@ namespace Telveria.FW.Controller
                                     }
                                     break;
 
-                                case InstrumentTypeEnum.FenvoLixIPConverter: //unit test type - I/P转换器
+                                case InstrumentTypeEnum.P_IPConverters: //unit test type - I/P转换器
                                     if (string.IsNullOrEmpty(dataContent)) //反序列化数据
                                     {
                                         dataInfo = new FenvoLixIPConverterTaskInfo();
@@ -150,7 +150,7 @@ namespace Telveria.FW.Controller
                                     }
                                     break;
 
-                                case InstrumentTypeEnum.FenvoLixPressureSwitch: //unit test type - 压力开关
+                                case InstrumentTypeEnum.P_PressureSwitches: //unit test type - 压力开关
                                     if (string.IsNullOrEmpty(dataContent)) //反序列化数据
                                     {
                                         dataInfo = new FenvoLixPressureSwitchTaskInfo();
