@@ -18,7 +18,7 @@ namespace Telveria.FW.Common
         public static readonly Version AssemblyVersion = _assembly.GetName().Version;
 
         public static readonly string SoftwareAppDataRoamingDirectoryPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AssemblyCompany, AssemblyProduct);
-        public static readonly string DatabaseFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "TelveriaCal.db3");
+        public static string DatabaseFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "TelveriaCal.db3");
         public static readonly string SettingsXMLFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "Settings.config");
         public static readonly string ProfileFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "Profile.ini");
         public static readonly string SoftwareUpdateProfileFilePath = @"..\Config\SoftwareUpdate.ini";
