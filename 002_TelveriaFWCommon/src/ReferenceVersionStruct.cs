@@ -7,6 +7,7 @@ namespace Telveria.FW.Common
     /// Firmware version of a reference, written as "DPC V02.38": reference type, master and second
     /// version. ToString gives that text, which Parse reads back.
     /// </summary>
+    [Serializable]
     public struct ReferenceVersionStruct
     {
         static readonly Regex _pattern = new Regex(@"^\s*(?:([A-Za-z]+)\s+)?V?(\d+)\.(\d+)");

@@ -372,6 +372,7 @@ namespace Telveria.FW.Common
 
     public enum TaskProcessDirection
     { 
+        NoDirection = -1,
         Up = 0,
         Down = 1
     }

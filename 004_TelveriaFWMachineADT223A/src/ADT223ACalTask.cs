@@ -535,46 +535,46 @@ namespace Telveria.FW.Machine.ADT223A
             ADT22XTaskCPPICalInfoStruct taskInfo = new ADT22XTaskCPPICalInfoStruct();
             // A task created on the calibrator without a fixed type is sent as a generic pressure
             // indicator. TaskIsCalCreated records this so ParseADT223ATaskInfo can restore
-            // IRT_VIRTUAL_CONFIGURATION on read-back. The two lines must stay in step.
-            taskInfo.UUTType = UUTData.UutTypeID == InstrumentTypeEnum.IRT_VIRTUAL_CONFIGURATION ? InstrumentTypeEnum.IRT_IND_PRESSURE : UUTData.UutTypeID;//如果模板不区分类型就传通用产品类型
+            // P_DialPressureGauges on read-back. The two lines must stay in step.
+            taskInfo.UUTType = UUTData.UutTypeID == InstrumentTypeEnum.P_DialPressureGauges ? InstrumentTypeEnum.P_DigitalPressureGauges : UUTData.UutTypeID;//如果模板不区分类型就传通用产品类型
 
             taskInfo.UUTID = Common.CommonMethod.Substring(UUTData.Identity, 12);
             // This flag is the only thing that lets a read-back task recover the virtual
             // configuration type, because UUTType itself is overwritten above.
-            taskInfo.TaskIsCalCreated = (UUTData.UutTypeID == InstrumentTypeEnum.IRT_VIRTUAL_CONFIGURATION);
+            taskInfo.TaskIsCalCreated = (UUTData.UutTypeID == InstrumentTypeEnum.P_DialPressureGauges);
             taskInfo.UpdateDateTime = UpdateDateTime;
             taskInfo.TaskStatus = 0;
 
             switch (UUTData.UutTypeID)
             {
-                case InstrumentTypeEnum.IRT_TRAN_FREQUENCY:
-                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.CONVENTIONAL_S_MODE;
+                case InstrumentTypeEnum.Flow_TachometersVortexMeters:
+                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.Signal;
                     break;
 
-                case InstrumentTypeEnum.IRT_FLOW:
-                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.CONVENTIONAL_FLOW;
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
+                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.FlowTotalizer;
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_SWITCH:
-                case InstrumentTypeEnum.IRT_THERMO_SWITCH:
-                case InstrumentTypeEnum.IRT_LOOP_SWITCH:
-                case InstrumentTypeEnum.IRT_SWITCH:
-                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.CONVENTIONAL_SWITCH;
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
+                case InstrumentTypeEnum.P_PressureSwitches:
+                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.Switch;
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_PRESSURE:
-                case InstrumentTypeEnum.IRT_TRAN_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_TRAN_LOOP:
-                case InstrumentTypeEnum.IRT_TRAN_PRESSURE:
-                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.CONVENTIONAL_TRANSMITTERS;
+                case InstrumentTypeEnum.RTD_Transmitters:
+                case InstrumentTypeEnum.TC_Transmitters:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                case InstrumentTypeEnum.P_PressureTransmitters:
+                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.Transmitter;
                     break;
 
-                case InstrumentTypeEnum.IRT_VIRTUAL_MODULE:
-                case InstrumentTypeEnum.IRT_IND_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_IND_LOOP:
-                case InstrumentTypeEnum.IRT_IND_PRESSURE:
-                case InstrumentTypeEnum.IRT_VIRTUAL_CONFIGURATION:
-                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.CONVENTIONAL_INDICATOR;
+                case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                case InstrumentTypeEnum.Loop_LoopIndicators:
+                case InstrumentTypeEnum.P_DigitalPressureGauges:
+                case InstrumentTypeEnum.P_DialPressureGauges:
+                    taskInfo.UUTAsCalCategory = ADT22XAsCalCategory.Indicator;
                     // Indicator categories always send this fixed output application number. It
                     // overwrites whatever UUTData held, so the change also persists in this task's
                     // UUTData after the call.
@@ -602,38 +602,38 @@ namespace Telveria.FW.Machine.ADT223A
             // Types not listed leave all four defaults at 0.
             switch (UUTData.UutTypeID)
             {
-                case InstrumentTypeEnum.IRT_VIRTUAL_MODULE:
-                case InstrumentTypeEnum.IRT_HART_PRESSURE:
-                case InstrumentTypeEnum.IRT_HART_SWITCH:
-                case InstrumentTypeEnum.IRT_IND_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_TRAN_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_THERMO_SWITCH:
-                case InstrumentTypeEnum.IRT_IND_FREQUENCY:
-                case InstrumentTypeEnum.IRT_TRAN_FREQUENCY:
-                case InstrumentTypeEnum.IRT_FLOW:
-                case InstrumentTypeEnum.IRT_FLOW_RATE:
+                case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                case InstrumentTypeEnum.RTD_Transmitters:
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                case InstrumentTypeEnum.TC_Transmitters:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
+                case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
+                case InstrumentTypeEnum.Flow_TachometersVortexMeters:
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
+                case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
                     // The fixed defaults are 6 data bits and 4 decimals for both input and output.
                     controlCount = switchBits = 6;
                     switchDecimals = thermoDecimals = 4;
                     break;
 
-                case InstrumentTypeEnum.IRT_IND_PRESSURE:
-                case InstrumentTypeEnum.IRT_TRAN_PRESSURE:
-                case InstrumentTypeEnum.IRT_SWITCH:
-                case InstrumentTypeEnum.IRT_VIRTUAL_CONFIGURATION:
+                case InstrumentTypeEnum.P_DigitalPressureGauges:
+                case InstrumentTypeEnum.P_PressureTransmitters:
+                case InstrumentTypeEnum.P_PressureSwitches:
+                case InstrumentTypeEnum.P_DialPressureGauges:
                     ADT223AMethod.GetDataBitsAndDecimals(UUTData.InputAppNumber, Constant.All_PRESSURE_ITEM, UUTData.InputUnitName, out controlCount, out switchDecimals);
                     switchBits = controlCount;
                     thermoDecimals = switchDecimals;
                     // A pressure transmitter takes its input format from the pressure unit but
                     // keeps the fixed 6/4 format for its output.
-                    if (UUTData.UutTypeID == InstrumentTypeEnum.IRT_TRAN_PRESSURE)
+                    if (UUTData.UutTypeID == InstrumentTypeEnum.P_PressureTransmitters)
                     {
                         switchBits = 6;
                         thermoDecimals = 4;
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_IP_CONVERTER:
+                case InstrumentTypeEnum.P_IPConverters:
                     controlCount = 6;
                     switchDecimals = 4;
                     // For the I/P converter, the pressure format applies to the output side, while
@@ -641,10 +641,10 @@ namespace Telveria.FW.Machine.ADT223A
                     ADT223AMethod.GetDataBitsAndDecimals(UUTData.InputAppNumber, Constant.All_PRESSURE_ITEM, UUTData.OutputUnitName, out switchBits, out thermoDecimals);
                     break;
 
-                case InstrumentTypeEnum.IRT_IND_LOOP:
-                case InstrumentTypeEnum.IRT_IND_LOOP_OUTPUT:
-                case InstrumentTypeEnum.IRT_TRAN_LOOP:
-                case InstrumentTypeEnum.IRT_LOOP_SWITCH:
+                case InstrumentTypeEnum.Loop_LoopIndicators:
+                case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                     ADT223AMethod.GetDataBitsAndDecimals(UUTData.InputAppNumber, Constant.LOOP_INPUT_ITEM, UUTData.InputUnitName, out controlCount, out switchDecimals);
                     ADT223AMethod.GetDataBitsAndDecimals(UUTData.InputAppNumber, Constant.LOOP_OUTPUT_ITEM, UUTData.OutputUnitName, out switchBits, out thermoDecimals);
                     break;
@@ -704,9 +704,9 @@ namespace Telveria.FW.Machine.ADT223A
             specialSwitchOption = new SpecialSwitchOption();
             switch (UUTData.UutTypeID)
             {
-                case InstrumentTypeEnum.IRT_IND_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_TRAN_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_THERMO_SWITCH:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                case InstrumentTypeEnum.TC_Transmitters:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
                     ThermoParameter thermoParam = new ThermoParameter();
                     thermoParam.TCCJC_Mode = CJCMode;
                     minfloat = 0;
@@ -716,7 +716,7 @@ namespace Telveria.FW.Machine.ADT223A
                     specialParam.Special_ThermoParam = thermoParam;
 
                     //温度开关只有一点
-                    if (UUTData.UutTypeID == InstrumentTypeEnum.IRT_THERMO_SWITCH)
+                    if (UUTData.UutTypeID == InstrumentTypeEnum.TC_SwitchesThermostats)
                     {
                         float singleFloat = 0;
                         float.TryParse(UUTData.SetPointNativeString, out singleFloat);
@@ -737,15 +737,15 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     // A temperature transmitter also carries the HART process value, besides the
                     // thermocouple CJC settings.
-                    if (UUTData.UutTypeID == InstrumentTypeEnum.IRT_TRAN_TEMPERATURE)
+                    if (UUTData.UutTypeID == InstrumentTypeEnum.TC_Transmitters)
                     {
                         specialSwitchOption.HartProcessValue = HARTProcess;
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_TRAN_FREQUENCY:
-                case InstrumentTypeEnum.IRT_FLOW:
-                case InstrumentTypeEnum.IRT_FLOW_RATE:
+                case InstrumentTypeEnum.Flow_TachometersVortexMeters:
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
+                case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
                     specialParam.Special_FlowParam = new FlowParameter()
                     {
                         FlowCustomUnit = Common.CommonMethod.Substring(OutputUnitName, 12),
@@ -754,15 +754,15 @@ namespace Telveria.FW.Machine.ADT223A
                     };
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_PRESSURE:
-                case InstrumentTypeEnum.IRT_TRAN_LOOP:
-                case InstrumentTypeEnum.IRT_TRAN_PRESSURE:
+                case InstrumentTypeEnum.RTD_Transmitters:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                case InstrumentTypeEnum.P_PressureTransmitters:
                     specialSwitchOption.HartProcessValue = HARTProcess;
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_SWITCH:
-                case InstrumentTypeEnum.IRT_LOOP_SWITCH:
-                case InstrumentTypeEnum.IRT_SWITCH:
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
+                case InstrumentTypeEnum.P_PressureSwitches:
                     //开关为一点时重新赋值
                     float setPointFloat = 0;
                     float.TryParse(UUTData.SetPointNativeString, out setPointFloat);
@@ -908,8 +908,8 @@ namespace Telveria.FW.Machine.ADT223A
             this.OutputDecimals = calTaskData.OutputDecimals;
             this.TransferFun = calTaskData.TransferFun;
             this.SwitchOptions = calTaskData.SwitchOptions;
-            // Any action type other than Activate maps to RELEASE.
-            this.SwitchTripType = calTaskData.SwitchActionType == STActionType.Activate ? ADT22XSwitchTripType.ACTIVATE : ADT22XSwitchTripType.RELEASE;
+            // Any action type other than High maps to Low.
+            this.SwitchTripType = calTaskData.SwitchActionType == STActionType.High ? ADT22XSwitchTripType.High : ADT22XSwitchTripType.Low;
             this.CJCMode = calTaskData.CJCMode;
             this.CJCNativeValue = calTaskData.CJCNativeValue;
             this.ToleranceNativeValue = calTaskData.ToleranceNativeValue;
@@ -1085,33 +1085,33 @@ namespace Telveria.FW.Machine.ADT223A
             //计算数据
             switch (this.UUTData.UutTypeID)
             {
-                case InstrumentTypeEnum.IRT_FLOW:
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                     CaculateFlowVolumeTotalizersResult(this);
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_SWITCH:
-                case InstrumentTypeEnum.IRT_THERMO_SWITCH:
-                case InstrumentTypeEnum.IRT_LOOP_SWITCH:
-                case InstrumentTypeEnum.IRT_SWITCH:
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
+                case InstrumentTypeEnum.P_PressureSwitches:
                     CaculateSwitchResultHasSwitchOptions(this, this.SwitchOptions);
                     break;
 
-                case InstrumentTypeEnum.IRT_VIRTUAL_MODULE:
-                case InstrumentTypeEnum.IRT_IND_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_IND_LOOP:
-                case InstrumentTypeEnum.IRT_IND_LOOP_OUTPUT:
-                case InstrumentTypeEnum.IRT_IND_PRESSURE:
+                case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                case InstrumentTypeEnum.Loop_LoopIndicators:
+                case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
+                case InstrumentTypeEnum.P_DigitalPressureGauges:
                     CaculateIndicatorResult(this);
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_PRESSURE:
-                case InstrumentTypeEnum.IRT_TRAN_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_IND_FREQUENCY:
-                case InstrumentTypeEnum.IRT_TRAN_FREQUENCY:
-                case InstrumentTypeEnum.IRT_FLOW_RATE:
-                case InstrumentTypeEnum.IRT_TRAN_LOOP:
-                case InstrumentTypeEnum.IRT_TRAN_PRESSURE:
-                case InstrumentTypeEnum.IRT_IP_CONVERTER:
+                case InstrumentTypeEnum.RTD_Transmitters:
+                case InstrumentTypeEnum.TC_Transmitters:
+                case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
+                case InstrumentTypeEnum.Flow_TachometersVortexMeters:
+                case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                case InstrumentTypeEnum.P_PressureTransmitters:
+                case InstrumentTypeEnum.P_IPConverters:
                     CaculateTransmitterResult(this);
                     break;
             }
@@ -1239,8 +1239,8 @@ namespace Telveria.FW.Machine.ADT223A
             task.CreateDateTime = taskCPPI.TaskCalInfo.UpdateDateTime;
             task.UUTData.FirstCalDate = taskCPPI.TaskCalInfo.UpdateDateTime;
             // Reverses the mapping in CreateInfo: a calibrator-created task returns as
-            // IRT_VIRTUAL_CONFIGURATION, whatever type code was sent.
-            task.UUTData.UutTypeID = taskCPPI.TaskCalInfo.TaskIsCalCreated ? InstrumentTypeEnum.IRT_VIRTUAL_CONFIGURATION : taskCPPI.TaskCalInfo.UUTType;
+            // P_DialPressureGauges, whatever type code was sent.
+            task.UUTData.UutTypeID = taskCPPI.TaskCalInfo.TaskIsCalCreated ? InstrumentTypeEnum.P_DialPressureGauges : taskCPPI.TaskCalInfo.UUTType;
             task.UUTData.InputAppNumber = taskCPPI.TaskCalInfo.UUTInputAppNumber;
             // Floats become strings with the current culture. The decimal.Parse calls in the
             // result methods read them back with the same culture.
@@ -1285,13 +1285,13 @@ namespace Telveria.FW.Machine.ADT223A
             int appValue = 0, inputAppNum = 0, outputAppNum = 0, minitemID = 0, maxitemID = 0;
             switch (task.UUTData.UutTypeID)
             {
-                case InstrumentTypeEnum.IRT_VIRTUAL_MODULE:
-                case InstrumentTypeEnum.IRT_IND_TEMPERATURE:
+                case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
                     task.UUTData.InputItemID = ADT223AMethod.GetItemNumber(task.UUTData.InputAppNumber);
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_PRESSURE:
-                case InstrumentTypeEnum.IRT_TRAN_TEMPERATURE:
+                case InstrumentTypeEnum.RTD_Transmitters:
+                case InstrumentTypeEnum.TC_Transmitters:
                     task.UUTData.InputItemID = ADT223AMethod.GetItemNumber(task.UUTData.InputAppNumber);
                     appValue = ADT223AMethod.GetItemNumber(task.UUTData.OutputAppNumber);
                     // Maps the output item number returned by GetItemNumber onto the UI item
@@ -1314,8 +1314,8 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_SWITCH:
-                case InstrumentTypeEnum.IRT_THERMO_SWITCH:
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
                     task.UUTData.InputItemID = ADT223AMethod.GetItemNumber(task.UUTData.InputAppNumber);
                     //开关一点时，设定点调整
                     if (task.CalPointsList != null && task.CalPointsList.Count > 0)
@@ -1325,7 +1325,7 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_FLOW:
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
 
                     // When the output unit code is 999, the flow unit name comes from the custom
                     // unit text sent by CreateInfo.
@@ -1340,7 +1340,7 @@ namespace Telveria.FW.Machine.ADT223A
                     task.ToleranceNativeValue = task.UUTData.ToleranceNativeValue;
                     break;
 
-                case InstrumentTypeEnum.IRT_IND_LOOP:
+                case InstrumentTypeEnum.Loop_LoopIndicators:
                     inputAppNum = ADT223AMethod.GetItemNumber(task.UUTData.InputAppNumber);
                     // Input item numbers 2 to 5 map to indexes 0 to 3. Anything else falls back to
                     // 0, the same as 2.
@@ -1366,7 +1366,7 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_TRAN_LOOP:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
                     inputAppNum = ADT223AMethod.GetItemNumber(task.UUTData.InputAppNumber);
                     if (inputAppNum == 2)
                     {
@@ -1410,7 +1410,7 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_IND_LOOP_OUTPUT:
+                case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
                     outputAppNum = ADT223AMethod.GetItemNumber(task.UUTData.OutputAppNumber);
                     if (outputAppNum == 4)
                     {
@@ -1430,7 +1430,7 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_LOOP_SWITCH:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                     inputAppNum = ADT223AMethod.GetItemNumber(task.UUTData.InputAppNumber);
                     if (inputAppNum == 2)
                     {
@@ -1459,7 +1459,7 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_TRAN_PRESSURE:
+                case InstrumentTypeEnum.P_PressureTransmitters:
                     maxitemID = ADT223AMethod.GetItemNumber(task.UUTData.OutputAppNumber);
                     // Pressure transmitters map 4→0 and 6→1, and everything else (including 5)→2.
                     if (maxitemID == 4)
@@ -1476,7 +1476,7 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_IP_CONVERTER:
+                case InstrumentTypeEnum.P_IPConverters:
                     minitemID = ADT223AMethod.GetItemNumber(task.UUTData.InputAppNumber);
                     // Input item number 5 maps to 1. Every other value, including 4, maps to 0.
                     if (minitemID == 4)
@@ -1493,7 +1493,7 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                     break;
 
-                case InstrumentTypeEnum.IRT_SWITCH:
+                case InstrumentTypeEnum.P_PressureSwitches:
                     if (task.CalPointsList != null && task.CalPointsList.Count > 0)
                     {
                         double calPoint = task.CalPointsList[0];
@@ -1502,7 +1502,7 @@ namespace Telveria.FW.Machine.ADT223A
                     break;
             }
             // The as-found and as-left execution states must be set before the calculations below,
-            // which compute only for Operated phases.
+            // which compute only for Executed phases.
             task.IsCalibratedAsFound = taskCPPI.TaskCalInfo.IsCalibratedAsFound;
             task.CalDateAsFound = taskCPPI.TaskCalData.CalDataAsFound.CalDataUpdateDateTime;
             ReferenceData referDataPMAsFound = new ReferenceData();
@@ -1580,33 +1580,33 @@ namespace Telveria.FW.Machine.ADT223A
             //计算
             switch (task.UUTData.UutTypeID)
             {
-                case InstrumentTypeEnum.IRT_FLOW:
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                     CaculateFlowVolumeTotalizersResult(task);
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_SWITCH:
-                case InstrumentTypeEnum.IRT_THERMO_SWITCH:
-                case InstrumentTypeEnum.IRT_LOOP_SWITCH:
-                case InstrumentTypeEnum.IRT_SWITCH:
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
+                case InstrumentTypeEnum.P_PressureSwitches:
                     CaculateSwitchResultHasSwitchOptions(task, task.SwitchOptions);
                     break;
 
-                case InstrumentTypeEnum.IRT_VIRTUAL_MODULE:
-                case InstrumentTypeEnum.IRT_IND_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_IND_LOOP:
-                case InstrumentTypeEnum.IRT_IND_LOOP_OUTPUT:
-                case InstrumentTypeEnum.IRT_IND_PRESSURE:
+                case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                case InstrumentTypeEnum.Loop_LoopIndicators:
+                case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
+                case InstrumentTypeEnum.P_DigitalPressureGauges:
                     CaculateIndicatorResult(task);
                     break;
 
-                case InstrumentTypeEnum.IRT_HART_PRESSURE:
-                case InstrumentTypeEnum.IRT_TRAN_TEMPERATURE:
-                case InstrumentTypeEnum.IRT_IND_FREQUENCY:
-                case InstrumentTypeEnum.IRT_TRAN_FREQUENCY:
-                case InstrumentTypeEnum.IRT_FLOW_RATE:
-                case InstrumentTypeEnum.IRT_TRAN_LOOP:
-                case InstrumentTypeEnum.IRT_TRAN_PRESSURE:
-                case InstrumentTypeEnum.IRT_IP_CONVERTER:
+                case InstrumentTypeEnum.RTD_Transmitters:
+                case InstrumentTypeEnum.TC_Transmitters:
+                case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
+                case InstrumentTypeEnum.Flow_TachometersVortexMeters:
+                case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                case InstrumentTypeEnum.P_PressureTransmitters:
+                case InstrumentTypeEnum.P_IPConverters:
                     CaculateTransmitterResult(task);
                     break;
             }
@@ -1636,9 +1636,9 @@ namespace Telveria.FW.Machine.ADT223A
             decimal asFoundBenchmarkSwitchValue = decimal.Parse(taskInfo.UUTData.SetPointNativeString);
             decimal asLeftBenchmarkSwitchValue = decimal.Parse(taskInfo.UUTData.SetPointNativeString);
             int decimals = taskInfo.ToleranceDecimals;
-            // Each phase is computed only if the device marked it Operated, so an unrun phase
+            // Each phase is computed only if the device marked it Executed, so an unrun phase
             // keeps whatever results were there.
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Operated)  //AsFound误差结果
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed)  //AsFound误差结果
             {
                 List<string> hysteresisErrorListAsFound = new List<string>();
                 //AsFound读数误差
@@ -1659,7 +1659,7 @@ namespace Telveria.FW.Machine.ADT223A
                 taskInfo.AverageErrorAsFound = ADT223AMethod.CaculatorAverageError(taskInfo.AverageUpAsFound, taskInfo.AverageDownAsFound, asFoundBenchmarkSwitchValue, decimals);
             }
 
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Operated)  //AsLeft误差结果
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)  //AsLeft误差结果
             {
                 List<string> hysteresisErrorListAsLeft = new List<string>();
                 //AsLeft读数误差
@@ -1701,7 +1701,7 @@ namespace Telveria.FW.Machine.ADT223A
             decimal asFoundBenchmarkSwitchValue = decimal.Parse(taskInfo.UUTData.SetPointNativeString);
             decimal asLeftBenchmarkSwitchValue = decimal.Parse(taskInfo.UUTData.SetPointNativeString);
             int decimals = taskInfo.ToleranceDecimals;
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Operated)  //AsFound误差结果
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed)  //AsFound误差结果
             {
                 //AsFound读数误差
                 taskInfo.ErrorAsFound = ADT223AMethod.CaculatorSwitchReadingValueError(asFoundBenchmarkSwitchValue, taskInfo.AsFoundUpProcessList, decimals);
@@ -1752,7 +1752,7 @@ namespace Telveria.FW.Machine.ADT223A
                 taskInfo.AverageErrorAsFound = ADT223AMethod.CaculatorAverageError(taskInfo.AverageUpAsFound, taskInfo.AverageDownAsFound, asFoundBenchmarkSwitchValue, decimals);
             }
 
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Operated)  //AsLeft误差结果
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)  //AsLeft误差结果
             {
                 //AsLeft读数误差
                 taskInfo.ErrorAsLeft = ADT223AMethod.CaculatorSwitchReadingValueError(asLeftBenchmarkSwitchValue, taskInfo.AsLeftUpProcessList, decimals);
@@ -1820,7 +1820,7 @@ namespace Telveria.FW.Machine.ADT223A
             decimal outputMin = decimal.Parse(taskInfo.UUTData.OutputMinNativeString);
             decimal outputMax = decimal.Parse(taskInfo.UUTData.OutputMaxNativeString);
             int decimals = taskInfo.ToleranceDecimals;
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Operated)  //AsFound误差结果
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed)  //AsFound误差结果
             {
                 // Readings are first converted through the transfer function over the input and
                 // output range. The resulting per-point lists feed both the reading error and the
@@ -1874,7 +1874,7 @@ namespace Telveria.FW.Machine.ADT223A
                 }
             }
 
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Operated)  //AsLeft误差结果
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)  //AsLeft误差结果
             {
                 List<string> benchmarkUpProcessList = ADT223AMethod.CaculatorTransmitterReadingValueErrorList(taskInfo.AsLeftUpStandardList, taskInfo.AsLeftUpProcessList, inputMin, inputMax, outputMin, outputMax, taskInfo.TransferFun, decimals);
                 List<string> benchmarkDownProcessList = ADT223AMethod.CaculatorTransmitterReadingValueErrorList(taskInfo.AsLeftDownStandardList, taskInfo.AsLeftDownProcessList, inputMin, inputMax, outputMin, outputMax, taskInfo.TransferFun, decimals);
@@ -1938,7 +1938,7 @@ namespace Telveria.FW.Machine.ADT223A
             decimal asLeftBenchmarkMaxValue = 0;
             // For loop-output indicators, readings are judged against the output range. All other
             // indicators use the input range.
-            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.IRT_IND_LOOP_OUTPUT)
+            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Loop_SignalIsolatorConverters)
             {
                 asFoundBenchmarkMinValue = decimal.Parse(taskInfo.UUTData.OutputMinNativeString);
                 asFoundBenchmarkMaxValue = decimal.Parse(taskInfo.UUTData.OutputMaxNativeString);
@@ -1953,7 +1953,7 @@ namespace Telveria.FW.Machine.ADT223A
                 asLeftBenchmarkMaxValue = decimal.Parse(taskInfo.UUTData.InputMaxNativeString);
             }
             int decimals = taskInfo.ToleranceDecimals;
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Operated)  //AsFound误差结果
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed)  //AsFound误差结果
             {
                 List<string> benchmarkUpProcessList = ADT223AMethod.CaculatorIndicatorReadingValueErrorList(taskInfo.AsFoundUpStandardList, taskInfo.AsFoundUpProcessList, asFoundBenchmarkMinValue, asFoundBenchmarkMaxValue, decimals);
                 List<string> benchmarkDownProcessList = ADT223AMethod.CaculatorIndicatorReadingValueErrorList(taskInfo.AsFoundDownStandardList, taskInfo.AsFoundDownProcessList, asFoundBenchmarkMinValue, asFoundBenchmarkMaxValue, decimals);
@@ -1998,7 +1998,7 @@ namespace Telveria.FW.Machine.ADT223A
                     }
                 }
             }
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Operated)  //AsLeft误差结果
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)  //AsLeft误差结果
             {
                 List<string> benchmarkUpProcessList = ADT223AMethod.CaculatorIndicatorReadingValueErrorList(taskInfo.AsLeftUpStandardList, taskInfo.AsLeftUpProcessList, asLeftBenchmarkMinValue, asLeftBenchmarkMaxValue, decimals);
                 List<string> benchmarkDownProcessList = ADT223AMethod.CaculatorIndicatorReadingValueErrorList(taskInfo.AsLeftDownStandardList, taskInfo.AsLeftDownProcessList, asLeftBenchmarkMinValue, asLeftBenchmarkMaxValue, decimals);
@@ -2064,7 +2064,7 @@ namespace Telveria.FW.Machine.ADT223A
             decimal asFoundBenchmarkTotalValue = (decimal)taskInfo.Total;
             decimal asLeftBenchmarkTotalValue = (decimal)taskInfo.Total;
             int decimals = taskInfo.ToleranceDecimals;
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Operated)  //AsFound误差结果
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed)  //AsFound误差结果
             {
                 //AsFound读数误差
                 taskInfo.ErrorAsFound = ADT223AMethod.CaculatorSwitchReadingValueError(asFoundBenchmarkTotalValue, taskInfo.AsFoundUpProcessList, taskInfo.AsFoundDownProcessList, decimals);
@@ -2076,7 +2076,7 @@ namespace Telveria.FW.Machine.ADT223A
                 taskInfo.AverageErrorAsFound = ADT223AMethod.CaculatorFlowAverageError(taskInfo.AverageUpAsFound, asFoundBenchmarkTotalValue, decimals);
             }
 
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Operated)  //AsLeft误差结果
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)  //AsLeft误差结果
             {
                 //AsLeft读数误差
                 taskInfo.ErrorAsLeft = ADT223AMethod.CaculatorSwitchReadingValueError(asLeftBenchmarkTotalValue, taskInfo.AsLeftUpProcessList, taskInfo.AsLeftDownProcessList, decimals);

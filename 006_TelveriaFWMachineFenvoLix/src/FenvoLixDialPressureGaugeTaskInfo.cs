@@ -47,7 +47,7 @@ namespace Telveria.FW.Machine.FenvoLix
             // GetHashCode on an enum returns its underlying integer value, so this passes the
             // numeric task kind to the device. The same conversion is used everywhere a task kind
             // or IO method goes to the device.
-            TaskCount = instrument.GetTaskCount(int.Parse(KindOfTask.DialPressureGaugeCalibration.GetHashCode().ToString()));
+            TaskCount = instrument.GetTaskCount(int.Parse(KindOfTask.DialPressureGauge.GetHashCode().ToString()));
 
             return TaskCount;
         }
@@ -60,7 +60,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 return null;
             FenvoLixMachine instrument = (FenvoLixMachine)machineBase;
             Task taskParameter;
-            if (!instrument.GetTask(int.Parse(KindOfTask.DialPressureGaugeCalibration.GetHashCode().ToString()), taskParams, out taskParameter)) return null;
+            if (!instrument.GetTask(int.Parse(KindOfTask.DialPressureGauge.GetHashCode().ToString()), taskParams, out taskParameter)) return null;
             // The reference version is stamped onto the new object here, after it is built,
             // because GetTaskInfo does not receive the machine.
             FenvoLixDialPressureGaugeTaskInfo taskInfo = GetTaskInfo(taskParameter, taskParams);
@@ -80,11 +80,11 @@ namespace Telveria.FW.Machine.FenvoLix
             // below cannot hit a duplicate key as long as each cycle index is used only once.
             FenvoLixDialPressureGaugeTaskInfo dialGaugeInfo = new FenvoLixDialPressureGaugeTaskInfo();
             dialGaugeInfo.UUTData = new InstrumentData();
-            dialGaugeInfo.UUTData.UutTypeID = InstrumentTypeEnum.DT_Series_I;
+            dialGaugeInfo.UUTData.UutTypeID = InstrumentTypeEnum.P_DialPressureGauges;
             // The reference data object is shared with this instance, not copied.
             dialGaugeInfo.ReferData = ReferData;
             dialGaugeInfo.TaskNum = num;
-            dialGaugeInfo.TaskClassification = KindOfTask.DialPressureGaugeCalibration;
+            dialGaugeInfo.TaskClassification = KindOfTask.DialPressureGauge;
             dialGaugeInfo.UUTData.Identity = dialGaugeInfo.TaskName = value.TaskName;
             dialGaugeInfo.UUTData.PType = value.PForm;
             dialGaugeInfo.UUTData.InputMinNativeString = value.OutputingLow.ToString();
@@ -101,11 +101,11 @@ namespace Telveria.FW.Machine.FenvoLix
             string strFormat = string.Format("F{0}", dialGaugeInfo.Decimals );
             dialGaugeInfo.CalPoints = value.CalibrationPointNum;
             dialGaugeInfo.CalPointsList = value.CalibrationPointValue;
-            // The status maps to the two flags as follows: None gives neither run, Record_Found
-            // gives As-Found only, Record_Left gives As-Left only, and every other status marks
+            // The status maps to the two flags as follows: None gives neither run, AsFound
+            // gives As-Found only, AsLeft gives As-Left only, and every other status marks
             // both as processed.
-            dialGaugeInfo.IsCalibratedAsFound = value.Status == TaskDoingStatus.None || value.Status == TaskDoingStatus.Record_Left ? TaskExecuteState.Not_Implemented : TaskExecuteState.Processed;
-            dialGaugeInfo.IsCalibratedAsLeft = value.Status == TaskDoingStatus.None || value.Status == TaskDoingStatus.Record_Found ? TaskExecuteState.Not_Implemented : TaskExecuteState.Processed;
+            dialGaugeInfo.IsCalibratedAsFound = value.Status == TaskDoingStatus.None || value.Status == TaskDoingStatus.AsLeft ? TaskExecuteState.Unexecuted : TaskExecuteState.Executed;
+            dialGaugeInfo.IsCalibratedAsLeft = value.Status == TaskDoingStatus.None || value.Status == TaskDoingStatus.AsFound ? TaskExecuteState.Unexecuted : TaskExecuteState.Executed;
             dialGaugeInfo.StandardReadingError = value.RangeErrorValue.ToString();
             // The tapping tolerance is half the range error. For example, a range error of 1.6
             // gives 0.8.
@@ -118,7 +118,7 @@ namespace Telveria.FW.Machine.FenvoLix
             else if (value.AsFoundTime >= value.AsLeftTime && value.AsFoundTime > DateTime.MinValue && value.AsFoundTime < DateTime.MaxValue)
                 dialGaugeInfo.UUTData.LastCalDate = value.AsFoundTime;
             else dialGaugeInfo.UUTData.LastCalDate = DateTime.Now.Date;
-            if (dialGaugeInfo.IsCalibratedAsFound == TaskExecuteState.Processed)
+            if (dialGaugeInfo.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 dialGaugeInfo.CalDateAsFound = value.AsFoundTime;
                 // If both runs are processed, the As-Left block below overwrites the shared
@@ -239,7 +239,7 @@ namespace Telveria.FW.Machine.FenvoLix
             
             // This mirrors the As-Found block exactly, using the As-Left data and the "AsLeft" key
             // names.
-            if (dialGaugeInfo.IsCalibratedAsLeft == TaskExecuteState.Processed)
+            if (dialGaugeInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 dialGaugeInfo.CalDateAsLeft = value.AsLeftTime;
                 dialGaugeInfo.TemperatureValueAsLeft = dialGaugeInfo.TemperatureValue = value.AsLeftTemperature;
@@ -367,7 +367,7 @@ namespace Telveria.FW.Machine.FenvoLix
                     }
                     // The two CRC bytes are appended high byte first, at the second-to-last index,
                     // and then low byte, at the last index.
-                    CRCEntity crc = new CRCEntity(CRCCoding.EightCCF1);
+                    CRCEntity crc = new CRCEntity(CRCCoding.CRC16CCITT);
                     ushort crcNum = (ushort)crc.Sum(arr);
                     byte[] dataCrc = new byte[arr.Length + 2];
                     Buffer.BlockCopy(arr, 0, dataCrc, 0, arr.Length);
@@ -418,7 +418,7 @@ namespace Telveria.FW.Machine.FenvoLix
         public NewTaskParameters GetTaskParameters(int masterVersion)
         {
             NewTaskParameters taskParameters = new NewTaskParameters();
-            taskParameters.TaskingType = int.Parse(KindOfTask.DialPressureGaugeCalibration.GetHashCode().ToString());
+            taskParameters.TaskingType = int.Parse(KindOfTask.DialPressureGauge.GetHashCode().ToString());
             taskParameters.PForm = (int)UUTData.PType;
             taskParameters.TaskName = UUTData.Identity;
             taskParameters.InputingType = int.Parse(InstrumentIOMethod.InputMethodDial.GetHashCode().ToString());
@@ -467,7 +467,7 @@ namespace Telveria.FW.Machine.FenvoLix
             // limit of 6 − 3 = 3.
             int resolutionD = Math.Min(6 - Math.Max(UUTData.InputMinNativeString.Length, UUTData.InputMaxNativeString.Length),FenvoLixMethod.GetDataDigits(UUTData.ResolutionNativeString) + 1);
             taskParameters.ResolutionBit = resolutionD.ToString();
-            taskParameters.IsTapped = Tapped == Tapping.TAPPED;
+            taskParameters.IsTapped = Tapped == Tapping.Enable;
             taskParameters.Cycles = Repeats;
             
             return taskParameters;
@@ -483,7 +483,7 @@ namespace Telveria.FW.Machine.FenvoLix
             if (machineBase is FenvoLixMachine == false || TaskNum < 1)
                 return false;
             FenvoLixMachine instrument = (FenvoLixMachine)machineBase;
-            return instrument.DelTaskInfo(int.Parse(KindOfTask.DialPressureGaugeCalibration.GetHashCode().ToString()), TaskNum);
+            return instrument.DelTaskInfo(int.Parse(KindOfTask.DialPressureGauge.GetHashCode().ToString()), TaskNum);
         }
 
         public override bool DeleteAllTaskInfo(BaseMachine machineBase)

@@ -123,7 +123,7 @@ namespace Telveria.FW.Machine.FenvoLix
         {
             FenvoLixDigitalPressureGaugeTaskInfo taskInfo = new FenvoLixDigitalPressureGaugeTaskInfo();
             taskInfo.UUTData = new InstrumentData();
-            taskInfo.UUTData.UutTypeID = InstrumentTypeEnum.DigitalGauge;
+            taskInfo.UUTData.UutTypeID = InstrumentTypeEnum.P_DigitalPressureGauges;
             taskInfo.ReferData = ReferData;
 
             taskInfo.TaskNum = num;
@@ -149,10 +149,10 @@ namespace Telveria.FW.Machine.FenvoLix
             taskInfo.CalPointsList = value.CalibrationPointValue;
 
             //校准状态
-            taskInfo.IsCalibratedAsFound = (value.Status == TaskDoingStatus.NotStarted || value.Status == TaskDoingStatus.BeginWithLeft)
-                    ? TaskExecuteState.Untested : TaskExecuteState.Finished;
-            taskInfo.IsCalibratedAsLeft = (value.Status == TaskDoingStatus.NotStarted || value.Status == TaskDoingStatus.BeginWithAsFound)
-                    ? TaskExecuteState.Untested : TaskExecuteState.Finished;
+            taskInfo.IsCalibratedAsFound = (value.Status == TaskDoingStatus.None || value.Status == TaskDoingStatus.AsLeft)
+                    ? TaskExecuteState.Unexecuted : TaskExecuteState.Executed;
+            taskInfo.IsCalibratedAsLeft = (value.Status == TaskDoingStatus.None || value.Status == TaskDoingStatus.AsFound)
+                    ? TaskExecuteState.Unexecuted : TaskExecuteState.Executed;
 
             if (value.AsFoundTime <= value.AsLeftTime && value.AsLeftTime < DateTime.MaxValue && value.AsLeftTime > DateTime.MinValue)
                 taskInfo.UUTData.LastCalDate = value.AsLeftTime;
@@ -160,7 +160,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 taskInfo.UUTData.LastCalDate = value.AsFoundTime;
             else taskInfo.UUTData.LastCalDate = DateTime.Now.Date;
 
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Finished)
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 taskInfo.CalDateAsFound = value.AsFoundTime;
 
@@ -322,7 +322,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 taskInfo.StandardReadingErrorAsFound = double.IsNaN(standardReadingErrorAsFound) ? "-----" : standardReadingErrorAsFound.ToString(format);
                 taskInfo.StandardHysteresisErrorAsFound = double.IsNaN(standardBackhaulErrorAsFound) ? "-----" : standardBackhaulErrorAsFound.ToString(format);
             }
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Finished)
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 taskInfo.CalDateAsLeft = value.AsLeftTime;
                 taskInfo.TemperatureValueAsLeft=taskInfo.TemperatureValue = value.AsLeftTemperature;
@@ -514,7 +514,7 @@ namespace Telveria.FW.Machine.FenvoLix
                     }
 
 
-                    CRCEntity crc = new CRCEntity(CRCCoding.ModBus);//计算校验
+                    CRCEntity crc = new CRCEntity(CRCCoding.CRC16);//计算校验
                     ushort sum = (ushort)(crc.Sum(bytes));
 
                     byte[] realBytes = new byte[bytes.Length + 2];
@@ -594,7 +594,7 @@ namespace Telveria.FW.Machine.FenvoLix
             taskParams.Resolution = CommonMethod.ConvertToFloatFromZHCNString(UUTData.ResolutionNativeString,NumberDecimalSeparator);
             int bit = Math.Min(6 - Math.Max(UUTData.InputMinNativeString.Length, UUTData.InputMaxNativeString.Length), FenvoLixMethod.GetDataDigits(UUTData.ResolutionNativeString));
             taskParams.ResolutionBit = bit.ToString();
-            taskParams.IsTapped = (Tapped == Tapping.Tapped ? 1 : 0) != 0;
+            taskParams.IsTapped = (Tapped == Tapping.Enable ? 1 : 0) != 0;
             taskParams.Cycles = Repeats;
             return taskParams;
         }

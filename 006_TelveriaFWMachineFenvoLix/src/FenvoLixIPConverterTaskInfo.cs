@@ -21,7 +21,7 @@ namespace Telveria.FW.Machine.FenvoLix
             get { return measureItem; }
             set { measureItem = value; }
         }
-        MeasureItemIPConverter measureItem = MeasureItemIPConverter.Error;
+        MeasureItemIPConverter measureItem = MeasureItemIPConverter.None;
         #endregion
 
         public FenvoLixIPConverterTaskInfo()
@@ -66,7 +66,7 @@ namespace Telveria.FW.Machine.FenvoLix
             //ReferenceVersionStruct referVersion 暂时没有用（需要时保留）
             FenvoLixIPConverterTaskInfo info = new FenvoLixIPConverterTaskInfo();
             info.UUTData = new InstrumentData();
-            info.UUTData.UutTypeID = InstrumentTypeEnum.IPConverter;
+            info.UUTData.UutTypeID = InstrumentTypeEnum.P_IPConverters;
             // The new info shares this instance's ReferenceData object instead of getting its own.
             info.ReferData = ReferData;
             info.TaskNum = num;
@@ -94,21 +94,21 @@ namespace Telveria.FW.Machine.FenvoLix
             // task.
             switch ((SourceSignalIPConverter)info.UUTData.InputItemID)
             {
-                case SourceSignalIPConverter.AO420: info.UUTData.InputMinNativeString = "12"; info.UUTData.InputMaxNativeString = "20"; info.UUTData.InputUnitName = "mA"; break;
-                case SourceSignalIPConverter.AO412: info.UUTData.InputMinNativeString = "4"; info.UUTData.InputMaxNativeString = "12"; info.UUTData.InputUnitName = "mA"; break;
-                case SourceSignalIPConverter.AO420AndAO412: info.UUTData.InputMinNativeString = "4"; info.UUTData.InputMaxNativeString = "20"; info.UUTData.InputUnitName = "mA"; break;
+                case SourceSignalIPConverter.mA_12_20: info.UUTData.InputMinNativeString = "12"; info.UUTData.InputMaxNativeString = "20"; info.UUTData.InputUnitName = "mA"; break;
+                case SourceSignalIPConverter.mA_4_12: info.UUTData.InputMinNativeString = "4"; info.UUTData.InputMaxNativeString = "12"; info.UUTData.InputUnitName = "mA"; break;
+                case SourceSignalIPConverter.mA_4_20: info.UUTData.InputMinNativeString = "4"; info.UUTData.InputMaxNativeString = "20"; info.UUTData.InputUnitName = "mA"; break;
                 default: info.UUTData.InputMinNativeString = value.OutputingLow.ToString(); info.UUTData.InputMaxNativeString = value.OutputingHigh.ToString(); info.UUTData.InputUnitName = value.OutputingUnit; break;
             }
 
 
             info.CalPoints = value.CalibrationPointNum;
             info.CalPointsList = value.CalibrationPointValue;
-            // Finished marks both As Found and As Left as executed. The FinishedAsFound and
-            // FinishedAsLeft statuses each mark only their own stage.
-            info.IsCalibratedAsFound = value.Status == TaskDoingStatus.Finished ||
-                value.Status == TaskDoingStatus.FinishedAsFound ? TaskExecuteState.Executed : TaskExecuteState.UnExecuted;
-            info.IsCalibratedAsLeft = value.Status == TaskDoingStatus.Finished ||
-                value.Status == TaskDoingStatus.FinishedAsLeft ? TaskExecuteState.Executed : TaskExecuteState.UnExecuted;
+            // AsFoundAsLeft marks both As Found and As Left as executed. The AsFound and
+            // AsLeft statuses each mark only their own stage.
+            info.IsCalibratedAsFound = value.Status == TaskDoingStatus.AsFoundAsLeft ||
+                value.Status == TaskDoingStatus.AsFound ? TaskExecuteState.Executed : TaskExecuteState.Unexecuted;
+            info.IsCalibratedAsLeft = value.Status == TaskDoingStatus.AsFoundAsLeft ||
+                value.Status == TaskDoingStatus.AsLeft ? TaskExecuteState.Executed : TaskExecuteState.Unexecuted;
             info.StandardReadingError = value.RangeErrorValue.ToString();//误差参考值
             info.StandardBackhaulError = value.RangeErrorValue.ToString();//回程误差参考值
             // Uses the later of the two stage times, but only if it lies strictly between
@@ -447,7 +447,8 @@ namespace Telveria.FW.Machine.FenvoLix
             paramaters.PForm = (int)UUTData.PType;
             paramaters.TaskName = UUTData.Identity;
             //因为过程通道的输入输出反了，所以这里的输出是以前的输入
-            paramaters.OutputingType = 0;
+            paramaters.OutputingType = (int)TaskOutputingType.InternalModule;
+            paramaters.InputingType = (int)TaskInputingType.InternalModule;
             paramaters.OutputingLow = CommonMethod.ConvertToDoubleFromZHCNString(UUTData.InputMinNativeString,NumberDecimalSeparator);
             paramaters.OutputingHigh = CommonMethod.ConvertToDoubleFromZHCNString(UUTData.InputMaxNativeString, NumberDecimalSeparator);
             paramaters.InputingLow = CommonMethod.ConvertToDoubleFromZHCNString(UUTData.OutputMinNativeString, NumberDecimalSeparator);
@@ -593,7 +594,7 @@ namespace Telveria.FW.Machine.FenvoLix
             StandardPointList = FenvoLixMethod.TrunsferCalibrationPointToStandard(UUTData.InputMinNativeString
                     , UUTData.InputMaxNativeString,
                      UUTData.OutputMinNativeString,
-                     UUTData.OutputMaxNativeString, CalPointsList, Decimals, TransferFunction.RangeDA);//计算标准值
+                     UUTData.OutputMaxNativeString, CalPointsList, Decimals, TransferFunction.Linear);//计算标准值
             List<string> standardTotalError = new List<string>();//归一化结果集
             List<string> errorTotalError = new List<string>();//误差结果集
            

@@ -11,6 +11,11 @@ namespace Telveria.FW.Machine.FenvoLix
     public class FenvoLixMethod
     {
         /// <summary>
+        /// The text IsValid gives for a value that was not measured.
+        /// </summary>
+        public const string InValid = "-----";
+
+        /// <summary>
         /// 组合任务下装命令的参数，合格:次数:保压时间:升压时间
         /// </summary>
         /// <param name="num">合格</param>
@@ -136,7 +141,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 // Linear case example: calibration range 0..1.6 and point 0.8 give a relative
                 // value of 0.5. With a standard range of 0..100, this maps to 50.
                 double tempValue = (calibrationPoint - calibrationRangeDownDouble) / (calibrationRangeUpDouble - calibrationRangeDownDouble);                                                                                                                          // 将当前点转化成相对值
-                if (transferFun == TransferFunction.SQRT)                                                                                                                 // 开方传输函数
+                if (transferFun == TransferFunction.SquareRoot)                                                                                                                 // 开方传输函数
                 {
                     // The absolute value is taken before the square root, so points below the
                     // calibration minimum never produce NaN. With relative 0.25 and standard range
@@ -347,7 +352,7 @@ namespace Telveria.FW.Machine.FenvoLix
         /// <param name="length">数值长度</param>
         /// <param name="points">小数点位数</param>
         /// <returns>计算结果</returns>
-        public static string CalculateMaxValue(List<string> valueList, int length, int points)
+        public static string CalculateMaxValue(List<string> valueList, int length = -1, int points = -1)
         {
             decimal maxValue;
             maxValue = default(decimal);

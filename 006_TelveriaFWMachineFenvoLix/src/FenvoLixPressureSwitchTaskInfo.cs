@@ -67,14 +67,14 @@ namespace Telveria.FW.Machine.FenvoLix
             FenvoLixPressureSwitchTaskInfo taskInfo = new FenvoLixPressureSwitchTaskInfo();
 
             taskInfo.UUTData = new InstrumentData();
-            taskInfo.UUTData.UutTypeID = InstrumentTypeEnum.PressureSwitch;
+            taskInfo.UUTData.UutTypeID = InstrumentTypeEnum.P_PressureSwitches;
 
             // The new record shares this instance's ReferData object rather than receiving its
             // own.
             taskInfo.ReferData = this.ReferData;
 
             taskInfo.TaskNum = num;
-            taskInfo.TaskClassification = KindOfTask.PS_TEST;
+            taskInfo.TaskClassification = KindOfTask.PressureSwitch;
             taskInfo.UUTData.Identity = taskInfo.TaskName = value.TaskName;
 
             taskInfo.UUTData.PType = value.PForm;
@@ -92,12 +92,12 @@ namespace Telveria.FW.Machine.FenvoLix
 
             taskInfo.Repeats = value.Cycles;
 
-            // PASSED skips both phases. DATA_DOWNLOAD skips only as-found, and DATA_UPLOAD skips
+            // None skips both phases. AsLeft skips only as-found, and AsFound skips
             // only as-left. Every other status treats both phases as done.
-            taskInfo.IsCalibratedAsFound = value.Status == TaskDoingStatus.STATUS_PASSED || value.Status == TaskDoingStatus.STATUS_DATA_DOWNLOAD
-                ? TaskExecuteState.IGNORE : TaskExecuteState.DONE;
-            taskInfo.IsCalibratedAsLeft = value.Status == TaskDoingStatus.STATUS_PASSED || value.Status == TaskDoingStatus.STATUS_DATA_UPLOAD
-                ? TaskExecuteState.IGNORE : TaskExecuteState.DONE;
+            taskInfo.IsCalibratedAsFound = value.Status == TaskDoingStatus.None || value.Status == TaskDoingStatus.AsLeft
+                ? TaskExecuteState.Unexecuted : TaskExecuteState.Executed;
+            taskInfo.IsCalibratedAsLeft = value.Status == TaskDoingStatus.None || value.Status == TaskDoingStatus.AsFound
+                ? TaskExecuteState.Unexecuted : TaskExecuteState.Executed;
 
             taskInfo.StandardReadingError = value.STTolerance.ToString();
             taskInfo.StandardCycleError = value.STTolerance.ToString();
@@ -110,7 +110,7 @@ namespace Telveria.FW.Machine.FenvoLix
             else
                 taskInfo.UUTData.LastCalDate = DateTime.Now.Date;
 
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.DONE)
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 taskInfo.CalDateAsFound = value.AsFoundTime;
                 taskInfo.TemperatureValueAsFound = taskInfo.TemperatureValue = value.AsFoundTemperature;
@@ -186,7 +186,7 @@ namespace Telveria.FW.Machine.FenvoLix
 
             // This runs after the as-found block. When both phases are done, TemperatureValue,
             // Humidity and Decimals end up holding the as-left values.
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.DONE)
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 taskInfo.CalDateAsLeft = value.AsLeftTime;
                 taskInfo.TemperatureValueAsLeft = taskInfo.TemperatureValue = value.AsLeftTemperature;
@@ -295,7 +295,7 @@ namespace Telveria.FW.Machine.FenvoLix
                     }
                 }
 
-                CRCEntity CheckSum = new CRCEntity(CRCCoding.CRC_16);
+                CRCEntity CheckSum = new CRCEntity(CRCCoding.CRC16);
                 ushort checkSumResult = (ushort)CheckSum.Sum(m_byStBuf);
 
 
@@ -349,10 +349,11 @@ namespace Telveria.FW.Machine.FenvoLix
         public NewTaskParameters GetTaskParameters(int masterVersion)
         {
             NewTaskParameters taskParameter = new NewTaskParameters();
-            taskParameter.TaskingType = (int)KindOfTask.PS_TEST;
+            taskParameter.TaskingType = (int)KindOfTask.PressureSwitch;
             taskParameter.PForm = (int)UUTData.PType;
             taskParameter.TaskName = UUTData.Identity;
             taskParameter.InputingType = (int)InstrumentInputType.Pressure;
+            taskParameter.OutputingType = (int)TaskOutputingType.InternalModule;
             // Input and output ranges are set from the same fields, so the device receives
             // identical low and high values for both.
             taskParameter.OutputingLow = taskParameter.InputingLow = UUTData.InputMinNativeString.ConvertToDoubleFromZHCNString(NumberDecimalSeparator);
@@ -416,7 +417,7 @@ namespace Telveria.FW.Machine.FenvoLix
 
             FenvoLixMachine machine = (FenvoLixMachine)machineBase;
             // Only the task with this TaskNum is removed, within the pressure-switch task kind.
-            return machine.DelTaskInfo((int)KindOfTask.PS_TEST, this.TaskNum);
+            return machine.DelTaskInfo((int)KindOfTask.PressureSwitch, this.TaskNum);
         }
 
         public override Boolean DeleteAllTaskInfo(BaseMachine machineBase)

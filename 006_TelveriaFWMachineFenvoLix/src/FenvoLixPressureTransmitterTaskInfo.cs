@@ -38,7 +38,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 return 0;
             }
             FenvoLixMachine machine = (FenvoLixMachine)machineBase;
-            TaskCount = machine.GetTaskCount((int)KindOfTask.KindOfXmitter);
+            TaskCount = machine.GetTaskCount((int)KindOfTask.PressureTransmitter);
             return TaskCount;
             
         }
@@ -57,7 +57,7 @@ namespace Telveria.FW.Machine.FenvoLix
             }
             FenvoLixMachine machine = (FenvoLixMachine)machineBase;
             Task value;
-            if (machine.GetTask((int)KindOfTask.KindOfXmitter, taskParams, out value))
+            if (machine.GetTask((int)KindOfTask.PressureTransmitter, taskParams, out value))
             {
                 FenvoLixPressureTransmitterTaskInfo data = GetTaskInfo(value, taskParams);
                 data.ReferenceVersion = machine.ReferenceVersion;
@@ -71,10 +71,10 @@ namespace Telveria.FW.Machine.FenvoLix
         {
             FenvoLixPressureTransmitterTaskInfo info = new FenvoLixPressureTransmitterTaskInfo();
             info.UUTData = new InstrumentData();
-            info.UUTData.UutTypeID = InstrumentTypeEnum.PressureTransmitter;
+            info.UUTData.UutTypeID = InstrumentTypeEnum.P_PressureTransmitters;
             info.ReferData = ReferData;
             info.TaskNum = num;
-            info.TaskClassification = KindOfTask.KindOfXmitter;
+            info.TaskClassification = KindOfTask.PressureTransmitter;
 
 
             info.UUTData.Identity = info.TaskName = value.TaskName;  //修改为，遵循接口思路，任务名称和顶层名称灵活输入
@@ -92,30 +92,30 @@ namespace Telveria.FW.Machine.FenvoLix
             info.UUTData.OutputMaxNativeString = value.InputingHigh + "";
             info.UUTData.OutputUnitName = value.InputingUnit;
             info.TransferFun = (TransferFunction)value.XmittransferFuncion;
-            info.HartProcess = value.HARTXmitVType;
+            info.HartProcess = (HartProcessType)value.HARTXmitVType;
             if (measureSignal == MeasureSignalPressureTransmitter.HART)
             {
                 // In HART mode the stored output range is replaced by a fixed range for the
-                // process type. ELECTRIC copies the input (pressure) range. ELECTRIC_PERCENT and
-                // RANGE_PERCENT use 4–20 mA, and PERCENT uses 0–100 %.
+                // process type. HartPV copies the input (pressure) range. LoopmA and
+                // HartAO use 4–20 mA, and HartPVPercent uses 0–100 %.
                 switch (info.HartProcess)
                 {
-                    case HartProcessType.ELECTRIC:
+                    case HartProcessType.HartPV:
                         info.UUTData.OutputMinNativeString = info.UUTData.InputMinNativeString;
                         info.UUTData.OutputMaxNativeString = info.UUTData.InputMaxNativeString;
                         info.UUTData.OutputUnitName = info.UUTData.InputUnitName;
                         break;
-                    case HartProcessType.ELECTRIC_PERCENT:
+                    case HartProcessType.LoopmA:
                         info.UUTData.OutputMinNativeString = "4";
                         info.UUTData.OutputMaxNativeString = "20";
                         info.UUTData.OutputUnitName = "mA";
                         break;
-                    case HartProcessType.PERCENT:
+                    case HartProcessType.HartPVPercent:
                         info.UUTData.OutputMinNativeString = "0";
                         info.UUTData.OutputMaxNativeString = "100";
                         info.UUTData.OutputUnitName = "%";
                         break;
-                    case HartProcessType.RANGE_PERCENT:
+                    case HartProcessType.HartAO:
                         info.UUTData.OutputMinNativeString = "4";
                         info.UUTData.OutputMaxNativeString = "20";
                         info.UUTData.OutputUnitName = "mA";
@@ -124,14 +124,14 @@ namespace Telveria.FW.Machine.FenvoLix
             }
             info.CalPoints = value.CalibrationPointNum;
             info.CalPointsList = value.CalibrationPointValue;
-            // DONE_ALL counts as both as-found and as-left done, so both result blocks below run
+            // AsFoundAsLeft counts as both as-found and as-left done, so both result blocks below run
             // for it.
-            info.IsCalibratedAsFound = (value.Status == TaskDoingStatus.DONE_ASFOUND
-                || value.Status == TaskDoingStatus.DONE_ALL ? 
-                TaskExecuteState.MEASUREMENT : TaskExecuteState.UNEXECUTED);
-            info.IsCalibratedAsLeft = (value.Status == TaskDoingStatus.DONE_ASLEFT
-                || value.Status == TaskDoingStatus.DONE_ALL ? 
-                TaskExecuteState.MEASUREMENT : TaskExecuteState.UNEXECUTED);
+            info.IsCalibratedAsFound = (value.Status == TaskDoingStatus.AsFound
+                || value.Status == TaskDoingStatus.AsFoundAsLeft ? 
+                TaskExecuteState.Executed : TaskExecuteState.Unexecuted);
+            info.IsCalibratedAsLeft = (value.Status == TaskDoingStatus.AsLeft
+                || value.Status == TaskDoingStatus.AsFoundAsLeft ? 
+                TaskExecuteState.Executed : TaskExecuteState.Unexecuted);
             info.StandardReadingError = value.RangeErrorValue.ToString();
             info.StandardBackhaulError = value.RangeErrorValue.ToString();
             // The latest valid timestamp becomes the last calibration date. When neither time lies
@@ -145,7 +145,7 @@ namespace Telveria.FW.Machine.FenvoLix
 
             #region 解析原始任务数据
             //解析原始任务数据
-            if (info.IsCalibratedAsFound == TaskExecuteState.MEASUREMENT)
+            if (info.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 int decimals = 0;
                 int standartDecimal = 0;
@@ -162,7 +162,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 info.StandardPointList = new List<double>();
                 if (measureSignal == MeasureSignalPressureTransmitter.HART)
                 {
-                    if (info.HartProcess == HartProcessType.ELECTRIC)
+                    if (info.HartProcess == HartProcessType.HartPV)
                     {
                         decimals = standartDecimal;
                         for (int i = 0; i < info.CalPointsList.Count; i++)
@@ -170,7 +170,7 @@ namespace Telveria.FW.Machine.FenvoLix
                             info.StandardPointList.Add(info.CalPointsList[i]);
                         }
                     }
-                    else if (info.HartProcess == HartProcessType.PERCENT)
+                    else if (info.HartProcess == HartProcessType.HartPVPercent)
                     {
                         decimals = 3;
                         for (int i = 0; i < info.CalPointsList.Count; i++)
@@ -237,7 +237,7 @@ namespace Telveria.FW.Machine.FenvoLix
                         double downStandardExpected;
                         if (measureSignal == MeasureSignalPressureTransmitter.HART)
                         {
-                            if (info.HartProcess == HartProcessType.ELECTRIC)
+                            if (info.HartProcess == HartProcessType.HartPV)
                             {
                                 decimals = standartDecimal;
                                 upStandardExpected = dataList[calPoint].StandardValueUp;
@@ -247,7 +247,7 @@ namespace Telveria.FW.Machine.FenvoLix
                                 errorDown = (dataList[calPoint].ReadingValueDown - downStandardExpected)
                                     / (value.OutputingHigh - value.OutputingLow) * 100;
                             }
-                            else if (info.HartProcess == HartProcessType.PERCENT)
+                            else if (info.HartProcess == HartProcessType.HartPVPercent)
                             {
                                 decimals = 3;
                                 upStandardExpected = dataList[calPoint].StandardValueUp
@@ -331,7 +331,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 info.MaxReadingErrorAsFound = FenvoLixMethod.CalculateMaxValue(readingErrorListAsFound);
                 info.MaxBackhaulErrorAsFound = FenvoLixMethod.CalculateMaxValue(backhaulErrorListAsFound);
             }
-            if (info.IsCalibratedAsLeft == TaskExecuteState.MEASUREMENT)
+            if (info.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 int decimals = 0;
                 int standartDecimal = 0;
@@ -344,7 +344,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 info.StandardPointList = new List<double>();
                 if (measureSignal == MeasureSignalPressureTransmitter.HART)
                 {
-                    if (info.HartProcess == HartProcessType.ELECTRIC)
+                    if (info.HartProcess == HartProcessType.HartPV)
                     {
                         decimals = standartDecimal;
                         for (int i = 0; i < info.CalPointsList.Count; i++)
@@ -352,7 +352,7 @@ namespace Telveria.FW.Machine.FenvoLix
                             info.StandardPointList.Add(info.CalPointsList[i]);
                         }
                     }
-                    else if (info.HartProcess == HartProcessType.PERCENT)
+                    else if (info.HartProcess == HartProcessType.HartPVPercent)
                     {
                         decimals = 3;
                         for (int i = 0; i < info.CalPointsList.Count; i++)
@@ -414,7 +414,7 @@ namespace Telveria.FW.Machine.FenvoLix
                         double downStandardExpected;
                         if (measureSignal == MeasureSignalPressureTransmitter.HART)
                         {
-                            if (info.HartProcess == HartProcessType.ELECTRIC)
+                            if (info.HartProcess == HartProcessType.HartPV)
                             {
                                 decimals = standartDecimal;
                                 upStandardExpected = dataList[calPoint].StandardValueUp;
@@ -424,7 +424,7 @@ namespace Telveria.FW.Machine.FenvoLix
                                 errorDown = (dataList[calPoint].ReadingValueDown - downStandardExpected)
                                     / (value.OutputingHigh - value.OutputingLow) * 100;
                             }
-                            else if (info.HartProcess == HartProcessType.PERCENT)
+                            else if (info.HartProcess == HartProcessType.HartPVPercent)
                             {
                                 decimals = 3;
                                 upStandardExpected = dataList[calPoint].StandardValueUp
@@ -519,7 +519,7 @@ namespace Telveria.FW.Machine.FenvoLix
 
             double outputLow = double.Parse(pressureTransmitterTaskInfo.UUTData.OutputMinNativeString); //输出下限
             double outputHigh = double.Parse(pressureTransmitterTaskInfo.UUTData.OutputMaxNativeString);//输出上限
-            if (pressureTransmitterTaskInfo.TransferFun == TransferFunction.LINEAR)
+            if (pressureTransmitterTaskInfo.TransferFun == TransferFunction.Linear)
             {
                 result = ((setPoint - inputLow) / (inputHigh - inputLow)) * (outputHigh - outputLow) + outputLow;
             }
@@ -610,9 +610,10 @@ namespace Telveria.FW.Machine.FenvoLix
         public NewTaskParameters GetTaskParameters(int masterVersion)
         {
             NewTaskParameters task = new NewTaskParameters();
-            task.TaskingType = (int)KindOfTask.KindOfXmitter;
+            task.TaskingType = (int)KindOfTask.PressureTransmitter;
             task.PForm = (int)UUTData.PType;
             task.TaskName = UUTData.Identity;
+            task.OutputingType = (int)TaskOutputingType.InternalModule;
             task.CheckedVeracityItem = (int)TaskBits.RANGE_TYPE;
             task.RangeErrorValue = CommonMethod.ConvertToFloatFromZHCNString(UUTData.ToleranceNativeValue, NumberDecimalSeparator);
             task.XmittransferFuncion = (int)TransferFun;
@@ -679,7 +680,7 @@ namespace Telveria.FW.Machine.FenvoLix
                 return false;
             }
             FenvoLixMachine machine = (FenvoLixMachine)machineBase;
-            return machine.DelTaskInfo((int)KindOfTask.KindOfXmitter, TaskNum);
+            return machine.DelTaskInfo((int)KindOfTask.PressureTransmitter, TaskNum);
         }
 
         /// <summary>
@@ -794,7 +795,7 @@ namespace Telveria.FW.Machine.FenvoLix
             StandardPointList = new List<double>();
             if (measureSignal == MeasureSignalPressureTransmitter.HART)
             {
-                if (HartProcess == HartProcessType.ELECTRIC)
+                if (HartProcess == HartProcessType.HartPV)
                 {
                     UUTData.OutputMinNativeString = UUTData.InputMinNativeString;
                     UUTData.OutputMaxNativeString = UUTData.InputMaxNativeString;
@@ -805,7 +806,7 @@ namespace Telveria.FW.Machine.FenvoLix
                         StandardPointList.Add(CalPointsList[i]);
                     }
                 }
-                else if (HartProcess == HartProcessType.PERCENT)
+                else if (HartProcess == HartProcessType.HartPVPercent)
                 {
                     UUTData.OutputMinNativeString = "0";
                     UUTData.OutputMaxNativeString = "100";
@@ -816,7 +817,7 @@ namespace Telveria.FW.Machine.FenvoLix
                                 / (double.Parse(UUTData.InputMaxNativeString) - double.Parse(UUTData.InputMinNativeString)));
                     }
                 }
-                else if (HartProcess == HartProcessType.ELECTRIC_PERCENT || HartProcess == HartProcessType.RANGE_PERCENT)
+                else if (HartProcess == HartProcessType.LoopmA || HartProcess == HartProcessType.HartAO)
                 {
                     UUTData.OutputMinNativeString = "4";
                     UUTData.OutputMaxNativeString = "20";
@@ -1087,12 +1088,12 @@ namespace Telveria.FW.Machine.FenvoLix
                     {
                         if (UUTData.OutputItemID == (int)MeasureSignalPressureTransmitter.HART)
                         {
-                            if (HartProcess == HartProcessType.ELECTRIC)
+                            if (HartProcess == HartProcessType.HartPV)
                             {
                                 double.TryParse(UUTData.InputMinNativeString, out lowerLimitOfInput);
                                 double.TryParse(UUTData.InputMaxNativeString, out upperLimitOfInput);
                             }
-                            else if (HartProcess == HartProcessType.PERCENT)
+                            else if (HartProcess == HartProcessType.HartPVPercent)
                             {
                                 lowerLimitOfInput = 0;
                                 upperLimitOfInput = 100;

@@ -124,15 +124,15 @@ namespace Telveria.FW.Machine.FenvoLix
             get
             {
                 string strReturnString = string.Empty;
-                // Only milliampere, voltage and pressure outputs have a unit. Every other type
+                // Only milliampere and pressure module outputs have a unit. Every other type
                 // returns an empty string.
                 switch (OutputingType)
                 {
-                    case TaskOutputingType.MiliampereT:
+                    case TaskOutputingType.mA:
                         strReturnString = "mA";
                         break;
-                    case TaskOutputingType.VoltageT:
-                    case TaskOutputingType.PressureT:
+                    case TaskOutputingType.ExternalModule:
+                    case TaskOutputingType.InternalModule:
                         // On major version 4 the output unit is looked up from _inputUnit in the
                         // v4 table. Other versions use _outputUnit. An index outside the table
                         // leaves the unit empty.
@@ -182,17 +182,15 @@ namespace Telveria.FW.Machine.FenvoLix
                 // Types not listed here return an empty unit string.
                 switch (InputingType)
                 {
-                    case TaskInputingType.CurrentT:
+                    case TaskInputingType.mA:
                         strReturnString = "mA";
                         break;
-                    case TaskInputingType.VoltageT:
+                    case TaskInputingType.Voltage:
                         strReturnString = "V";
                         break;
-                    case TaskInputingType.PressureT:
-                    case TaskInputingType.PressureSwitchT:
-                    case TaskInputingType.TemperatureSwitchT:
-                    case TaskInputingType.VoltageSwitchT:
-                        // Pressure and all switch input types share the pressure unit table, which
+                    case TaskInputingType.InternalModule:
+                    case TaskInputingType.Switch:
+                        // Pressure and switch input types share the pressure unit table, which
                         // is chosen by major version. Out-of-range indexes give an empty string.
                         if (FenvoLixMachine.MajorVersion == 4)
                         {
@@ -1243,7 +1241,7 @@ namespace Telveria.FW.Machine.FenvoLix
 
         /// <summary>
         /// Builds a colon-separated summary line. Every field, including the last, is followed by
-        /// ':'. The field set depends on TaskingType, and for CustomP and unlisted types only the
+        /// ':'. The field set depends on TaskingType, and for IPConverter and unlisted types only the
         /// shared prefix is written.
         /// </summary>
         public string TaskToString()
@@ -1255,7 +1253,7 @@ namespace Telveria.FW.Machine.FenvoLix
             strTaskToStr.Append(InputingLow).Append(":");
             strTaskToStr.Append(InputingHigh).Append(":");
             strTaskToStr.Append(InputingUnit).Append(":");
-            // This prefix is shared by the pressure and M4100 branches. The light-timer and
+            // This prefix is shared by the gauge and digital indicator branches. The switch and
             // transmitter branches clear it and write their own.
             strTaskToStr.Append(Cycles).Append(":");
 
@@ -1263,18 +1261,18 @@ namespace Telveria.FW.Machine.FenvoLix
 
             switch (TaskingType)
             {
-                case TaskType.PressureT:
+                case TaskType.Gauge:
                     {
                         strTaskToStr.Append(Resolution).Append(":");
                         strTaskToStr.Append(IsTapped).Append(":");
-                        // Which flag is written depends on the stage. Performing and Performed use
-                        // the as-left data format, and WaitPerforming uses the as-found one. The
+                        // Which flag is written depends on the stage. AsLeft and AsFoundAsLeft use
+                        // the as-left data format, and AsFound uses the as-found one. The
                         // flag is 1 only when that format is 1 and RangeErrorValue is below 1.
-                        if (Status == TaskDoingStatus.Performing || Status == TaskDoingStatus.Performed)
+                        if (Status == TaskDoingStatus.AsLeft || Status == TaskDoingStatus.AsFoundAsLeft)
                         {
                             strTaskToStr.Append(AsLeftDataFormat == 1 && RangeErrorValue < 1 ? 1 : 0).Append(":");
                         }
-                        else if (Status == TaskDoingStatus.WaitPerforming)
+                        else if (Status == TaskDoingStatus.AsFound)
                         {
                             strTaskToStr.Append(AsFoundDataFormat == 1 && RangeErrorValue < 1 ? 1 : 0).Append(":");
                         }
@@ -1298,9 +1296,9 @@ namespace Telveria.FW.Machine.FenvoLix
                         // from the detailed Status checks below.
                         strTaskToStr.Append(_isPerformed == 0 ? "0" : "1").Append(":");
                         // As-left results are reported once the task is running or done. Only
-                        // WaitPerforming reports as-found results, and any other status writes no
+                        // AsFound reports as-found results, and any other status writes no
                         // date, environment or readings.
-                        if (Status == TaskDoingStatus.Performing || Status == TaskDoingStatus.Performed)
+                        if (Status == TaskDoingStatus.AsLeft || Status == TaskDoingStatus.AsFoundAsLeft)
                         {
                             // The date falls back to the current time when the stored fields do
                             // not form a valid date, so a bad record still prints a date.
@@ -1366,7 +1364,7 @@ namespace Telveria.FW.Machine.FenvoLix
                                 strTaskToStr.Append(sbReadingValueNoJiDown).Append(":");
                             }
                         }
-                        else if (Status == TaskDoingStatus.WaitPerforming)
+                        else if (Status == TaskDoingStatus.AsFound)
                         {
                             strTaskToStr.Append(AsFoundTime.ToString("yyyy-MM-dd")).Append(":");
                             strTaskToStr.Append(AsFoundHumidity).Append(":");
@@ -1416,9 +1414,9 @@ namespace Telveria.FW.Machine.FenvoLix
                         }
                     }
                     break;
-                // M4100 tasks report only the tapped up and down readings per point, not the
+                // Digital indicator tasks report only the tapped up and down readings per point, not the
                 // untapped differences.
-                case TaskType.M4100T:
+                case TaskType.DigitalIndicator:
                     {
                         strTaskToStr.Append(Resolution).Append(":");
                         strTaskToStr.Append(CalibrationPointNum).Append(":");
@@ -1432,7 +1430,7 @@ namespace Telveria.FW.Machine.FenvoLix
 
                         strTaskToStr.Append(sbTripCheckCalPoint).Append(":");
                         strTaskToStr.Append(_isPerformed == 0 ? "0" : "1").Append(":");
-                        if (Status == TaskDoingStatus.Performing || Status == TaskDoingStatus.Performed)
+                        if (Status == TaskDoingStatus.AsLeft || Status == TaskDoingStatus.AsFoundAsLeft)
                         {
                             strTaskToStr.Append(AsLeftTime.ToString("yyyy-MM-dd")).Append(":");
                             strTaskToStr.Append(AsLeftHumidity).Append(":");
@@ -1464,7 +1462,7 @@ namespace Telveria.FW.Machine.FenvoLix
                                 strTaskToStr.Append(sbReadingValueDown).Append(":");
                             }
                         }
-                        else if (Status == TaskDoingStatus.WaitPerforming)
+                        else if (Status == TaskDoingStatus.AsFound)
                         {
                             strTaskToStr.Append(AsFoundTime.ToString("yyyy-MM-dd")).Append(":");
                             strTaskToStr.Append(AsFoundHumidity).Append(":");
@@ -1498,9 +1496,9 @@ namespace Telveria.FW.Machine.FenvoLix
                         }
                     }
                     break;
-                case TaskType.LightTimerT:
+                case TaskType.Switch:
                     {
-                        // Light-timer tasks discard the shared prefix and write their own. It uses
+                        // Switch tasks discard the shared prefix and write their own. It uses
                         // output range and unit instead of input, and leaves the range-error field
                         // empty.
                         strTaskToStr.Remove(0, strTaskToStr.Length);
@@ -1516,7 +1514,7 @@ namespace Telveria.FW.Machine.FenvoLix
                         // gives 0.5. STDeadbandMin and Max reuse the input lower and upper values.
                         strTaskToStr.Append(STDeadbandMax - STDeadbandMin).Append(":");
                         strTaskToStr.Append(_isPerformed == 0 ? "0" : "1").Append(":");
-                        if (Status == TaskDoingStatus.Performing || Status == TaskDoingStatus.Performed)
+                        if (Status == TaskDoingStatus.AsLeft || Status == TaskDoingStatus.AsFoundAsLeft)
                         {
                             strTaskToStr.Append(AsLeftTime.ToString("yyyy-MM-dd")).Append(":");
                             strTaskToStr.Append(AsLeftHumidity).Append(":");
@@ -1538,7 +1536,7 @@ namespace Telveria.FW.Machine.FenvoLix
                                 strTaskToStr.Append(switchTypeII).Append(":");
                             }
                         }
-                        else if (Status == TaskDoingStatus.WaitPerforming)
+                        else if (Status == TaskDoingStatus.AsFound)
                         {
                             strTaskToStr.Append(AsFoundTime.ToString("yyyy-MM-dd")).Append(":");
                             strTaskToStr.Append(AsFoundHumidity).Append(":");
@@ -1560,7 +1558,7 @@ namespace Telveria.FW.Machine.FenvoLix
                         }
                     }
                     break;
-                case TaskType.XmitT:
+                case TaskType.Transmitter:
                     {
                         // Transmitter tasks rebuild the prefix with the output range first, then
                         // append the input range later in the line.
@@ -1596,7 +1594,7 @@ namespace Telveria.FW.Machine.FenvoLix
 
                         strTaskToStr.Append(sbTripCheckCalPoint).Append(":");
                         strTaskToStr.Append(_isPerformed == 0 ? "0" : "1").Append(":");
-                        if (Status == TaskDoingStatus.Performing || Status == TaskDoingStatus.Performed)
+                        if (Status == TaskDoingStatus.AsLeft || Status == TaskDoingStatus.AsFoundAsLeft)
                         {
                             strTaskToStr.Append(AsLeftTime.ToString("yyyy-MM-dd")).Append(":");
                             strTaskToStr.Append(AsLeftHumidity).Append(":");
@@ -1628,7 +1626,7 @@ namespace Telveria.FW.Machine.FenvoLix
                                 strTaskToStr.Append(sbReadingValueDown).Append(":");
                             }
                         }
-                        else if (Status == TaskDoingStatus.WaitPerforming)
+                        else if (Status == TaskDoingStatus.AsFound)
                         {
                             strTaskToStr.Append(AsFoundTime.ToString("yyyy-MM-dd")).Append(":");
                             strTaskToStr.Append(AsFoundHumidity).Append(":");
@@ -1662,7 +1660,7 @@ namespace Telveria.FW.Machine.FenvoLix
                         }
                     }
                     break;
-                case TaskType.CustomP:
+                case TaskType.IPConverter:
                     break;
             }
             return strTaskToStr.ToString();

@@ -38,7 +38,7 @@ namespace Telveria.FW.Machine.FenvoLix
         {
             byte[] bytes = new byte[size];
             Marshal.Copy((System.IntPtr)data, bytes, 0, size);
-            ushort crc = (ushort)new CRCEntity(CRCCoding.CRC16).Sum(bytes);
+            ushort crc = (ushort)new CRCEntity(CRCCoding.CRC16CCITT).Sum(bytes);
             return crcHigh == (byte)(crc >> 8) && crcLow == (byte)crc;
         }
     }
