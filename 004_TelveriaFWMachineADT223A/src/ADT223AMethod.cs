@@ -52,7 +52,8 @@ namespace Telveria.FW.Machine.ADT223A
         }
 
         /// <summary>
-        /// Error of each reading against its standard, in percent of the span min..max.
+        /// Error of each reading against its standard, in percent of the span min..max. Without
+        /// standards (a task read back from text) every error is "------".
         /// </summary>
         public static List<string> CaculatorIndicatorReadingValueErrorList(List<string> standardList, List<string> processList, decimal min, decimal max, int decimals)
         {
@@ -60,7 +61,7 @@ namespace Telveria.FW.Machine.ADT223A
             for (int i = 0; i < processList.Count; i++)
             {
                 decimal standard, reading;
-                errors.Add(i < standardList.Count && TryParse(standardList[i], out standard) && TryParse(processList[i], out reading) && max != min
+                errors.Add(standardList != null && i < standardList.Count && TryParse(standardList[i], out standard) && TryParse(processList[i], out reading) && max != min
                     ? Format((reading - standard) / (max - min) * 100, decimals) : InValid);
             }
             return errors;
@@ -96,7 +97,7 @@ namespace Telveria.FW.Machine.ADT223A
             for (int i = 0; i < processList.Count; i++)
             {
                 decimal standard, reading;
-                if (i < standardList.Count && TryParse(standardList[i], out standard) && TryParse(processList[i], out reading) && inputMax != inputMin && outputMax != outputMin)
+                if (standardList != null && i < standardList.Count && TryParse(standardList[i], out standard) && TryParse(processList[i], out reading) && inputMax != inputMin && outputMax != outputMin)
                 {
                     double ratio = (double)((standard - inputMin) / (inputMax - inputMin));
                     if (transferFun == TransferFunction.SquareRoot)
