@@ -4,8 +4,8 @@ using Telveria.FW.Common;
 namespace Telveria.FW.Machine.FenvoLix
 {
     /// <summary>
-    /// The reply to R:OTASKFILE: the Task record followed by its CRC, high byte first, the same
-    /// check a task sent with W:OTASK carries.
+    /// The reply to R:OTASKFILE, byte for byte (no echo of the command): the Task record followed
+    /// by its CRC, high byte first, the same check a task sent with W:OTASK carries.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public unsafe struct TelegramTask
@@ -53,7 +53,7 @@ namespace Telveria.FW.Machine.FenvoLix
     }
 
     /// <summary>
-    /// The reply to R:OTASKHEAD: the TaskHeader followed by its CRC, high byte first.
+    /// The reply to R:OTASKHEAD, byte for byte: the TaskHeader followed by its CRC, high byte first.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public unsafe struct TelegramTaskHeader
