@@ -59,7 +59,7 @@ namespace Telveria.FW.WindowsUI.Task
         /// <summary>
         /// 程序模式
         /// </summary>
-        private ApplicationMode _appMode = ApplicationMode.Unknown;
+        private ApplicationMode _appMode = ApplicationMode.View;
         /// <summary>
         /// 小数点符号
         /// </summary>
@@ -156,7 +156,7 @@ namespace Telveria.FW.WindowsUI.Task
                 // 添加新界面
                 switch (this.AppMode)
                 {
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
                         // The ID is set on the task before the insert, so the inserted record and
                         // the event data both carry it.
                         prjInfo.TaskID = prjUIProcess.GetMaxCalTaskID();
@@ -313,7 +313,7 @@ namespace Telveria.FW.WindowsUI.Task
             _initializeFlg = true;
             switch (this.AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}",
                         GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"),
                         GetProjectResourcesString("CAPTION_TASK"));

@@ -120,13 +120,13 @@ namespace Telveria.FW.WindowsUI.Task
                 CalibrationTaskUIProcess calibrationTaskUIProcess = new CalibrationTaskUIProcess();
                 switch (this.AppMode)
                 {
-                    case ApplicationMode.CreateNewMode:
+                    case ApplicationMode.Add:
                         // A new task gets its ID from GetMaxCalTaskID before it is inserted. Edit
                         // mode keeps the existing ID.
                         calTask.TaskID = calibrationTaskUIProcess.GetMaxCalTaskID();
                         result = calibrationTaskUIProcess.InsertCalTask(calTask);
                         break;
-                    case ApplicationMode.EditMode:
+                    case ApplicationMode.Edit:
                         result = calibrationTaskUIProcess.UpdateCalTask(calTask);
                         break;
                 }
@@ -233,7 +233,7 @@ namespace Telveria.FW.WindowsUI.Task
             _initializeFlg = true;
             switch (this.AppMode)
             {
-                case ApplicationMode.CreateNewMode:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"),
                        GetProjectResourcesString("CAPTION_TASK"));
                     this.txtOperator.Text = string.Empty;
@@ -247,7 +247,7 @@ namespace Telveria.FW.WindowsUI.Task
                     CaculateCalibratePoints();
                     break;
 
-                case ApplicationMode.EditMode:
+                case ApplicationMode.Edit:
                     RefreshTaskInfo(this.CalTaskData);
                     break;
             }

@@ -83,7 +83,7 @@ namespace Telveria.FW.WindowsUI.Task
                 // raised and the dialog closes.
                 switch (this.AppMode)
                 {
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
                         calTaskData.TaskID = ui.GetMaxCalTaskID();
                         success = ui.InsertCalTask(calTaskData);
                         break;
@@ -139,7 +139,7 @@ namespace Telveria.FW.WindowsUI.Task
             _initializeFlg = true;
             switch (AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_TASK"));
                     txtOperator.Text = string.Empty;
                     numTemperature.Value = (decimal)25;

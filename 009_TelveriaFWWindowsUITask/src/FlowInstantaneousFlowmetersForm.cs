@@ -10,14 +10,13 @@ using Telveria.FW.Common;
 using Telveria.FW.UIProcess;
 using Telveria.FW.WindowsUI.Base;
 using Telveria.FW.WindowsUI.Common;
-using Telveria.FW.WindowsUI.Template;
 
 
 namespace Telveria.FW.WindowsUI.Task
 {
     public partial class FlowInstantaneousFlowmetersForm : Form
     {
-        private ApplicationMode _appMode = ApplicationMode.None;
+        private ApplicationMode _appMode = ApplicationMode.View;
         [DefaultValue(typeof(ApplicationMode))]
         [Category("Appearance")]
         public ApplicationMode AppMode
@@ -90,7 +89,7 @@ namespace Telveria.FW.WindowsUI.Task
                 CalibrationTaskUIProcess bll = new CalibrationTaskUIProcess();
                switch (this.AppMode)
                 {
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
                         // Only a new task gets an ID here. An edited task keeps its existing
                         // TaskID.
                         calTask.TaskID = bll.GetMaxCalTaskID();
@@ -174,7 +173,7 @@ namespace Telveria.FW.WindowsUI.Task
             _initializeFlg = true;
             switch (AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"),
                         GetProjectResourcesString("CAPTION_TASK"));
                     txtOperator.Text = string.Empty;

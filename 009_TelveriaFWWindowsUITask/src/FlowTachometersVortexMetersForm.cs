@@ -9,7 +9,6 @@ using Telveria.FW.ApplicationData;
 using Telveria.FW.Common;
 using Telveria.FW.WindowsUI.Base;
 using Telveria.FW.WindowsUI.Common;
-using Telveria.FW.BaseUI;
 using Telveria.FW.UIProcess;
 using System.Threading;
 using Telveria.FW.WindowsUI.Task.Properties;
@@ -119,7 +118,7 @@ namespace Telveria.FW.WindowsUI.Task
                 //根据模式进行相应数据动作
                 switch (AppMode)
                 {
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
 
                         // A new task takes its ID from GetMaxCalTaskID before it is inserted.
                         taskData.TaskID = taskUIProcess.GetMaxCalTaskID();
@@ -188,7 +187,7 @@ namespace Telveria.FW.WindowsUI.Task
             _initializeFlg = true;
             switch (AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}",
                         GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"),
                         GetProjectResourcesString("CAPTION_TASK"));

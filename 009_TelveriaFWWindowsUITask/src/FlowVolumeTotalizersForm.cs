@@ -176,7 +176,7 @@ namespace Telveria.FW.WindowsUI.Task
                 Telveria.FW.UIProcess.CalibrationTaskUIProcess calTaskUIProcess = new Telveria.FW.UIProcess.CalibrationTaskUIProcess();
                 switch (this.AppMode)
                 {
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
                         saveCalTaskData.TaskID = calTaskUIProcess.GetMaxCalTaskID();
                         result = calTaskUIProcess.InsertCalTask(saveCalTaskData);
                         break;
@@ -286,7 +286,7 @@ namespace Telveria.FW.WindowsUI.Task
         {
             switch (this.AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_TASK"));
 
                     txtOperator.Text = string.Empty;

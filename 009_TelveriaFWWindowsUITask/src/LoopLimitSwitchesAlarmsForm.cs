@@ -131,7 +131,7 @@ namespace Telveria.FW.WindowsUI.Task
                 CalibrationTaskUIProcess process = new CalibrationTaskUIProcess();
                 switch (AppMode)
                 {
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
                         calTaskInfo.TaskID = process.GetMaxCalTaskID();
                         isSuccessful = process.InsertCalTask(calTaskInfo);
                         break;
@@ -208,7 +208,7 @@ namespace Telveria.FW.WindowsUI.Task
         {
             switch (AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     //set the dialog caption
                     this.Text = string.Format("{0} {1}", this.GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"),
                                               this.GetProjectResourcesString("CAPTION_TASK"));

@@ -124,13 +124,13 @@ namespace Telveria.FW.WindowsUI.Task
 
                 switch (AppMode)
                 {
-                    case ApplicationMode.AddNewTaskMode:
+                    case ApplicationMode.Add:
                         //获取将要保存的任务的编号
                         calTaskData.TaskID = process.GetMaxCalTaskID();                        
                         result = process.InsertCalTask(calTaskData);
                         break;
 
-                    case ApplicationMode.ModifyTaskMode:
+                    case ApplicationMode.Edit:
                         result = process.UpdateCalTask(calTaskData);
                         break;
                    
@@ -235,7 +235,7 @@ namespace Telveria.FW.WindowsUI.Task
 
             switch (this.AppMode)
             {
-                case ApplicationMode.AddNewTaskMode:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"),
                                                                                     GetProjectResourcesString("CAPTION_TASK"));
 
@@ -253,7 +253,7 @@ namespace Telveria.FW.WindowsUI.Task
                     CaculateCalibratePoints();
                     break;
 
-                case ApplicationMode.ModifyTaskMode:
+                case ApplicationMode.Edit:
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_EDIT"),
                                                                                     GetProjectResourcesString("CAPTION_TASK"));
 

@@ -529,8 +529,8 @@ namespace Telveria.FW.WindowsUI.Task
             taskData.Humidity = (float)numHumidity.Value;
             taskData.HumidityUnitTag = this.lblHumidityUnit.Text;
             taskData.Operator = this.txtOperator.Text;
-            // The transfer function is always PT1 for this dialog.
-            taskData.TransferFun = TransferFunction.PT1;
+            // The transfer function is always Linear for this dialog.
+            taskData.TransferFun = TransferFunction.Linear;
             taskData.Repeats = (int)this.numRepeats.Value;
             taskData.CalPoints = (int)this.numCalPoints.Value;
             //构建校准点参数

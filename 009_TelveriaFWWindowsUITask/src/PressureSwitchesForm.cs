@@ -47,7 +47,7 @@ namespace Telveria.FW.WindowsUI.Task
         /// <summary>
         /// 应用模式属性：用于实现在基础界面框架窗口设计器属性设计界面属性，实现不同应用模式的窗口控制。
         /// </summary>
-        private ApplicationMode _appMode = ApplicationMode.Default;//默认值
+        private ApplicationMode _appMode = ApplicationMode.View;//默认值
         /// <summary>
         /// 应用模式。
         /// </summary>
@@ -175,7 +175,7 @@ namespace Telveria.FW.WindowsUI.Task
                         result = uiCalibrationTaskProcess.InsertCalTask(calTaskData);
 
                         break;
-                    case ApplicationMode.Modification:
+                    case ApplicationMode.Edit:
 
                         result = uiCalibrationTaskProcess.UpdateCalTask(calTaskData);
 
@@ -273,7 +273,7 @@ namespace Telveria.FW.WindowsUI.Task
                     this.cboSwitchTripFunction.Text = MessageManager.GetMessage("NONE");
                     this.cboTripType.Text = MessageManager.GetMessage("NONE");
                     break;
-                case ApplicationMode.Modification:
+                case ApplicationMode.Edit:
                     this.Text = string.Format(@"{0} {1}", this.GetProjectResourcesString(@"APPLICATION_MODE_EDIT"),
                                                  this.GetProjectResourcesString(@"CAPTION_TASK"));
                     CalibrationTaskData calTaskData = this.CalTaskData;

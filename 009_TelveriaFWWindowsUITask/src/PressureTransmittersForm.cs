@@ -39,7 +39,7 @@ namespace Telveria.FW.WindowsUI.Task
         /// With Default, neither SetTaskData nor commit does anything mode-specific: no fields are
         /// initialised and nothing is saved.
         /// </summary>
-        private ApplicationMode _appMode = ApplicationMode.Default;
+        private ApplicationMode _appMode = ApplicationMode.View;
 
         public CalibrationTaskData CalTaskData
         {
@@ -141,7 +141,7 @@ namespace Telveria.FW.WindowsUI.Task
                 {
                     // The ID from GetMaxCalTaskID is set before the insert, so the insert receives
                     // the task with that ID already in place.
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
                         //获得任务的最大ID号
                         taskData.TaskID = uiProcess.GetMaxCalTaskID();
                         //保存任务
@@ -234,7 +234,7 @@ namespace Telveria.FW.WindowsUI.Task
                 // The flag blocks point generation while the defaults are set. It is cleared
                 // before the explicit CaculateCalibratePoints, so the grid is built only once, for
                 // 5 points.
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     //标题
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_TASK"));
 

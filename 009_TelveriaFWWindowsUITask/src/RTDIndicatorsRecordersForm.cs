@@ -24,14 +24,14 @@ namespace Telveria.FW.WindowsUI.Task
         }
         public event UpdateTaskDataHandler UpdateTaskDataEvent = null;
         private CalibrationTaskData _calTaskData;
-        [DefaultValue(ApplicationMode.ApplicationRunning)]
+        [DefaultValue(ApplicationMode.View)]
         [Category("Appearance")]
         public ApplicationMode AppMode
         {
             get { return _appMode; }
             set { _appMode = value; }
         }
-        private ApplicationMode _appMode = ApplicationMode.ApplicationRunning;
+        private ApplicationMode _appMode = ApplicationMode.View;
         //返回当前用户使用的小数点
         string _numberDecimalSeparator = string.Empty;
 
@@ -113,12 +113,12 @@ namespace Telveria.FW.WindowsUI.Task
                 {
                     // Any other mode leaves isSuccess true, so the event fires and the form closes
                     // without anything being written.
-                    case ApplicationMode.ApplicationAddNew:
+                    case ApplicationMode.Add:
                         //新增任务，需要在原先基础上加1作为个人任务编号
                         calTaskInfo.TaskID = process.GetMaxCalTaskID();
                         isSuccess = process.InsertCalTask(calTaskInfo);
                         break;
-                    case ApplicationMode.ApplicationEdit:
+                    case ApplicationMode.Edit:
                         isSuccess = process.UpdateCalTask(calTaskInfo);
                         break;
                 }
@@ -229,7 +229,7 @@ namespace Telveria.FW.WindowsUI.Task
         {
             switch (AppMode)
             {
-                case ApplicationMode.ApplicationAddNew:
+                case ApplicationMode.Add:
                     //窗体显示状态控制
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_TASK"));
 
@@ -248,7 +248,7 @@ namespace Telveria.FW.WindowsUI.Task
                     CaculateCalibratePoints();
 
                     break;
-                case ApplicationMode.ApplicationEdit:
+                case ApplicationMode.Edit:
                     //修改任务，需要从XMl里读取任务数据
                     this.RefreshTaskInfo(CalTaskData);
                     break;
@@ -506,7 +506,7 @@ namespace Telveria.FW.WindowsUI.Task
             calTaskInfo.Humidity = (double)(float)numHumidity.Value;
             calTaskInfo.HumidityUnitTag = lblHumidityUnit.Text;
             calTaskInfo.Operator = this.txtOperator.Text;
-            calTaskInfo.TransferFun = TransferFunction.Slave;
+            calTaskInfo.TransferFun = TransferFunction.Linear;
             calTaskInfo.CalPoints = (int)numCalPoints.Value;
             List<double> list = new List<double>();
             for (int i = 0; i < dgvPoints.Rows.Count; i++)

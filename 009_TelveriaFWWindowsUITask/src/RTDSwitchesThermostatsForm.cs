@@ -141,7 +141,7 @@ namespace Telveria.FW.WindowsUI.Task
                 // so the event still fires and the form closes.
                 switch (this.AppMode)
                 {
-                    case ApplicationMode.AddNew: 
+                    case ApplicationMode.Add: 
                         // A task ID is assigned only for a new task, and before the insert that
                         // stores it.
                         taskData.TaskID = ui.GetMaxCalTaskID();
@@ -226,7 +226,7 @@ namespace Telveria.FW.WindowsUI.Task
         {
             switch (this.AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_TASK"));
                     this.txtOperator.Text = string.Empty;
                     this.numTemperature.Value = 25;

@@ -17,7 +17,7 @@ namespace Telveria.FW.WindowsUI.Task
     /// </summary>
     public class RTDTransmittersForm : Form
     {
-        private ApplicationMode _appMode = ApplicationMode.Unknow;
+        private ApplicationMode _appMode = ApplicationMode.View;
 
         private CalibrationTaskData _calTaskData = null;
 
@@ -110,7 +110,7 @@ namespace Telveria.FW.WindowsUI.Task
                 CalibrationTaskUIProcess calTaskUIProcess = new CalibrationTaskUIProcess();
                 switch (this.AppMode)
                 {
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
                         // A new task takes its ID from GetMaxCalTaskID before the insert; an edit
                         // keeps the existing TaskID.
                         calTaskData.TaskID = calTaskUIProcess.GetMaxCalTaskID();
@@ -207,7 +207,7 @@ namespace Telveria.FW.WindowsUI.Task
             this._initializeFlg = true;
             switch (this.AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}",
                         GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_TASK"));
                     this.txtOperator.Text = string.Empty;

@@ -21,7 +21,7 @@ namespace Telveria.FW.WindowsUI.Task
         #region Custom Field
 
         private ApplicationData.CalibrationTaskData _calTaskData;
-        private ApplicationMode _appMode = ApplicationMode.Default;
+        private ApplicationMode _appMode = ApplicationMode.View;
         private bool _initializeFlg;
 
         private string _numberDecimalSeparator = string.Empty; //Number decimal separator between integer and fractional.
@@ -113,7 +113,7 @@ namespace Telveria.FW.WindowsUI.Task
                 CalibrationTaskUIProcess calUI = new CalibrationTaskUIProcess();
                 switch (this.AppMode)
                 {
-                    case ApplicationMode.New:
+                    case ApplicationMode.Add:
                         // CommitCalTask returns the same object as CalTaskData. The TaskID set
                         // here is therefore carried by calTaskData when it is inserted.
                         this.CalTaskData.TaskID = calUI.GetMaxCalTaskID();
@@ -217,10 +217,10 @@ namespace Telveria.FW.WindowsUI.Task
             bool visibleFlag = false;
             switch (cboInputCjcType.SelectedIndex)
             {
-                case (int)CJCModeEnum.External://External
+                case (int)CJCModeEnum.Ext_Ref://External
                     visibleFlag = true;
                     break;
-                case (int)CJCModeEnum.Internal://Internal
+                case (int)CJCModeEnum.Int_Ref://Internal
                     visibleFlag = false;
                     break;
                 // Any other index, such as -1 with nothing selected, hides the reference-value
@@ -279,7 +279,7 @@ namespace Telveria.FW.WindowsUI.Task
             const int maxCalibratePoints = 11;
             switch (this.AppMode)
             {
-                case ApplicationMode.New:
+                case ApplicationMode.Add:
                     {
                         this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_TASK")); 
                         //Reset dialog data            
@@ -332,7 +332,7 @@ namespace Telveria.FW.WindowsUI.Task
                         }
                         numHumidity.Value = humidity;
                         cboInputCjcType.SelectedIndex = (int)calTaskData.CJCMode;
-                        if (calTaskData.CJCMode == CJCModeEnum.External)
+                        if (calTaskData.CJCMode == CJCModeEnum.Ext_Ref)
                         {
                             txtInputRefValue.Text = calTaskData.CJCNativeValue;
                         }
@@ -496,7 +496,7 @@ namespace Telveria.FW.WindowsUI.Task
             }
             // double.TryParse uses the current culture, so the reference value must use that
             // culture's decimal separator.
-            if (cboInputCjcType.SelectedIndex == (int)CJCModeEnum.External)//External
+            if (cboInputCjcType.SelectedIndex == (int)CJCModeEnum.Ext_Ref)//External
             {   //external cjc value
                 string inputRefValue = this.txtInputRefValue.Text;
                 double refValue = 0;
@@ -586,7 +586,7 @@ namespace Telveria.FW.WindowsUI.Task
             calTaskData.TransferFun = TransferFunction.Linear;
             calTaskData.CJCMode = (CJCModeEnum)cboInputCjcType.SelectedIndex;
             // In Internal mode CJCNativeValue keeps whatever value it held before.
-            if (calTaskData.CJCMode == CJCModeEnum.External)//External
+            if (calTaskData.CJCMode == CJCModeEnum.Ext_Ref)//External
             {
                 calTaskData.CJCNativeValue = txtInputRefValue.Text;
             }

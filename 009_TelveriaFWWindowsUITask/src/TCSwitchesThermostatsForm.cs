@@ -33,7 +33,7 @@ namespace Telveria.FW.WindowsUI.Task
         /// </summary>
         public event UpdateTaskDataHandler UpdateTaskDataEvent;
 
-        private ApplicationMode _appMode = ApplicationMode.None;
+        private ApplicationMode _appMode = ApplicationMode.View;
         /// <summary>
         /// 应用模式，编辑、新建
         /// </summary>
@@ -134,7 +134,7 @@ namespace Telveria.FW.WindowsUI.Task
                 // "Ext.Ref") matching CJCModeEnum. The visibility handler separately hard-codes
                 // index 1 as the external reference.
                 taskData.CJCMode = (CJCModeEnum)(this.cboInputCjcType.SelectedIndex);
-                if (taskData.CJCMode == CJCModeEnum.External)
+                if (taskData.CJCMode == CJCModeEnum.Ext_Ref)
                 {
                     // For the internal reference, any previous CJCNativeValue is left in place.
                     taskData.CJCNativeValue = this.txtInputRefValue.Text;
@@ -152,13 +152,13 @@ namespace Telveria.FW.WindowsUI.Task
 
                 switch (AppMode)
                 {
-                    case ApplicationMode.AddTask:    //添加任务
+                    case ApplicationMode.Add:    //添加任务
                         // A new ID is assigned only when adding; editing keeps the existing
                         // TaskID.
                         taskData.TaskID = calTaskUIProcess.GetMaxCalTaskID();
                         result = calTaskUIProcess.InsertCalTask(taskData);
                         break;
-                    case ApplicationMode.EditTask:   //编辑任务
+                    case ApplicationMode.Edit:   //编辑任务
                         result = calTaskUIProcess.UpdateCalTask(taskData);
                         break;
                     default:
@@ -268,7 +268,7 @@ namespace Telveria.FW.WindowsUI.Task
         {
             switch (AppMode)
             {
-                case ApplicationMode.AddTask:    //添加任务
+                case ApplicationMode.Add:    //添加任务
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_TASK"));
                     this.txtOperator.Text = string.Empty;
                     this.numTemperature.Value = 25m;
@@ -281,7 +281,7 @@ namespace Telveria.FW.WindowsUI.Task
                     // list must contain that entry.
                     this.cboSwitchTripFunction.Text = MessageManager.GetMessage("NONE");
                     break;
-                case ApplicationMode.EditTask:   //编辑任务
+                case ApplicationMode.Edit:   //编辑任务
                     this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_EDIT"), GetProjectResourcesString("CAPTION_TASK"));
                     CalibrationTaskData taskData = CalTaskData;
                     this.txtOperator.Text = taskData.Operator;
@@ -314,7 +314,7 @@ namespace Telveria.FW.WindowsUI.Task
                     // reference value fields. An index outside the items throws, and Load reports
                     // it.
                     this.cboInputCjcType.SelectedIndex = (int)taskData.CJCMode;
-                    if (taskData.CJCMode == CJCModeEnum.External)
+                    if (taskData.CJCMode == CJCModeEnum.Ext_Ref)
                     {
                         this.txtInputRefValue.Text = taskData.CJCNativeValue;
                     }
@@ -399,7 +399,7 @@ namespace Telveria.FW.WindowsUI.Task
             }
 
             //检查外部冷端的值是否正确
-            if (this.cboInputCjcType.SelectedIndex == (int)CJCModeEnum.External)
+            if (this.cboInputCjcType.SelectedIndex == (int)CJCModeEnum.Ext_Ref)
             {
                 string temp = this.txtInputRefValue.Text;
                 double refValue = 0;

@@ -119,7 +119,7 @@ namespace Telveria.FW.WindowsUI.Task
                 // the event is raised and the dialog closes.
                 switch (this.AppMode)
                 {
-                    case ApplicationMode.AddNew:
+                    case ApplicationMode.Add:
                         calTaskData.TaskID = calTaskUIProcess.GetMaxCalTaskID();
                         rt = calTaskUIProcess.InsertCalTask(calTaskData);
                         break;
@@ -218,7 +218,7 @@ namespace Telveria.FW.WindowsUI.Task
             this._initializeFlg = true;
             switch (this.AppMode)
             {
-                case ApplicationMode.AddNew:
+                case ApplicationMode.Add:
                     this.Text = string.Format("{0} {1}",
                         this.GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), this.GetProjectResourcesString("CAPTION_TASK"));
 
@@ -282,7 +282,7 @@ namespace Telveria.FW.WindowsUI.Task
                     this.cboTransferFunction.SelectedIndex = (int)calTaskData.TransferFun;
                     this.cboInputCjcType.SelectedIndex = (int)calTaskData.CJCMode;
 
-                    if (calTaskData.CJCMode == CJCModeEnum.OnlyExternal)
+                    if (calTaskData.CJCMode == CJCModeEnum.Ext_Ref)
                     {
                         this.txtInputRefValue.Text = calTaskData.CJCNativeValue;
                     }
@@ -578,7 +578,7 @@ namespace Telveria.FW.WindowsUI.Task
             calTaskData.TransferFun = (TransferFunction)this.cboTransferFunction.SelectedIndex;
             calTaskData.CJCMode = (CJCModeEnum)this.cboInputCjcType.SelectedIndex;
 
-            if (calTaskData.CJCMode == CJCModeEnum.OnlyExternal)
+            if (calTaskData.CJCMode == CJCModeEnum.Ext_Ref)
             {
                 // For internal reference, the earlier CJCNativeValue is left as it was.
                 calTaskData.CJCNativeValue = this.txtInputRefValue.Text;
