@@ -238,7 +238,8 @@ namespace Telveria.FW.Common
     {
         None = -1,
         APC =0,
-        DPC=1
+        DPC=1,
+        Wireless=2
     }
 
     public enum KindOfTask
@@ -332,6 +333,9 @@ namespace Telveria.FW.Common
         P_IPConverters = 66,
         P_PressureSwitches = 67 ,
         P_DialPressureGauges = 68 ,
+
+        IT6231 = 80,
+        IT6231V = 81,
     }
 
     public enum ApplicationMode

@@ -17,7 +17,7 @@ namespace Telveria.FW.WindowsUI.UUT
     {
         #region 变量定义
 
-        private ApplicationMode _appMode = ApplicationMode.Null;
+        private ApplicationMode _appMode = ApplicationMode.View;
 
         private InstrumentData _instrumentData = null;
         private ReferenceTypeEnum _referenceType;
@@ -72,7 +72,7 @@ namespace Telveria.FW.WindowsUI.UUT
         {
             get
             {
-                return InstrumentTypeEnum.UUT_PRESSURE_GAUGE;
+                return InstrumentTypeEnum.P_DialPressureGauges;
             }
         }
 
@@ -80,7 +80,7 @@ namespace Telveria.FW.WindowsUI.UUT
         /// The attribute value matches the field's initial value, so the designer does not
         /// serialize the default.
         /// </summary>
-        [DefaultValue(typeof(ApplicationMode), "Null")]
+        [DefaultValue(typeof(ApplicationMode), "View")]
         [Category("Appearance")]
         public ApplicationMode AppMode
         {
@@ -347,11 +347,11 @@ namespace Telveria.FW.WindowsUI.UUT
                 // otherwise: the 31st plus one month becomes the last day of a shorter month.
                 switch ((CalibrationFrequencyEnum)this.cboCalibrationFrequency.SelectedIndex)
                 {
-                    case CalibrationFrequencyEnum.None: nextCalDate = lastCalDate.AddDays(1); break;
-                    case CalibrationFrequencyEnum.Week: nextCalDate = lastCalDate.AddDays(7); break;
-                    case CalibrationFrequencyEnum.Month: nextCalDate = lastCalDate.AddMonths(1); break;
-                    case CalibrationFrequencyEnum.Quarter: nextCalDate = lastCalDate.AddMonths(3); break;
-                    case CalibrationFrequencyEnum.Semiannual: nextCalDate = lastCalDate.AddMonths(6); break;
+                    case CalibrationFrequencyEnum.Daily: nextCalDate = lastCalDate.AddDays(1); break;
+                    case CalibrationFrequencyEnum.Weekly: nextCalDate = lastCalDate.AddDays(7); break;
+                    case CalibrationFrequencyEnum.Monthly: nextCalDate = lastCalDate.AddMonths(1); break;
+                    case CalibrationFrequencyEnum.Quarterly: nextCalDate = lastCalDate.AddMonths(3); break;
+                    case CalibrationFrequencyEnum.SemiAnnual: nextCalDate = lastCalDate.AddMonths(6); break;
                     case CalibrationFrequencyEnum.Annual: nextCalDate = lastCalDate.AddYears(1); break;
                     // With no item selected the index is -1 and the date stays at
                     // DateTime.MinValue. Setting a picker below its MinDate throws, the empty
@@ -395,7 +395,7 @@ namespace Telveria.FW.WindowsUI.UUT
 
         private void InitializeData(InstrumentData instrumentData)
         {
-            if (AppMode == ApplicationMode.AddNew)
+            if (AppMode == ApplicationMode.Add)
             {
                 this.Text = string.Format("{0} {1}", GetProjectResourcesString("APPLICATION_MODE_ADD_NEW"), GetProjectResourcesString("CAPTION_UUT_DIAL_PRESSURE_GAUGE"));
                 this.txtIdentity.Text = string.Empty;
@@ -486,7 +486,7 @@ namespace Telveria.FW.WindowsUI.UUT
                 {
                     // Wireless imports always take the Gauge pressure type and ignore the type
                     // carried by the record.
-                    this.cboPressureForm.SelectedIndex = (int)PressureType.Gauge;
+                    this.cboPressureForm.SelectedIndex = (int)PressureType.G;
                 }
                 else
                 {
@@ -559,7 +559,7 @@ namespace Telveria.FW.WindowsUI.UUT
         {
             picState.Visible = false;
 
-            if (appMode == ApplicationMode.AddNew)
+            if (appMode == ApplicationMode.Add)
             {
                 this.txtIdentity.ReadOnly = false;
             }
@@ -629,7 +629,7 @@ namespace Telveria.FW.WindowsUI.UUT
         {
             bool isValidity = true;
 
-            if (AppMode == ApplicationMode.AddNew)
+            if (AppMode == ApplicationMode.Add)
             {
                 if (string.IsNullOrEmpty(this.txtIdentity.Text))
                 {
@@ -843,7 +843,7 @@ namespace Telveria.FW.WindowsUI.UUT
             // Local time when the form data was gathered, not when the save finished.
             uutInstrumentData.UpdateDateTime = DateTime.Now;
 
-            uutInstrumentData.UutTypeID = InstrumentTypeEnum.UUT_PRESSURE_GAUGE;
+            uutInstrumentData.UutTypeID = InstrumentTypeEnum.P_DialPressureGauges;
             uutInstrumentData.PType = (PressureType)this.cboPressureForm.SelectedIndex;
             return uutInstrumentData;
         }
@@ -854,7 +854,7 @@ namespace Telveria.FW.WindowsUI.UUT
             InstrumentUIProcess uiProcess = new InstrumentUIProcess();
             // Upload inserts a new record just as AddNew does. The new UUTID is taken from
             // GetMaxUUTID right before the insert.
-            if (AppMode == ApplicationMode.AddNew || AppMode == ApplicationMode.Upload)
+            if (AppMode == ApplicationMode.Add || AppMode == ApplicationMode.Upload)
             {
                 int uutId = uiProcess.GetMaxUUTID();
                 uutInstrumentData.UUTID = uutId;

@@ -41,7 +41,7 @@ namespace Telveria.FW.WindowsUI.UUT
         {
             get
             {
-                return InstrumentTypeEnum.UUTFlowVolumeTotalizers;
+                return InstrumentTypeEnum.Flow_FlowVolumeTotalizers;
             }
         }
         /// <summary>事件：窗体通知其他窗体进行更新事件。</summary>
@@ -214,7 +214,7 @@ namespace Telveria.FW.WindowsUI.UUT
             {
                 // The existence icon applies only to new records. In other modes the identity is
                 // read-only.
-                if (this.AppMode == ApplicationMode.AddNew)
+                if (this.AppMode == ApplicationMode.Add)
                 {
                     if (string.IsNullOrEmpty(this.txtIdentity.Text.Trim()))
                     {
@@ -368,24 +368,24 @@ namespace Telveria.FW.WindowsUI.UUT
                 // 间隔时间
                 switch ((CalibrationFrequencyEnum)this.cboCalibrationFrequency.SelectedIndex)
                 {
-                    case CalibrationFrequencyEnum.EveryDay:
+                    case CalibrationFrequencyEnum.Daily:
                         nextCalDate = lastCalDate.AddDays(1d);
                         break;
-                    case CalibrationFrequencyEnum.EveryWeek:
+                    case CalibrationFrequencyEnum.Weekly:
                         nextCalDate = lastCalDate.AddDays(7d);
                         break;
-                    case CalibrationFrequencyEnum.EveryMonth:
+                    case CalibrationFrequencyEnum.Monthly:
                         // AddMonths clamps to the end of the month. For example, Jan 31 plus one
                         // month gives Feb 28, or Feb 29 in a leap year.
                         nextCalDate = lastCalDate.AddMonths(1);
                         break;
-                    case CalibrationFrequencyEnum.Every3Months:
+                    case CalibrationFrequencyEnum.Quarterly:
                         nextCalDate = lastCalDate.AddMonths(3);
                         break;
-                    case CalibrationFrequencyEnum.Every6Months:
+                    case CalibrationFrequencyEnum.SemiAnnual:
                         nextCalDate = lastCalDate.AddMonths(6);
                         break;
-                    case CalibrationFrequencyEnum.EveryYear:
+                    case CalibrationFrequencyEnum.Annual:
                         nextCalDate = lastCalDate.AddYears(1);
                         break;
                     default:
@@ -435,7 +435,7 @@ namespace Telveria.FW.WindowsUI.UUT
         {
             // A new record starts blank with yearly frequency. The frequency change fires the
             // recompute, so the next date becomes the last picker date plus one year.
-            if (this.AppMode == ApplicationMode.AddNew)
+            if (this.AppMode == ApplicationMode.Add)
             {
                 #region 新建
 
@@ -447,7 +447,7 @@ namespace Telveria.FW.WindowsUI.UUT
                 // 描述
                 this.txtDescription.Text = string.Empty;
                 // 校准间隔
-                this.cboCalibrationFrequency.SelectedIndex = (int)CalibrationFrequencyEnum.EveryYear;
+                this.cboCalibrationFrequency.SelectedIndex = (int)CalibrationFrequencyEnum.Annual;
                 // 模式
                 this.txtModel.Text = string.Empty;
                 // 序列号
@@ -573,7 +573,7 @@ namespace Telveria.FW.WindowsUI.UUT
                 }
 
                 // 校准间隔
-                this.cboCalibrationFrequency.SelectedIndex = (int)CalibrationFrequencyEnum.EveryYear;
+                this.cboCalibrationFrequency.SelectedIndex = (int)CalibrationFrequencyEnum.Annual;
                 this.txtModel.Text = instrumentData.Model;
                 this.txtSerialNumber.Text = instrumentData.SerialNumber;
                 this.txtRemarks.Text = instrumentData.Remarks;
@@ -596,7 +596,7 @@ namespace Telveria.FW.WindowsUI.UUT
 
             // The identity can be typed only for new records. Edit and Upload keep the identity
             // they were given.
-            if (appMode == ApplicationMode.AddNew)
+            if (appMode == ApplicationMode.Add)
             {
                 this.txtIdentity.ReadOnly = false;
             }
@@ -669,7 +669,7 @@ namespace Telveria.FW.WindowsUI.UUT
             bool isResult = true;
 
             // Only new records are checked here. In every other mode this method returns true.
-            if (this.AppMode == ApplicationMode.AddNew)
+            if (this.AppMode == ApplicationMode.Add)
             {
                 // 验证标识
                 if (string.IsNullOrEmpty(this.txtIdentity.Text))
@@ -766,7 +766,7 @@ namespace Telveria.FW.WindowsUI.UUT
             uutInstrumentData.Remarks = this.txtRemarks.Text;
 
             // 测试设备类型
-            uutInstrumentData.UutTypeID = InstrumentTypeEnum.UUTFlowVolumeTotalizers;
+            uutInstrumentData.UutTypeID = InstrumentTypeEnum.Flow_FlowVolumeTotalizers;
 
             // 更新时间
             uutInstrumentData.UpdateDateTime = DateTime.Now;
@@ -784,7 +784,7 @@ namespace Telveria.FW.WindowsUI.UUT
 
             // Upload inserts a new row just like AddNew, and both take their UUTID from
             // GetMaxUUTID.
-            if (this.AppMode == ApplicationMode.AddNew || this.AppMode == ApplicationMode.Upload)
+            if (this.AppMode == ApplicationMode.Add || this.AppMode == ApplicationMode.Upload)
             {
                 // 设备最大编号
                 int instrumentID = instrumentUIProcess.GetMaxUUTID();

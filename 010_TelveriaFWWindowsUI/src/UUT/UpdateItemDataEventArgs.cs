@@ -4,6 +4,8 @@ using Telveria.FW.ApplicationData;
 
 namespace Telveria.FW.WindowsUI.UUT
 {
+    public delegate void UpdateItemDataHandler(UpdateItemDataEventArgs args);
+
     /// <summary>
     /// update itemdata event args
     /// </summary>
