@@ -12,6 +12,9 @@ using Telveria.FW.WindowsUI.Common;
 using Telveria.FW.WindowsUI.UUT;
 using Xunit;
 
+// WinForms and the one database path are process-wide: test classes must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Telveria.Tests
 {
     /// <summary>
