@@ -17,6 +17,7 @@ using Telveria.FW.UIProcess;
 
 namespace Telveria.FW.WindowsUI.Main
 {
+    public enum ScanProgressEnum { Begin, Finish }
     public delegate void ScanReferenceHandler(ScanProgressEnum scanProgress);
 
     public partial class DownloadDataControl : UserControl
@@ -278,61 +279,61 @@ namespace Telveria.FW.WindowsUI.Main
             // Types not listed here leave the Type cell empty.
             switch (calTaskData.UUTData.UutTypeID)
             {
-                case InstrumentTypeEnum.RTDIndicatorsRecorders:
+                case InstrumentTypeEnum.RTD_IndicatorsRecorders:
                     typeString = Constant.INSTRUMENT_TYPE_RTD_INDICATORS_RECORDERS;
                     break;
-                case InstrumentTypeEnum.RTDTransmitters:
+                case InstrumentTypeEnum.RTD_Transmitters:
                     typeString = Constant.INSTRUMENT_TYPE_RTD_TRANSMITTERS;
                     break;
-                case InstrumentTypeEnum.RTDSwitchesTherMostat:
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
                     typeString = Constant.INSTRUMENT_TYPE_RTD_SWITCHES_THERMOSTATS;
                     break;
-                case InstrumentTypeEnum.TCIndicatorsRecorders:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
                     typeString = Constant.INSTRUMENT_TYPE_TC_INDICATORS_RECORDERS;
                     break;
-                case InstrumentTypeEnum.TCTransmitters:
+                case InstrumentTypeEnum.TC_Transmitters:
                     typeString = Constant.INSTRUMENT_TYPE_TC_TRANSMITTERS;
                     break;
-                case InstrumentTypeEnum.TCSwitchesThermostat:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
                     typeString = Constant.INSTRUMENT_TYPE_TC_SWITCHES_THERMOSTATS;
                     break;
-                case InstrumentTypeEnum.FlowDeltaPressureFlowmeters:
+                case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
                     typeString = Constant.INSTRUMENT_TYPE_FLOW_DELTA_PRESSURE_FLOWMETERS;
                     break;
-                case InstrumentTypeEnum.FlowInstantaneousFlowmeters:
+                case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
                     typeString = Constant.INSTRUMENT_TYPE_FLOW_INSTANTANEOUS_FLOWMETERS;
                     break;
-                case InstrumentTypeEnum.FlowVolumeTotalizers:
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                     typeString = Constant.INSTRUMENT_TYPE_FLOW_VOLUME_TOTALIZERS;
                     break;
-                case InstrumentTypeEnum.FlowTachometersVortexMeters:
+                case InstrumentTypeEnum.Flow_TachometersVortexMeters:
                     typeString = Constant.INSTRUMENT_TYPE_FLOW_TACHOMETERS_VORTEX_METERS;
                     break;
-                case InstrumentTypeEnum.LoopIndicators:
+                case InstrumentTypeEnum.Loop_LoopIndicators:
                     typeString = Constant.INSTRUMENT_TYPE_LOOP_INDICATORS;
                     break;
-                case InstrumentTypeEnum.LoopSignalIsolatorConverters:
+                case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
                     typeString = Constant.INSTRUMENT_TYPE_LOOP_SIGNAL_ISOLATOR_CONVERTERS;
                     break;
-                case InstrumentTypeEnum.LoopSensorsTransmitters:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
                     typeString = Constant.INSTRUMENT_TYPE_LOOP_SENSORS_TRANSMITTERS;
                     break;
-                case InstrumentTypeEnum.LoopLimitSwitchesAlarms:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                     typeString = Constant.INSTRUMENT_TYPE_LOOP_LIMIT_SWITCHES_ALARMS;
                     break;
-                case InstrumentTypeEnum.DialPressureGauges:
+                case InstrumentTypeEnum.P_DialPressureGauges:
                     typeString = Constant.INSTRUMENT_TYPE_DIAL_PRESSURE_GAUGES;
                     break;
-                case InstrumentTypeEnum.DigitalPressureGauges:
+                case InstrumentTypeEnum.P_DigitalPressureGauges:
                     typeString = Constant.INSTRUMENT_TYPE_DIGITAL_PRESSURE_GAUGES;
                     break;
-                case InstrumentTypeEnum.PressureTransmitters:
+                case InstrumentTypeEnum.P_PressureTransmitters:
                     typeString = Constant.INSTRUMENT_TYPE_PRESSURE_TRANSMITTERS;
                     break;
-                case InstrumentTypeEnum.PressureIpTransmitters:
+                case InstrumentTypeEnum.P_IPConverters:
                     typeString = Constant.INSTRUMENT_TYPE_PRESSURE_IP_CONVERTERS;
                     break;
-                case InstrumentTypeEnum.PressureSwitches:
+                case InstrumentTypeEnum.P_PressureSwitches:
                     typeString = Constant.INSTRUMENT_TYPE_PRESSURE_SWITCHES;
                     break;
                 default:
@@ -666,7 +667,7 @@ namespace Telveria.FW.WindowsUI.Main
                     {
                         switch (data.UUTData.UutTypeID)
                         {
-                            case InstrumentTypeEnum.DialPressureGauges:
+                            case InstrumentTypeEnum.P_DialPressureGauges:
                                 FenvoLixDialPressureGaugeTaskInfo dialInfo = new FenvoLixDialPressureGaugeTaskInfo();
                                 dialInfo.ParseCalTask(data);
                                 dialInfo.NumberDecimalSeparator = _numberDecimalSeparator;
@@ -686,7 +687,7 @@ namespace Telveria.FW.WindowsUI.Main
                                     pMessage = string.Format("({0}~{1}){2}", dialInfo.UUTData.InputMinNativeString, dialInfo.UUTData.InputMaxNativeString, dialInfo.UUTData.InputUnitName);
                                 }
                                 break;
-                            case InstrumentTypeEnum.DigitalPressureGauges:
+                            case InstrumentTypeEnum.P_DigitalPressureGauges:
                                 FenvoLixDigitalPressureGaugeTaskInfo digitalInfo = new FenvoLixDigitalPressureGaugeTaskInfo();
                                 digitalInfo.ParseCalTask(data);
                                 digitalInfo.NumberDecimalSeparator = _numberDecimalSeparator;
@@ -702,7 +703,7 @@ namespace Telveria.FW.WindowsUI.Main
                                     pMessage = string.Format("({0}~{1}){2}", digitalInfo.UUTData.InputMinNativeString, digitalInfo.UUTData.InputMaxNativeString, digitalInfo.UUTData.InputUnitName);
                                 }
                                 break;
-                            case InstrumentTypeEnum.PressureTransmitters:
+                            case InstrumentTypeEnum.P_PressureTransmitters:
                                 FenvoLixPressureTransmitterTaskInfo transmitterInfo = new FenvoLixPressureTransmitterTaskInfo();
                                 transmitterInfo.ParseCalTask(data);
                                 transmitterInfo.NumberDecimalSeparator = _numberDecimalSeparator;
@@ -718,7 +719,7 @@ namespace Telveria.FW.WindowsUI.Main
                                     pMessage = string.Format("({0}~{1}){2}", transmitterInfo.UUTData.InputMinNativeString, transmitterInfo.UUTData.InputMaxNativeString, transmitterInfo.UUTData.InputUnitName);
                                 }
                                 break;
-                            case InstrumentTypeEnum.PressureSwitches:
+                            case InstrumentTypeEnum.P_PressureSwitches:
                                 FenvoLixPressureSwitchTaskInfo switchInfo = new FenvoLixPressureSwitchTaskInfo();
                                 switchInfo.ParseCalTask(data);
                                 switchInfo.NumberDecimalSeparator = _numberDecimalSeparator;
@@ -734,13 +735,13 @@ namespace Telveria.FW.WindowsUI.Main
                                     pMessage = string.Format("({0}~{1}){2}", switchInfo.UUTData.InputMinNativeString, switchInfo.UUTData.InputMaxNativeString, switchInfo.UUTData.InputUnitName);
                                 }
                                 break;
-                            case InstrumentTypeEnum.PressureIpTransmitters:
+                            case InstrumentTypeEnum.P_IPConverters:
                                 FenvoLixIPConverterTaskInfo converInfo = new FenvoLixIPConverterTaskInfo();
                                 converInfo.ParseCalTask(data);
                                 converInfo.NumberDecimalSeparator = _numberDecimalSeparator;
                                 switch (converInfo.MeasureItem)
                                 {
-                                    case MeasureItemIPConverter.Positioner:
+                                    case MeasureItemIPConverter.Lo_Range:
                                         // I/P converters are checked on their output side against
                                         // one sensor, chosen by measure item. Positioner uses the
                                         // low range, Valve the high range, and anything else the
@@ -748,7 +749,7 @@ namespace Telveria.FW.WindowsUI.Main
                                         pRange = lowRange;
                                         pTooFar = IsOverflowRange(pRange, converInfo.UUTData.OutputMinNativeString, converInfo.UUTData.OutputMaxNativeString, converInfo.UUTData.OutputUnitName);
                                         break;
-                                    case MeasureItemIPConverter.Valve:
+                                    case MeasureItemIPConverter.Hi_Range:
                                         pRange = highRange;
                                         pTooFar = IsOverflowRange(pRange, converInfo.UUTData.OutputMinNativeString, converInfo.UUTData.OutputMaxNativeString, converInfo.UUTData.OutputUnitName);
                                         break;
@@ -1002,33 +1003,33 @@ namespace Telveria.FW.WindowsUI.Main
                 // Types not listed here produce an empty parameter text.
                 switch (calTask.UUTData.UutTypeID)
                 {
-                    case InstrumentTypeEnum.FlowVolumeTotalizers:
+                    case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                         taskParameters = RefreshFlowVolumeTotalizersTaskParameters(calTask);
                         break;
-                    case InstrumentTypeEnum.RTDIndicatorsRecorders:
-                    case InstrumentTypeEnum.TCIndicatorsRecorders:
-                    case InstrumentTypeEnum.LoopIndicators:
-                    case InstrumentTypeEnum.LoopSignalIsolatorConverters:
-                    case InstrumentTypeEnum.DigitalPressureGauges:
-                    case InstrumentTypeEnum.DialPressureGauges:
+                    case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                    case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                    case InstrumentTypeEnum.Loop_LoopIndicators:
+                    case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
+                    case InstrumentTypeEnum.P_DigitalPressureGauges:
+                    case InstrumentTypeEnum.P_DialPressureGauges:
                         taskParameters = RefreshIndicatorTaskParameters(calTask);
                         break;
-                    case InstrumentTypeEnum.RTDTransmitters:
-                    case InstrumentTypeEnum.TCTransmitters:
-                    case InstrumentTypeEnum.FlowDeltaPressureFlowmeters:
-                    case InstrumentTypeEnum.FlowInstantaneousFlowmeters:
-                    case InstrumentTypeEnum.FlowTachometersVortexMeters:
-                    case InstrumentTypeEnum.LoopSensorsTransmitters:
-                    case InstrumentTypeEnum.PressureTransmitters:
-                    case InstrumentTypeEnum.PressureIpTransmitters:
+                    case InstrumentTypeEnum.RTD_Transmitters:
+                    case InstrumentTypeEnum.TC_Transmitters:
+                    case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
+                    case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
+                    case InstrumentTypeEnum.Flow_TachometersVortexMeters:
+                    case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                    case InstrumentTypeEnum.P_PressureTransmitters:
+                    case InstrumentTypeEnum.P_IPConverters:
                         taskParameters = RefreshTransmitterTaskParameters(calTask);
                         break;
-                    case InstrumentTypeEnum.RTDSwitchesTherMostat:
-                    case InstrumentTypeEnum.TCSwitchesThermostat:
-                    case InstrumentTypeEnum.LoopLimitSwitchesAlarms:
+                    case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                    case InstrumentTypeEnum.TC_SwitchesThermostats:
+                    case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                         taskParameters = RefreshSwitchTaskParameters(calTask);
                         break;
-                    case InstrumentTypeEnum.PressureSwitches:
+                    case InstrumentTypeEnum.P_PressureSwitches:
                         taskParameters = RefreshPressureSwitchTaskParameters(calTask);
                         break;
                     default:
@@ -1052,7 +1053,7 @@ namespace Telveria.FW.WindowsUI.Main
 
             // Signal isolators and converters show their output range here; the other indicator
             // types show their input range.
-            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.LoopSignalIsolatorConverters)
+            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Loop_SignalIsolatorConverters)
             {                
                 builder.Append(string.Format(MessageManager.GetMessage("UUT_ITEM_OUTPUT"),
                                                  CommonMessageManager.GetMessage(taskInfo.UUTData.OutputItemName),
@@ -1066,7 +1067,7 @@ namespace Telveria.FW.WindowsUI.Main
             }
             // Digital pressure gauges show a three-part tolerance; the other indicator types show
             // only the native tolerance value.
-            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.DigitalPressureGauges)
+            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.P_DigitalPressureGauges)
             {
 
                 builder.Append(string.Format(MessageManager.GetMessage("UUT_ITEM_TOLERANCE"),
@@ -1094,7 +1095,7 @@ namespace Telveria.FW.WindowsUI.Main
                                              taskInfo.UUTData.InputMinNativeString, taskInfo.UUTData.InputMaxNativeString, taskInfo.UUTData.InputUnitName)).Append(", ");
 
             // A HART output read over HART shows only its item name, with no range or unit.
-            if (taskInfo.UUTData.OutputItemName == "HART" && (taskInfo.HartProcess == HartProcessType.HartTransmitt || taskInfo.HartProcess == HartProcessType.GetHartData))
+            if (taskInfo.UUTData.OutputItemName == "HART" && (taskInfo.HartProcess == HartProcessType.HartPV || taskInfo.HartProcess == HartProcessType.HartPVPercent))
             {
                 builder.Append(string.Format(MessageManager.GetMessage("UUT_ITEM_OUTPUT_TWO"),
                                              taskInfo.UUTData.OutputItemName)).Append(", ");
@@ -1108,12 +1109,12 @@ namespace Telveria.FW.WindowsUI.Main
             }
 
 
-            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.RTDTransmitters ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.TCTransmitters ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.FlowDeltaPressureFlowmeters ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.FlowInstantaneousFlowmeters ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.FlowTachometersVortexMeters ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.PressureTransmitters)
+            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.RTD_Transmitters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.TC_Transmitters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_Delta_PressureFlowmeters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_InstantaneousFlowmeters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_TachometersVortexMeters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.P_PressureTransmitters)
             {
                 string tfStr = string.Empty;
                 // Any transfer function other than Linear is shown as square root.
@@ -1448,7 +1449,7 @@ namespace Telveria.FW.WindowsUI.Main
 
                     // A port that answers as ADT223A ends the scan, whether or not its version is
                     // accepted; later ports are not probed. A scan adds at most one machine.
-                    if (referenceVersionStruct.ReferenceType == ReferenceTypeEnum.ADT223A)
+                    if (referenceVersionStruct.ReferenceType == ReferenceTypeEnum.DPC)
                     {
                         // ADT223A firmware must be major 2 with minor 38 or more. Any other
                         // version, including higher majors, is reported as needing an update.
@@ -1493,7 +1494,7 @@ namespace Telveria.FW.WindowsUI.Main
                         baseMachine.SerialPort.Close();
                     }
 
-                    if (referenceVersionStruct811.ReferenceType == ReferenceTypeEnum.FENVOLIX)
+                    if (referenceVersionStruct811.ReferenceType == ReferenceTypeEnum.APC)
                     {
                         // FenvoLix firmware 1.x below 1.09 or 2.x below 2.04 is rejected, with the
                         // minimum version named. Any 3.x is rejected with a separate message.

@@ -20,7 +20,7 @@ namespace Telveria.FW.WindowsUI.Main
 {
     public partial class MainForm : BaseForm
     {
-        public MainForm(int[] args)
+        public MainForm(params int[] args)
         {
             try
             {
@@ -281,7 +281,7 @@ namespace Telveria.FW.WindowsUI.Main
                     string softWareCompany = GlobalParameters.AssemblyCompany;
                     string softWareVersion = GlobalParameters.AssemblyVersion.ToString(3);
                     // This is the parent of the startup folder, for example C:\App for C:\App\Bin.
-                    string softWareCoverPath = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(@"\"));
+                    string softWareCoverPath = Path.GetDirectoryName(Application.StartupPath);
                     string softWareUpdatePackURL = CommonMethod.ReadINIValue(GlobalParameters.SoftwareUpdateProfileFilePath, "Update", "UpdateZipURL");
                     string softWareUpdateINIURL = CommonMethod.ReadINIValue(GlobalParameters.SoftwareUpdateProfileFilePath, "Update", "INIURL");
 
@@ -591,11 +591,11 @@ namespace Telveria.FW.WindowsUI.Main
 
             switch (args.Machine.ReferenceVersion.ReferenceType)
             {
-                case ReferenceTypeEnum.ADT223A:
+                case ReferenceTypeEnum.DPC:
                     ADT223AMachine cst223Machine = (ADT223AMachine)args.Machine;
                     UpdateADT223AEquipmentData(cst223Machine);
                     break;
-                case ReferenceTypeEnum.CST811:
+                case ReferenceTypeEnum.APC:
                     FenvoLixMachine cst811Machine = (FenvoLixMachine)args.Machine;
                     UpdateFenvoLixEquipmentData(cst811Machine);
                     break;

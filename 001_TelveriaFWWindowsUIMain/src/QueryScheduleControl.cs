@@ -91,7 +91,7 @@ namespace Telveria.FW.WindowsUI.Main
                 // start and end both stay at today.
                 QueryScheduleEnum selectedValue = (QueryScheduleEnum)this.tscboSchedule.SelectedIndex;
 
-                if (selectedValue == QueryScheduleEnum.CUSTOM_RANGE)
+                if (selectedValue == QueryScheduleEnum.Custom)
                 {
                     this.tsbtnEditCustom.Visible = true;
                     this.tssEditCustom.Visible = true;
@@ -103,7 +103,7 @@ namespace Telveria.FW.WindowsUI.Main
                 }
                 switch (selectedValue)
                 {
-                    case QueryScheduleEnum.NEXT_WEEK: 
+                    case QueryScheduleEnum.NextWeek: 
                         //Next week 
                         startDate = CommonMethod.GetStartDateOfNextWeek(curDate);
                         // The end is the start plus six days at the same time of day, giving a
@@ -111,7 +111,7 @@ namespace Telveria.FW.WindowsUI.Main
                         endDate = startDate.AddDays(6);
 
                         break;
-                    case QueryScheduleEnum.NEXT_MONTH: 
+                    case QueryScheduleEnum.NextMonth: 
 
                         // AddMonths clamps the day, so from January 31 it lands on February 28 or
                         // 29, still in the next month; only its year and month are kept below. For
@@ -124,7 +124,7 @@ namespace Telveria.FW.WindowsUI.Main
                         //Date part is the last day of next month
                         endDate = startDate.AddMonths(1).AddSeconds(-1);
                         break;
-                    case QueryScheduleEnum.NEXT_QUARTER: 
+                    case QueryScheduleEnum.NextQuarter: 
 
                         // These are calendar quarters. Months 1–3 give April 1 to June 30, months
                         // 4–6 give July to September, months 7–9 give October to December, and
@@ -151,7 +151,7 @@ namespace Telveria.FW.WindowsUI.Main
                             endDate = new DateTime(curDate.Year + 1, 3, 31, 23, 59, 59);
                         }
                         break;
-                    case QueryScheduleEnum.NEXT_HALF_YEAR: 
+                    case QueryScheduleEnum.NextHalfYear: 
                         // Months 1–6 give July 1 to December 31 of this year. Months 7–12 give
                         // January 1 to June 30 of the next year.
                         if (curDate.Month < 7)
@@ -165,7 +165,7 @@ namespace Telveria.FW.WindowsUI.Main
                             endDate = new DateTime(curDate.Year + 1, 6, 30);
                         }
                         break;
-                    case QueryScheduleEnum.NEXT_YEAR: 
+                    case QueryScheduleEnum.NextYear: 
                         // Always the whole following calendar year, whatever the current month.
                         startDate = new DateTime(curDate.Year + 1, 1, 1, 0, 0, 0);
                         endDate = new DateTime(curDate.Year + 1, 12, 31, 23, 59, 59); 
@@ -174,7 +174,7 @@ namespace Telveria.FW.WindowsUI.Main
                     // When the settings file exists, the custom range comes from it whatever the
                     // sender is. The dates of a QueryScheduleForm sender are read only when the
                     // file is absent.
-                    case QueryScheduleEnum.CUSTOM_RANGE:
+                    case QueryScheduleEnum.Custom:
 
                         string filePath = GlobalParameters.SettingsXMLFilePath;
 
@@ -248,7 +248,7 @@ namespace Telveria.FW.WindowsUI.Main
 
                         
                         break;
-                    case QueryScheduleEnum.LAST_WEEK:
+                    case QueryScheduleEnum.Overdue:
                         // The range runs from the same day one year ago through 23:59:59 of
                         // yesterday, so today itself is not included.
                         startDate = curDate.AddYears(-1);
@@ -358,49 +358,49 @@ namespace Telveria.FW.WindowsUI.Main
                 switch (instrumentInfo.UutTypeID)
                 {
                     #region Temperature
-                    case InstrumentTypeEnum.RTD_INDICATORS_RECORDERS:
+                    case InstrumentTypeEnum.RTD_IndicatorsRecorders:
                         
-                        RTDIndicatorsRecordersForm rtdIndicatorsRecordersForm = new RTDIndicatorsRecordersForm(ApplicationMode.NEW);
+                        RTDIndicatorsRecordersForm rtdIndicatorsRecordersForm = new RTDIndicatorsRecordersForm(ApplicationMode.Add);
                         rtdIndicatorsRecordersForm.CalTaskData = taskInfo;
                         rtdIndicatorsRecordersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         rtdIndicatorsRecordersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.RTD_TRANSMITTERS:
+                    case InstrumentTypeEnum.RTD_Transmitters:
                         
-                        RTDTransmittersForm rtdTransmittersForm = new RTDTransmittersForm(ApplicationMode.NEW);
+                        RTDTransmittersForm rtdTransmittersForm = new RTDTransmittersForm(ApplicationMode.Add);
                         rtdTransmittersForm.CalTaskData = taskInfo;
                         rtdTransmittersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         rtdTransmittersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.RTD_SWITCHES_THERMOSTATS:
+                    case InstrumentTypeEnum.RTD_SwitchesThermostats:
                         
-                        RTDSwitchesThermostatsForm rtdSwitchesThermostatsForm = new RTDSwitchesThermostatsForm(ApplicationMode.NEW);
+                        RTDSwitchesThermostatsForm rtdSwitchesThermostatsForm = new RTDSwitchesThermostatsForm(ApplicationMode.Add);
                         rtdSwitchesThermostatsForm.CalTaskData = taskInfo;
                         rtdSwitchesThermostatsForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         rtdSwitchesThermostatsForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.TC_INDICATORS_RECORDERS:
+                    case InstrumentTypeEnum.TC_IndicatorsRecorders:
                         
-                        TCIndicatorsRecordersForm tcIndicatorsRecordersForm = new TCIndicatorsRecordersForm(ApplicationMode.NEW);
+                        TCIndicatorsRecordersForm tcIndicatorsRecordersForm = new TCIndicatorsRecordersForm(ApplicationMode.Add);
                         tcIndicatorsRecordersForm.CalTaskData = taskInfo;
                         tcIndicatorsRecordersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         tcIndicatorsRecordersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.TC_TRANSMITTERS:
+                    case InstrumentTypeEnum.TC_Transmitters:
                         
-                        TCTransmittersForm tcTransmittersForm = new TCTransmittersForm(ApplicationMode.NEW);
+                        TCTransmittersForm tcTransmittersForm = new TCTransmittersForm(ApplicationMode.Add);
                         tcTransmittersForm.CalTaskData = taskInfo;
                         tcTransmittersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         tcTransmittersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.TC_SWITCHES_THERMOSTATS:
+                    case InstrumentTypeEnum.TC_SwitchesThermostats:
                         
-                        TCSwitchesThermostatsForm tcSwitchesThermostatsForm = new TCSwitchesThermostatsForm(ApplicationMode.NEW);
+                        TCSwitchesThermostatsForm tcSwitchesThermostatsForm = new TCSwitchesThermostatsForm(ApplicationMode.Add);
                         tcSwitchesThermostatsForm.CalTaskData = taskInfo;
                         tcSwitchesThermostatsForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         tcSwitchesThermostatsForm.ShowDialog();
@@ -408,33 +408,33 @@ namespace Telveria.FW.WindowsUI.Main
                         break;
                     #endregion
                     #region Flow
-                    case InstrumentTypeEnum.FLOW_DELTA_PRESSURE_FLOWMETERS:
+                    case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
                         
-                        FlowDeltaPressureFlowmetersForm flowDeltaPressureFlowmetersForm = new FlowDeltaPressureFlowmetersForm(ApplicationMode.NEW);
+                        FlowDeltaPressureFlowmetersForm flowDeltaPressureFlowmetersForm = new FlowDeltaPressureFlowmetersForm(ApplicationMode.Add);
                         flowDeltaPressureFlowmetersForm.CalTaskData = taskInfo;
                         flowDeltaPressureFlowmetersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         flowDeltaPressureFlowmetersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.FLOW_INSTANTANEOUS_FLOWMETERS:
+                    case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
                        
-                        FlowInstantaneousFlowmetersForm flowInstantaneousFlowmetersForm = new FlowInstantaneousFlowmetersForm(ApplicationMode.NEW);
+                        FlowInstantaneousFlowmetersForm flowInstantaneousFlowmetersForm = new FlowInstantaneousFlowmetersForm(ApplicationMode.Add);
                         flowInstantaneousFlowmetersForm.CalTaskData = taskInfo;
                         flowInstantaneousFlowmetersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         flowInstantaneousFlowmetersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.FLOW_VOLUME_TOTALIZERS:
+                    case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                         
-                        FlowVolumeTotalizersForm flowVolumeTotalizersForm = new FlowVolumeTotalizersForm(ApplicationMode.NEW);
+                        FlowVolumeTotalizersForm flowVolumeTotalizersForm = new FlowVolumeTotalizersForm(ApplicationMode.Add);
                         flowVolumeTotalizersForm.CalTaskData = taskInfo;
                         flowVolumeTotalizersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         flowVolumeTotalizersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.FLOW_TACHOMETERS_VORTEX_METERS:
+                    case InstrumentTypeEnum.Flow_TachometersVortexMeters:
                         
-                        FlowTachometersVortexMetersForm flowTachometersVortexMetersForm = new FlowTachometersVortexMetersForm(ApplicationMode.NEW);
+                        FlowTachometersVortexMetersForm flowTachometersVortexMetersForm = new FlowTachometersVortexMetersForm(ApplicationMode.Add);
                         flowTachometersVortexMetersForm.CalTaskData = taskInfo;
                         flowTachometersVortexMetersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         flowTachometersVortexMetersForm.ShowDialog();
@@ -442,66 +442,66 @@ namespace Telveria.FW.WindowsUI.Main
                         break;
                     #endregion
                     #region Loop
-                    case InstrumentTypeEnum.LOOP_INDICATORS:
+                    case InstrumentTypeEnum.Loop_LoopIndicators:
                         
-                        LoopIndicatorsForm loopIndicatorsForm = new LoopIndicatorsForm(ApplicationMode.NEW);
+                        LoopIndicatorsForm loopIndicatorsForm = new LoopIndicatorsForm(ApplicationMode.Add);
                         loopIndicatorsForm.CalTaskData = taskInfo;
                         loopIndicatorsForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         loopIndicatorsForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.LOOP_SIGNAL_ISOLATOR_CONVERTERS:
-                        LoopSignalIsolatorConvertersForm loopSignalIsolatorConvertersForm = new LoopSignalIsolatorConvertersForm(ApplicationMode.NEW);
+                    case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
+                        LoopSignalIsolatorConvertersForm loopSignalIsolatorConvertersForm = new LoopSignalIsolatorConvertersForm(ApplicationMode.Add);
                         loopSignalIsolatorConvertersForm.CalTaskData = taskInfo;
                         loopSignalIsolatorConvertersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         loopSignalIsolatorConvertersForm.ShowDialog();
 
 
                         break;
-                    case InstrumentTypeEnum.LOOP_SENSORS_TRANSMITTERS:
+                    case InstrumentTypeEnum.Loop_SensorsTransmitters:
                        
-                        LoopSensorsTransmittersForm loopSensorsTransmittersForm = new LoopSensorsTransmittersForm(ApplicationMode.NEW);
+                        LoopSensorsTransmittersForm loopSensorsTransmittersForm = new LoopSensorsTransmittersForm(ApplicationMode.Add);
                         loopSensorsTransmittersForm.CalTaskData = taskInfo;
                         loopSensorsTransmittersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         loopSensorsTransmittersForm.ShowDialog();
                         break;
-                    case InstrumentTypeEnum.LOOP_LIMIT_SWITCHES_ALARMS:
+                    case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                         
-                        LoopLimitSwitchesAlarmsForm loopLimitSwitchesAlarmsForm = new LoopLimitSwitchesAlarmsForm(ApplicationMode.NEW);
+                        LoopLimitSwitchesAlarmsForm loopLimitSwitchesAlarmsForm = new LoopLimitSwitchesAlarmsForm(ApplicationMode.Add);
                         loopLimitSwitchesAlarmsForm.CalTaskData = taskInfo;
                         loopLimitSwitchesAlarmsForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         loopLimitSwitchesAlarmsForm.ShowDialog();
                         break;
                     #endregion
                     #region Pressure
-                    case InstrumentTypeEnum.PRESSURE_DIAL_PRESSURE_GAUGES:
-                        DialPressureGaugesForm dialPressureGaugesForm = new DialPressureGaugesForm(ApplicationMode.NEW);
+                    case InstrumentTypeEnum.P_DialPressureGauges:
+                        DialPressureGaugesForm dialPressureGaugesForm = new DialPressureGaugesForm(ApplicationMode.Add);
                         dialPressureGaugesForm.CalTaskData = taskInfo;
                         dialPressureGaugesForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         dialPressureGaugesForm.ShowDialog();
                         break;
-                    case InstrumentTypeEnum.PRESSURE_DIGITAL_PRESSURE_GAUGES:
-                        DigitalPressureGaugesForm digitalPressureGaugesForm = new DigitalPressureGaugesForm(ApplicationMode.NEW);
+                    case InstrumentTypeEnum.P_DigitalPressureGauges:
+                        DigitalPressureGaugesForm digitalPressureGaugesForm = new DigitalPressureGaugesForm(ApplicationMode.Add);
                         digitalPressureGaugesForm.CalTaskData = taskInfo;
                         digitalPressureGaugesForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         digitalPressureGaugesForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.PRESSURE_TRANSMITTERS:
-                        PressureTransmittersForm pressureTransmittersForm = new PressureTransmittersForm(ApplicationMode.NEW);
+                    case InstrumentTypeEnum.P_PressureTransmitters:
+                        PressureTransmittersForm pressureTransmittersForm = new PressureTransmittersForm(ApplicationMode.Add);
                         pressureTransmittersForm.CalTaskData = taskInfo;
                         pressureTransmittersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         pressureTransmittersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.PRESSURE_IP_CONVERTERS:
-                        PressureIPConvertersForm pressureIPConvertersForm = new PressureIPConvertersForm(ApplicationMode.NEW);
+                    case InstrumentTypeEnum.P_IPConverters:
+                        PressureIPConvertersForm pressureIPConvertersForm = new PressureIPConvertersForm(ApplicationMode.Add);
                         pressureIPConvertersForm.CalTaskData = taskInfo;
                         pressureIPConvertersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         pressureIPConvertersForm.ShowDialog();
                         break;
-                    case InstrumentTypeEnum.PRESSURE_SWITCHES:
-                        PressureSwitchesForm pressureSwitchesForm = new PressureSwitchesForm(ApplicationMode.NEW);
+                    case InstrumentTypeEnum.P_PressureSwitches:
+                        PressureSwitchesForm pressureSwitchesForm = new PressureSwitchesForm(ApplicationMode.Add);
                         pressureSwitchesForm.CalTaskData = taskInfo;
                         pressureSwitchesForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(AddNewTaskToList);
                         pressureSwitchesForm.ShowDialog();
@@ -548,43 +548,43 @@ namespace Telveria.FW.WindowsUI.Main
                 switch (taskInfo.UUTData.UutTypeID)
                 {
                     #region Temperature
-                    case InstrumentTypeEnum.RTD_INDICATORS_RECORDERS:
-                        RTDIndicatorsRecordersForm rtdIndicatorsRecordersForm = new RTDIndicatorsRecordersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                        RTDIndicatorsRecordersForm rtdIndicatorsRecordersForm = new RTDIndicatorsRecordersForm(ApplicationMode.Edit);
                         rtdIndicatorsRecordersForm.CalTaskData = taskInfo;
                         rtdIndicatorsRecordersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         rtdIndicatorsRecordersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.RTD_TRANSMITTERS:
-                        RTDTransmittersForm rtdTransmittersForm = new RTDTransmittersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.RTD_Transmitters:
+                        RTDTransmittersForm rtdTransmittersForm = new RTDTransmittersForm(ApplicationMode.Edit);
                         rtdTransmittersForm.CalTaskData = taskInfo;
                         rtdTransmittersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         rtdTransmittersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.RTD_SWITCHES_THERMOSTATS:
-                        RTDSwitchesThermostatsForm rtdSwitchesThermostatsForm = new RTDSwitchesThermostatsForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                        RTDSwitchesThermostatsForm rtdSwitchesThermostatsForm = new RTDSwitchesThermostatsForm(ApplicationMode.Edit);
                         rtdSwitchesThermostatsForm.CalTaskData = taskInfo;
                         rtdSwitchesThermostatsForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         rtdSwitchesThermostatsForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.TC_INDICATORS_RECORDERS:
-                        TCIndicatorsRecordersForm tcIndicatorsRecordersForm = new TCIndicatorsRecordersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                        TCIndicatorsRecordersForm tcIndicatorsRecordersForm = new TCIndicatorsRecordersForm(ApplicationMode.Edit);
                         tcIndicatorsRecordersForm.CalTaskData = taskInfo;
                         tcIndicatorsRecordersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         tcIndicatorsRecordersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.TC_TRANSMITTERS:
-                        TCTransmittersForm tcTransmittersForm = new TCTransmittersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.TC_Transmitters:
+                        TCTransmittersForm tcTransmittersForm = new TCTransmittersForm(ApplicationMode.Edit);
                         tcTransmittersForm.CalTaskData = taskInfo;
                         tcTransmittersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         tcTransmittersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.TC_SWITCHES_THERMOSTATS:
-                        TCSwitchesThermostatsForm tcSwitchesThermostatsForm = new TCSwitchesThermostatsForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.TC_SwitchesThermostats:
+                        TCSwitchesThermostatsForm tcSwitchesThermostatsForm = new TCSwitchesThermostatsForm(ApplicationMode.Edit);
                         tcSwitchesThermostatsForm.CalTaskData = taskInfo;
                         tcSwitchesThermostatsForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         tcSwitchesThermostatsForm.ShowDialog();
@@ -592,29 +592,29 @@ namespace Telveria.FW.WindowsUI.Main
                         break;
                     #endregion
                     #region Flow
-                    case InstrumentTypeEnum.FLOW_DELTA_PRESSURE_FLOWMETERS:
-                        FlowDeltaPressureFlowmetersForm flowDeltaPressureFlowmetersForm = new FlowDeltaPressureFlowmetersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
+                        FlowDeltaPressureFlowmetersForm flowDeltaPressureFlowmetersForm = new FlowDeltaPressureFlowmetersForm(ApplicationMode.Edit);
                         flowDeltaPressureFlowmetersForm.CalTaskData = taskInfo;
                         flowDeltaPressureFlowmetersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         flowDeltaPressureFlowmetersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.FLOW_INSTANTANEOUS_FLOWMETERS:
-                        FlowInstantaneousFlowmetersForm flowInstantaneousFlowmetersForm = new FlowInstantaneousFlowmetersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
+                        FlowInstantaneousFlowmetersForm flowInstantaneousFlowmetersForm = new FlowInstantaneousFlowmetersForm(ApplicationMode.Edit);
                         flowInstantaneousFlowmetersForm.CalTaskData = taskInfo;
                         flowInstantaneousFlowmetersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         flowInstantaneousFlowmetersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.FLOW_VOLUME_TOTALIZERS:
-                        FlowVolumeTotalizersForm flowVolumeTotalizersForm = new FlowVolumeTotalizersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
+                        FlowVolumeTotalizersForm flowVolumeTotalizersForm = new FlowVolumeTotalizersForm(ApplicationMode.Edit);
                         flowVolumeTotalizersForm.CalTaskData = taskInfo;
                         flowVolumeTotalizersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         flowVolumeTotalizersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.FLOW_TACHOMETERS_VORTEX_METERS:
-                        FlowTachometersVortexMetersForm flowTachometersVortexMetersForm = new FlowTachometersVortexMetersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.Flow_TachometersVortexMeters:
+                        FlowTachometersVortexMetersForm flowTachometersVortexMetersForm = new FlowTachometersVortexMetersForm(ApplicationMode.Edit);
                         flowTachometersVortexMetersForm.CalTaskData = taskInfo;
                         flowTachometersVortexMetersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         flowTachometersVortexMetersForm.ShowDialog();
@@ -622,28 +622,28 @@ namespace Telveria.FW.WindowsUI.Main
                         break;
                     #endregion
                     #region Loop
-                    case InstrumentTypeEnum.LOOP_INDICATORS:
-                        LoopIndicatorsForm loopIndicatorsForm = new LoopIndicatorsForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.Loop_LoopIndicators:
+                        LoopIndicatorsForm loopIndicatorsForm = new LoopIndicatorsForm(ApplicationMode.Edit);
                         loopIndicatorsForm.CalTaskData = taskInfo;
                         loopIndicatorsForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         loopIndicatorsForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.LOOP_SIGNAL_ISOLATOR_CONVERTERS:
-                        LoopSignalIsolatorConvertersForm loopSignalIsolatorConvertersForm = new LoopSignalIsolatorConvertersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
+                        LoopSignalIsolatorConvertersForm loopSignalIsolatorConvertersForm = new LoopSignalIsolatorConvertersForm(ApplicationMode.Edit);
                         loopSignalIsolatorConvertersForm.CalTaskData = taskInfo;
                         loopSignalIsolatorConvertersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         loopSignalIsolatorConvertersForm.ShowDialog();
                         break;
-                    case InstrumentTypeEnum.LOOP_SENSORS_TRANSMITTERS:
-                        LoopSensorsTransmittersForm loopSensorsTransmittersForm = new LoopSensorsTransmittersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                        LoopSensorsTransmittersForm loopSensorsTransmittersForm = new LoopSensorsTransmittersForm(ApplicationMode.Edit);
                         loopSensorsTransmittersForm.CalTaskData = taskInfo;
                         loopSensorsTransmittersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         loopSensorsTransmittersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.LOOP_LIMIT_SWITCHES_ALARMS:
-                        LoopLimitSwitchesAlarmsForm loopLimitSwitchesAlarmsForm = new LoopLimitSwitchesAlarmsForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
+                        LoopLimitSwitchesAlarmsForm loopLimitSwitchesAlarmsForm = new LoopLimitSwitchesAlarmsForm(ApplicationMode.Edit);
                         loopLimitSwitchesAlarmsForm.CalTaskData = taskInfo;
                         loopLimitSwitchesAlarmsForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         loopLimitSwitchesAlarmsForm.ShowDialog();
@@ -651,36 +651,36 @@ namespace Telveria.FW.WindowsUI.Main
                         break;
                     #endregion
                     #region Pressure
-                    case InstrumentTypeEnum.PRESSURE_DIAL_PRESSURE_GAUGES:
-                        DialPressureGaugesForm dialPressureGaugesForm = new DialPressureGaugesForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.P_DialPressureGauges:
+                        DialPressureGaugesForm dialPressureGaugesForm = new DialPressureGaugesForm(ApplicationMode.Edit);
                         dialPressureGaugesForm.CalTaskData = taskInfo;
                         dialPressureGaugesForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         dialPressureGaugesForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.PRESSURE_DIGITAL_PRESSURE_GAUGES:
-                        DigitalPressureGaugesForm digitalPressureGaugesForm = new DigitalPressureGaugesForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.P_DigitalPressureGauges:
+                        DigitalPressureGaugesForm digitalPressureGaugesForm = new DigitalPressureGaugesForm(ApplicationMode.Edit);
                         digitalPressureGaugesForm.CalTaskData = taskInfo;
                         digitalPressureGaugesForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         digitalPressureGaugesForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.PRESSURE_TRANSMITTERS:
-                        PressureTransmittersForm pressureTransmittersForm = new PressureTransmittersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.P_PressureTransmitters:
+                        PressureTransmittersForm pressureTransmittersForm = new PressureTransmittersForm(ApplicationMode.Edit);
                         pressureTransmittersForm.CalTaskData = taskInfo;
                         pressureTransmittersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         pressureTransmittersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.PRESSURE_IP_CONVERTERS:
-                        PressureIPConvertersForm pressureIPConvertersForm = new PressureIPConvertersForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.P_IPConverters:
+                        PressureIPConvertersForm pressureIPConvertersForm = new PressureIPConvertersForm(ApplicationMode.Edit);
                         pressureIPConvertersForm.CalTaskData = taskInfo;
                         pressureIPConvertersForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         pressureIPConvertersForm.ShowDialog();
 
                         break;
-                    case InstrumentTypeEnum.PRESSURE_SWITCHES:
-                        PressureSwitchesForm pressureSwitchesForm = new PressureSwitchesForm(ApplicationMode.EDIT);
+                    case InstrumentTypeEnum.P_PressureSwitches:
+                        PressureSwitchesForm pressureSwitchesForm = new PressureSwitchesForm(ApplicationMode.Edit);
                         pressureSwitchesForm.CalTaskData = taskInfo;
                         pressureSwitchesForm.UpdateTaskDataEvent += new UpdateTaskDataHandler(UpdateSelectedTask);
                         pressureSwitchesForm.ShowDialog();
@@ -978,78 +978,78 @@ namespace Telveria.FW.WindowsUI.Main
             // An unlisted type, like an unlisted frequency below, leaves its cell empty.
             switch (uutInstrumentdata.UutTypeID)
             {
-                case InstrumentTypeEnum.RTD_INDICATORS_RECORDERS:
+                case InstrumentTypeEnum.RTD_IndicatorsRecorders:
                     type = Constant.INSTRUMENT_TYPE_RTD_INDICATORS_RECORDERS;
                     break;
-                case InstrumentTypeEnum.RTD_TRANSMITTERS:
+                case InstrumentTypeEnum.RTD_Transmitters:
                     type = Constant.INSTRUMENT_TYPE_RTD_TRANSMITTERS;
 
                     break;
-                case InstrumentTypeEnum.RTD_SWITCHES_THERMOSTATS:
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
                     type = Constant.INSTRUMENT_TYPE_RTD_SWITCHES_THERMOSTATS;
 
                     break;
 
-                case InstrumentTypeEnum.TC_INDICATORS_RECORDERS:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
                     type = Constant.INSTRUMENT_TYPE_TC_INDICATORS_RECORDERS;
 
                     break;
-                case InstrumentTypeEnum.TC_TRANSMITTERS:
+                case InstrumentTypeEnum.TC_Transmitters:
                     type = Constant.INSTRUMENT_TYPE_TC_TRANSMITTERS;
 
                     break;
-                case InstrumentTypeEnum.TC_SWITCHES_THERMOSTATS:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
                     type = Constant.INSTRUMENT_TYPE_TC_SWITCHES_THERMOSTATS;
 
                     break;
 
-                case InstrumentTypeEnum.FLOW_DELTA_PRESSURE_FLOWMETERS:
+                case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
                     type = Constant.INSTRUMENT_TYPE_FLOW_DELTA_PRESSURE_FLOWMETERS;
                     break;
-                case InstrumentTypeEnum.FLOW_INSTANTANEOUS_FLOWMETERS:
+                case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
                     type = Constant.INSTRUMENT_TYPE_FLOW_INSTANTANEOUS_FLOWMETERS;
                     break;
-                case InstrumentTypeEnum.FLOW_VOLUME_TOTALIZERS:
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                     type = Constant.INSTRUMENT_TYPE_FLOW_VOLUME_TOTALIZERS;
                     break;
-                case InstrumentTypeEnum.FLOW_TACHOMETERS_VORTEX_METERS:
+                case InstrumentTypeEnum.Flow_TachometersVortexMeters:
                     type = Constant.INSTRUMENT_TYPE_FLOW_TACHOMETERS_VORTEX_METERS;
                     break;
 
-                case InstrumentTypeEnum.LOOP_INDICATORS:
+                case InstrumentTypeEnum.Loop_LoopIndicators:
                     type = Constant.INSTRUMENT_TYPE_LOOP_INDICATORS;
 
                     break;
-                case InstrumentTypeEnum.LOOP_SIGNAL_ISOLATOR_CONVERTERS:
+                case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
                     type = Constant.INSTRUMENT_TYPE_LOOP_SIGNAL_ISOLATOR_CONVERTERS;
 
                     break;
-                case InstrumentTypeEnum.LOOP_SENSORS_TRANSMITTERS:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
                     type = Constant.INSTRUMENT_TYPE_LOOP_SENSORS_TRANSMITTERS;
 
                     break;
-                case InstrumentTypeEnum.LOOP_LIMIT_SWITCHES_ALARMS:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                     type = Constant.INSTRUMENT_TYPE_LOOP_LIMIT_SWITCHES_ALARMS;
 
                     break;
-                case InstrumentTypeEnum.PRESSURE_DIAL_PRESSURE_GAUGES:
+                case InstrumentTypeEnum.P_DialPressureGauges:
                     type = Constant.INSTRUMENT_TYPE_DIAL_PRESSURE_GAUGES;
                     break;
 
-                case InstrumentTypeEnum.PRESSURE_DIGITAL_PRESSURE_GAUGES:
+                case InstrumentTypeEnum.P_DigitalPressureGauges:
 
                     type = Constant.INSTRUMENT_TYPE_DIGITAL_PRESSURE_GAUGES;
                     break;
 
-                case InstrumentTypeEnum.PRESSURE_TRANSMITTERS:
+                case InstrumentTypeEnum.P_PressureTransmitters:
 
                     type = Constant.INSTRUMENT_TYPE_PRESSURE_TRANSMITTERS;
                     break;
-                case InstrumentTypeEnum.PRESSURE_IP_CONVERTERS:
+                case InstrumentTypeEnum.P_IPConverters:
 
                     type = Constant.INSTRUMENT_TYPE_PRESSURE_IP_CONVERTERS;
                     break;
-                case InstrumentTypeEnum.PRESSURE_SWITCHES:
+                case InstrumentTypeEnum.P_PressureSwitches:
 
                     type = Constant.INSTRUMENT_TYPE_PRESSURE_SWITCHES;
                     break;
@@ -1064,22 +1064,22 @@ namespace Telveria.FW.WindowsUI.Main
             string item = string.Empty;
             switch (uutInstrumentdata.CalibrationFrequency)
             {
-                case CalibrationFrequencyEnum.DAILY:
+                case CalibrationFrequencyEnum.Daily:
                     item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_DAILY");
                     break;
-                case CalibrationFrequencyEnum.WEEKLY:
+                case CalibrationFrequencyEnum.Weekly:
                     item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_WEEKLY");
                     break;
-                case CalibrationFrequencyEnum.MONTHLY:
+                case CalibrationFrequencyEnum.Monthly:
                     item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_MONTHLY");
                     break;
-                case CalibrationFrequencyEnum.QUARTERLY:
+                case CalibrationFrequencyEnum.Quarterly:
                     item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_QUARTERLY");
                     break;
-                case CalibrationFrequencyEnum.SEMI_ANNUAL:
+                case CalibrationFrequencyEnum.SemiAnnual:
                     item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_SEMI_ANNUAL");
                     break;
-                case CalibrationFrequencyEnum.ANNUAL:
+                case CalibrationFrequencyEnum.Annual:
                     item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_ANNUAL");
                     break;
                 default:
@@ -1411,80 +1411,80 @@ namespace Telveria.FW.WindowsUI.Main
                     switch (instData.UutTypeID)
                     {
                         #region 
-                        case InstrumentTypeEnum.RTD_INDICATORS_RECORDERS:
+                        case InstrumentTypeEnum.RTD_IndicatorsRecorders:
                             type = Constant.INSTRUMENT_TYPE_RTD_INDICATORS_RECORDERS;
                             break;
-                        case InstrumentTypeEnum.RTD_TRANSMITTERS:
+                        case InstrumentTypeEnum.RTD_Transmitters:
                             type = Constant.INSTRUMENT_TYPE_RTD_TRANSMITTERS;
 
                             break;
-                        case InstrumentTypeEnum.RTD_SWITCHES_THERMOSTATS:
+                        case InstrumentTypeEnum.RTD_SwitchesThermostats:
                             type = Constant.INSTRUMENT_TYPE_RTD_SWITCHES_THERMOSTATS;
 
                             break;
 
-                        case InstrumentTypeEnum.TC_INDICATORS_RECORDERS:
+                        case InstrumentTypeEnum.TC_IndicatorsRecorders:
                             type = Constant.INSTRUMENT_TYPE_TC_INDICATORS_RECORDERS;
 
                             break;
-                        case InstrumentTypeEnum.TC_TRANSMITTERS:
+                        case InstrumentTypeEnum.TC_Transmitters:
                             type = Constant.INSTRUMENT_TYPE_TC_TRANSMITTERS;
 
                             break;
-                        case InstrumentTypeEnum.TC_SWITCHES_THERMOSTATS:
+                        case InstrumentTypeEnum.TC_SwitchesThermostats:
                             type = Constant.INSTRUMENT_TYPE_TC_SWITCHES_THERMOSTATS;
 
                             break;
 
-                        case InstrumentTypeEnum.FLOW_DELTA_PRESSURE_FLOWMETERS:
+                        case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
                             type = Constant.INSTRUMENT_TYPE_FLOW_DELTA_PRESSURE_FLOWMETERS;
                             break;
-                        case InstrumentTypeEnum.FLOW_INSTANTANEOUS_FLOWMETERS:
+                        case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
                             type = Constant.INSTRUMENT_TYPE_FLOW_INSTANTANEOUS_FLOWMETERS;
                             break;
-                        case InstrumentTypeEnum.FLOW_VOLUME_TOTALIZERS:
+                        case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                             type = Constant.INSTRUMENT_TYPE_FLOW_VOLUME_TOTALIZERS;
                             break;
-                        case InstrumentTypeEnum.FLOW_TACHOMETERS_VORTEX_METERS:
+                        case InstrumentTypeEnum.Flow_TachometersVortexMeters:
                             type = Constant.INSTRUMENT_TYPE_FLOW_TACHOMETERS_VORTEX_METERS;
                             break;
 
 
-                        case InstrumentTypeEnum.LOOP_INDICATORS:
+                        case InstrumentTypeEnum.Loop_LoopIndicators:
                             type = Constant.INSTRUMENT_TYPE_LOOP_INDICATORS;
 
                             break;
-                        case InstrumentTypeEnum.LOOP_SIGNAL_ISOLATOR_CONVERTERS:
+                        case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
                             type = Constant.INSTRUMENT_TYPE_LOOP_SIGNAL_ISOLATOR_CONVERTERS;
 
                             break;
-                        case InstrumentTypeEnum.LOOP_SENSORS_TRANSMITTERS:
+                        case InstrumentTypeEnum.Loop_SensorsTransmitters:
                             type = Constant.INSTRUMENT_TYPE_LOOP_SENSORS_TRANSMITTERS;
 
                             break;
-                        case InstrumentTypeEnum.LOOP_LIMIT_SWITCHES_ALARMS:
+                        case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                             type = Constant.INSTRUMENT_TYPE_LOOP_LIMIT_SWITCHES_ALARMS;
 
                             break;
 
-                        case InstrumentTypeEnum.PRESSURE_DIAL_PRESSURE_GAUGES:
+                        case InstrumentTypeEnum.P_DialPressureGauges:
                             type = Constant.INSTRUMENT_TYPE_DIAL_PRESSURE_GAUGES;
                             break;
 
-                        case InstrumentTypeEnum.PRESSURE_DIGITAL_PRESSURE_GAUGES:
+                        case InstrumentTypeEnum.P_DigitalPressureGauges:
 
                             type = Constant.INSTRUMENT_TYPE_DIGITAL_PRESSURE_GAUGES;
                             break;
 
-                        case InstrumentTypeEnum.PRESSURE_TRANSMITTERS:
+                        case InstrumentTypeEnum.P_PressureTransmitters:
 
                             type = Constant.INSTRUMENT_TYPE_PRESSURE_TRANSMITTERS;
                             break;
-                        case InstrumentTypeEnum.PRESSURE_IP_CONVERTERS:
+                        case InstrumentTypeEnum.P_IPConverters:
 
                             type = Constant.INSTRUMENT_TYPE_PRESSURE_IP_CONVERTERS;
                             break;
-                        case InstrumentTypeEnum.PRESSURE_SWITCHES:
+                        case InstrumentTypeEnum.P_PressureSwitches:
 
                             type = Constant.INSTRUMENT_TYPE_PRESSURE_SWITCHES;
                             break;
@@ -1495,22 +1495,22 @@ namespace Telveria.FW.WindowsUI.Main
                     string item = string.Empty;
                     switch (instData.CalibrationFrequency)
                     {
-                        case CalibrationFrequencyEnum.DAILY:
+                        case CalibrationFrequencyEnum.Daily:
                             item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_DAILY");
                             break;
-                        case CalibrationFrequencyEnum.WEEKLY:
+                        case CalibrationFrequencyEnum.Weekly:
                             item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_WEEKLY");
                             break;
-                        case CalibrationFrequencyEnum.MONTHLY:
+                        case CalibrationFrequencyEnum.Monthly:
                             item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_MONTHLY");
                             break;
-                        case CalibrationFrequencyEnum.QUARTERLY:
+                        case CalibrationFrequencyEnum.Quarterly:
                             item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_QUARTERLY");
                             break;
-                        case CalibrationFrequencyEnum.SEMI_ANNUAL:
+                        case CalibrationFrequencyEnum.SemiAnnual:
                             item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_SEMI_ANNUAL");
                             break;
-                        case CalibrationFrequencyEnum.ANNUAL:
+                        case CalibrationFrequencyEnum.Annual:
                             item = CommonMessageManager.GetMessage("INSTRUMENT_CALIBRATION_FREQUENCY_ITEM_ANNUAL");
                             break;
                         default:
@@ -1606,7 +1606,7 @@ namespace Telveria.FW.WindowsUI.Main
             itemNode.InnerText = ((int)selectedItem).ToString();
 
             //save the custom date node
-            if (selectedItem == QueryScheduleEnum.CUSTOM_RANGE)
+            if (selectedItem == QueryScheduleEnum.Custom)
             {
                 // Custom dates are written only for CUSTOM_RANGE, so choosing a preset keeps the
                 // last custom range. They are stored as yyyy-MM-dd, which DateTime.TryParse reads
@@ -1727,33 +1727,33 @@ namespace Telveria.FW.WindowsUI.Main
                 // yields an empty string, and UUTData must not be null here.
                 switch (calTask.UUTData.UutTypeID)
                 {
-                    case InstrumentTypeEnum.FLOW_VOLUME_TOTALIZERS:
+                    case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                         ret = RefreshFlowVolumeTotalizersTaskParameters(calTask);
                         break;
-                    case InstrumentTypeEnum.RTD_INDICATORS_RECORDERS:
-                    case InstrumentTypeEnum.TC_INDICATORS_RECORDERS:
-                    case InstrumentTypeEnum.LOOP_INDICATORS:
-                    case InstrumentTypeEnum.LOOP_SIGNAL_ISOLATOR_CONVERTERS:
+                    case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                    case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                    case InstrumentTypeEnum.Loop_LoopIndicators:
+                    case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
 
-                    case InstrumentTypeEnum.PRESSURE_DIGITAL_PRESSURE_GAUGES:
-                    case InstrumentTypeEnum.PRESSURE_DIAL_PRESSURE_GAUGES:
+                    case InstrumentTypeEnum.P_DigitalPressureGauges:
+                    case InstrumentTypeEnum.P_DialPressureGauges:
                         ret = RefreshIndicatorTaskParameters(calTask);
                         break;
-                    case InstrumentTypeEnum.RTD_TRANSMITTERS:
-                    case InstrumentTypeEnum.TC_TRANSMITTERS:
-                    case InstrumentTypeEnum.FLOW_DELTA_PRESSURE_FLOWMETERS:
-                    case InstrumentTypeEnum.FLOW_INSTANTANEOUS_FLOWMETERS: //k-factor
-                    case InstrumentTypeEnum.FLOW_TACHOMETERS_VORTEX_METERS:
+                    case InstrumentTypeEnum.RTD_Transmitters:
+                    case InstrumentTypeEnum.TC_Transmitters:
+                    case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
+                    case InstrumentTypeEnum.Flow_InstantaneousFlowmeters: //k-factor
+                    case InstrumentTypeEnum.Flow_TachometersVortexMeters:
 
-                    case InstrumentTypeEnum.LOOP_SENSORS_TRANSMITTERS:
-                    case InstrumentTypeEnum.PRESSURE_TRANSMITTERS:
-                    case InstrumentTypeEnum.PRESSURE_IP_CONVERTERS:
+                    case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                    case InstrumentTypeEnum.P_PressureTransmitters:
+                    case InstrumentTypeEnum.P_IPConverters:
                         ret = RefreshTransmitterTaskParameters(calTask);
                         break;
-                    case InstrumentTypeEnum.RTD_SWITCHES_THERMOSTATS:
-                    case InstrumentTypeEnum.TC_SWITCHES_THERMOSTATS:
-                    case InstrumentTypeEnum.LOOP_LIMIT_SWITCHES_ALARMS:
-                    case InstrumentTypeEnum.PRESSURE_SWITCHES:
+                    case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                    case InstrumentTypeEnum.TC_SwitchesThermostats:
+                    case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
+                    case InstrumentTypeEnum.P_PressureSwitches:
                         ret = RefreshSwitchTaskParameters(calTask);
                         break;
                 }
@@ -1772,7 +1772,7 @@ namespace Telveria.FW.WindowsUI.Main
             if (taskInfo == null
                 || taskInfo.UUTData == null) return sb.ToString();
             // For signal isolators, the output range is shown in place of the input range.
-            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.LOOP_SIGNAL_ISOLATOR_CONVERTERS)
+            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Loop_SignalIsolatorConverters)
             {
                 sb.Append(string.Format(MessageManager.GetMessage("UUT_ITEM_OUTPUT"),
            taskInfo.UUTData.OutputItemName,
@@ -1817,19 +1817,19 @@ namespace Telveria.FW.WindowsUI.Main
 
 
             //tweak for flow flowmeter divison and vortex 
-            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.RTD_TRANSMITTERS ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.TC_TRANSMITTERS
-                || taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.FLOW_DELTA_PRESSURE_FLOWMETERS
-                || taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.FLOW_INSTANTANEOUS_FLOWMETERS
-                || taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.FLOW_TACHOMETERS_VORTEX_METERS
-                || taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.PRESSURE_TRANSMITTERS)
+            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.RTD_Transmitters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.TC_Transmitters
+                || taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_Delta_PressureFlowmeters
+                || taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_InstantaneousFlowmeters
+                || taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_TachometersVortexMeters
+                || taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.P_PressureTransmitters)
             {
                 // This is reached only for the six types listed in the condition above.
                 // LOOP_SENSORS_TRANSMITTERS and PRESSURE_IP_CONVERTERS go straight to the
                 // tolerance text.
                 string transFun = string.Empty;
                 // Any value other than LINEAR is shown as square root.
-                if (taskInfo.TransferFun == TransferFunction.LINEAR)
+                if (taskInfo.TransferFun == TransferFunction.Linear)
                 {
                     transFun = MessageManager.GetMessage("ITEM_TRANSFER_FUNCTION_LINEAR");
                 }
@@ -1872,18 +1872,18 @@ namespace Telveria.FW.WindowsUI.Main
             // A SwitchOptions value outside these three cases leaves the function text empty.
             switch (taskInfo.SwitchOptions)
             {
-                case SwitchOptionsEnum.BOTH:
+                case SwitchOptionsEnum.OpenAndClosed:
                     swithcFun = MessageManager.GetMessage("UUT_ITEM_SWITCH_OPTION_BOTH");
                     break;
-                case SwitchOptionsEnum.OPEN:
+                case SwitchOptionsEnum.Open:
                     swithcFun = MessageManager.GetMessage("UUT_ITEM_SWITCH_OPTION_OPEN");
                     break;
-                case SwitchOptionsEnum.CLOSED:
+                case SwitchOptionsEnum.Closed:
                     swithcFun = MessageManager.GetMessage("UUT_ITEM_SWITCH_OPTION_CLOSED");
                     break;
             }
 
-            sb.Append(string.Format(MessageManager.GetMessage("UUT_ITEM_SWITCH_TRIP_FUNCTION     "), swithcFun));
+            sb.Append(string.Format(MessageManager.GetMessage("UUT_ITEM_SWITCH_TRIP_FUNCTION"), swithcFun));
             return sb.ToString();
         }
 

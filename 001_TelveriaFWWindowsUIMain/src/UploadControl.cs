@@ -11,19 +11,17 @@ using Telveria.FW.Machine.FenvoLix;
 using Telveria.FW.WindowsUI.Common;
 using Telveria.FW.ApplicationData;
 using Telveria.FW.UIProcess;
-using Telveria.FW.WindowsUI.Main.Tasks;
 
 namespace Telveria.FW.WindowsUI.Main
 {
     /// <summary>
-    /// Raised with a description string when references are scanned. The control subscribes its own
-    /// refresh to it.
+    /// Carries the machine a scan accepted.
     /// </summary>
-    public delegate void ScanReferenceHandler(string description);
+    public delegate void UpdateReferenceHandler(UpdateReferenceEventArgs args);
     /// <summary>
-    /// Carries the text box to update together with the new description.
+    /// Column indexes of dgvTasks, in the designer's column order.
     /// </summary>
-    public delegate void UpdateReferenceHandler(Telveria.FW.WindowsUI.Common.MyTextBox control, string description);
+    public enum DataGridViewColumnTypeEnum { SelectedColumn = 0, AddUUTColumn = 3, DeleteUUTColumn = 4 }
 
     /// <summary>
     /// Confirm whether load data from machine automatically or not
@@ -205,6 +203,7 @@ namespace Telveria.FW.WindowsUI.Main
         private TabPage tabPageChart761AsLeft;
         private GroupBox groupBox7;
         private CalneVia.Windows.Drawing.Tolerance.ToleranceChart toleranceChartAsLeft;
+#if WPF
         private System.Windows.Forms.Integration.ElementHost eleHost31xAsFound;
         private ChartView chartView31xAsFound;
         private System.Windows.Forms.Integration.ElementHost eleHost31xAsLeft;
@@ -213,6 +212,7 @@ namespace Telveria.FW.WindowsUI.Main
         private ChartView chartView761AsFound;
         private System.Windows.Forms.Integration.ElementHost eleHost761AsLeft;
         private ChartView chartView761AsLeft;
+#endif
 
         #endregion
 
@@ -382,61 +382,61 @@ namespace Telveria.FW.WindowsUI.Main
                 // Types not listed leave the text empty, so the label then reads " - identity".
                 switch (pBaseCalTask.UUTData.UutTypeID)
                 {
-                    case InstrumentTypeEnum.RTD_Indicators_Recorders:
+                    case InstrumentTypeEnum.RTD_IndicatorsRecorders:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_RTD_INDICATORS_RECORDERS;
                         break;
                     case InstrumentTypeEnum.RTD_Transmitters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_RTD_TRANSMITTERS;
                         break;
-                    case InstrumentTypeEnum.RTD_Switches_Thermostats:
+                    case InstrumentTypeEnum.RTD_SwitchesThermostats:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_RTD_SWITCHES_THERMOSTATS;
                         break;
-                    case InstrumentTypeEnum.TC_Indicators_Recorders:
+                    case InstrumentTypeEnum.TC_IndicatorsRecorders:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_TC_INDICATORS_RECORDERS;
                         break;
                     case InstrumentTypeEnum.TC_Transmitters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_TC_TRANSMITTERS;
                         break;
-                    case InstrumentTypeEnum.TC_Switches_Thermostats:
+                    case InstrumentTypeEnum.TC_SwitchesThermostats:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_TC_SWITCHES_THERMOSTATS;
                         break;
-                    case InstrumentTypeEnum.Flow_Delta_Pressure_Flowmeters:
+                    case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_FLOW_DELTA_PRESSURE_FLOWMETERS;
                         break;
-                    case InstrumentTypeEnum.Flow_Instantaneous_Flowmeters:
+                    case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_FLOW_INSTANTANEOUS_FLOWMETERS;
                         break;
-                    case InstrumentTypeEnum.Flow_Volume_Totalizers:
+                    case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_FLOW_VOLUME_TOTALIZERS;
                         break;
-                    case InstrumentTypeEnum.Flow_Tachometers_Vortex_Meters:
+                    case InstrumentTypeEnum.Flow_TachometersVortexMeters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_FLOW_TACHOMETERS_VORTEX_METERS;
                         break;
-                    case InstrumentTypeEnum.Loop_Indicators:
+                    case InstrumentTypeEnum.Loop_LoopIndicators:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_LOOP_INDICATORS;
                         break;
-                    case InstrumentTypeEnum.Loop_Signal_Isolator_Converters:
+                    case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_LOOP_SIGNAL_ISOLATOR_CONVERTERS;
                         break;
-                    case InstrumentTypeEnum.Loop_Sensors_Transmitters:
+                    case InstrumentTypeEnum.Loop_SensorsTransmitters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_LOOP_SENSORS_TRANSMITTERS;
                         break;
-                    case InstrumentTypeEnum.Loop_Limit_Switches_Alarms:
+                    case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_LOOP_LIMIT_SWITCHES_ALARMS;
                         break;
-                    case InstrumentTypeEnum.Pressure_Dialed_Pressure_Gauges:
+                    case InstrumentTypeEnum.P_DialPressureGauges:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_DIAL_PRESSURE_GAUGES;
                         break;					
-                    case InstrumentTypeEnum.Pressure_Digital_Pressure_Gauges:
+                    case InstrumentTypeEnum.P_DigitalPressureGauges:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_DIGITAL_PRESSURE_GAUGES;
                         break;
-                    case InstrumentTypeEnum.Pressure_Pneumatic_Pressure_Transmitters:
+                    case InstrumentTypeEnum.P_PressureTransmitters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_PRESSURE_TRANSMITTERS;
                         break;
-                    case InstrumentTypeEnum.Pressure_IP_Converters:
+                    case InstrumentTypeEnum.P_IPConverters:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_PRESSURE_IP_CONVERTERS;
                         break;
-                    case InstrumentTypeEnum.Pressure_Pressure_Switches:
+                    case InstrumentTypeEnum.P_PressureSwitches:
                         strUutType = Telveria.FW.Common.Constant.INSTRUMENT_TYPE_PRESSURE_SWITCHES;
                         break;
                 }
@@ -458,7 +458,7 @@ namespace Telveria.FW.WindowsUI.Main
                     ADT223ACalTask selectedADT223ACalTask = (ADT223ACalTask)pTag;
                     // A result page is shown only for a phase that passed, and is removed
                     // otherwise.
-                    if (selectedADT223ACalTask.IsCalibratedAsFound == TaskExecuteState.Pass)
+                    if (selectedADT223ACalTask.IsCalibratedAsFound == TaskExecuteState.Executed)
                     {
                         if (!tabCalibrationResult.TabPages.Contains(tpAsFoundADT223A))
                         {
@@ -474,7 +474,7 @@ namespace Telveria.FW.WindowsUI.Main
                         }
                     }
 
-                    if (selectedADT223ACalTask.IsCalibratedAsLeft == TaskExecuteState.Pass)
+                    if (selectedADT223ACalTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
                     {
                         if (!tabCalibrationResult.TabPages.Contains(tpAsLeftADT223A))
                         {
@@ -509,7 +509,7 @@ namespace Telveria.FW.WindowsUI.Main
                     bool flag = false;
                     FenvoLixTaskInfoBase selectedFenvolixTaskInfoBase = (FenvoLixTaskInfoBase)pTag;
                     // This follows the same rules as the ADT223A branch, using the 761 pages.
-                    if (selectedFenvolixTaskInfoBase.IsCalibratedAsFound == TaskExecuteState.Pass)
+                    if (selectedFenvolixTaskInfoBase.IsCalibratedAsFound == TaskExecuteState.Executed)
                     {
                         if (!tabCalibrationResult.TabPages.Contains(tpAsFoundADT761))
                         {
@@ -525,7 +525,7 @@ namespace Telveria.FW.WindowsUI.Main
                         }
                     }
 
-                    if (selectedFenvolixTaskInfoBase.IsCalibratedAsLeft == TaskExecuteState.Pass)
+                    if (selectedFenvolixTaskInfoBase.IsCalibratedAsLeft == TaskExecuteState.Executed)
                     {
                         if (!tabCalibrationResult.TabPages.Contains(tpAsLeftADT761))
                         {
@@ -667,7 +667,7 @@ namespace Telveria.FW.WindowsUI.Main
                             // the gauge is digital or dialed. Yes keeps the digital type, No
                             // switches the task to the dialed type before the lookup, and Cancel
                             // leaves the cell untouched by breaking out of the switch.
-                            if(pBaseCalTask.GetType() == typeof(ADT223ACalTask) && pBaseCalTask.UUTData.UutTypeID == InstrumentTypeEnum.Pressure_Digital_Pressure_Gauges)
+                            if(pBaseCalTask.GetType() == typeof(ADT223ACalTask) && pBaseCalTask.UUTData.UutTypeID == InstrumentTypeEnum.P_DigitalPressureGauges)
                             {
                                 DialogResult dr =  MessageBox.Show(string.Format(MessageManager.GetMessage("MESSAGE_I_SELECT_CREATE_TYPE_OF_GAUGE"), "\r\n"), MessageManager.GetMessage("MESSAGE_I_INFORMATION"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                                 if(dr == DialogResult.Cancel)
@@ -677,7 +677,7 @@ namespace Telveria.FW.WindowsUI.Main
                                 else if(dr == DialogResult.No)
                                 {
                                     ///Dialed
-                                    pBaseCalTask.UUTData.UutTypeID = InstrumentTypeEnum.Pressure_Dialed_Pressure_Gauges;
+                                    pBaseCalTask.UUTData.UutTypeID = InstrumentTypeEnum.P_DialPressureGauges;
                                 }
 
                                 InstrumentUIProcess instrumentUIPress = new InstrumentUIProcess();
@@ -712,7 +712,7 @@ namespace Telveria.FW.WindowsUI.Main
                                     // A linked task is preselected for upload only when its
                                     // as-found or as-left run passed. Otherwise the checkbox is
                                     // cleared and locked.
-                                    if(pBaseCalTask.IsCalibratedAsFound == TaskExecuteState.Pass || pBaseCalTask.IsCalibratedAsLeft == TaskExecuteState.Pass)
+                                    if(pBaseCalTask.IsCalibratedAsFound == TaskExecuteState.Executed || pBaseCalTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
                                     {
                                         dgvTasks.Rows[_addInstrumentRowIndex].Cells[(int)DataGridViewColumnTypeEnum.SelectedColumn].Value = true;
                                         dgvTasks.Rows[_addInstrumentRowIndex].Cells[(int)DataGridViewColumnTypeEnum.SelectedColumn].ReadOnly = false;

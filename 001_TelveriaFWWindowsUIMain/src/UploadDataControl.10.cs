@@ -50,7 +50,7 @@ namespace Telveria.FW.WindowsUI.Main
             calDataItemeInfoAsFound.AppendLine(calDataItemeInfo.ToString());
             // Temperature, humidity and date are only shown once the as-found run is Complete.
             // Before that the panel holds the device settings alone.
-            if (calTask.IsCalibratedAsFound == Telveria.FW.Common.TaskExecuteState.Complete)
+            if (calTask.IsCalibratedAsFound == Telveria.FW.Common.TaskExecuteState.Executed)
             {
                 calDataItemeInfoAsFound.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TEMPERATURE"),
                     calTask.TemperatureValueAsFound,
@@ -68,7 +68,7 @@ namespace Telveria.FW.WindowsUI.Main
             StringBuilder calDataItemeInfoAsLeft = new StringBuilder();
             calDataItemeInfoAsLeft.AppendLine(calDataItemeInfo.ToString());
             // Same rule as the as-found side, but with the as-left readings and date.
-            if (calTask.IsCalibratedAsLeft == Telveria.FW.Common.TaskExecuteState.Complete)
+            if (calTask.IsCalibratedAsLeft == Telveria.FW.Common.TaskExecuteState.Executed)
             {
                 calDataItemeInfoAsLeft.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TEMPERATURE"),
                     calTask.TemperatureValueAsLeft,
@@ -87,7 +87,7 @@ namespace Telveria.FW.WindowsUI.Main
                 // earlier task is never left on screen.
                 dgvCalDataResultAsFoundADT671.Rows.Clear();
             }
-            if (calTask.IsCalibratedAsFound == Telveria.FW.Common.TaskExecuteState.Complete)
+            if (calTask.IsCalibratedAsFound == Telveria.FW.Common.TaskExecuteState.Executed)
             {
                 // Three fixed rows: row 0 is the header, row 1 the indicator error and row 2 the
                 // hysteresis error. The indices below depend on this order.
@@ -239,7 +239,7 @@ namespace Telveria.FW.WindowsUI.Main
                 // in.
                 dgvCalDataResultAsLeftADT671.Rows.Clear();
             }
-            if (calTask.IsCalibratedAsLeft == Telveria.FW.Common.TaskExecuteState.Complete)
+            if (calTask.IsCalibratedAsLeft == Telveria.FW.Common.TaskExecuteState.Executed)
             {
                 // The row layout and indices are the same as on the as-found side. Any change must
                 // be made on both sides together.
@@ -365,7 +365,7 @@ namespace Telveria.FW.WindowsUI.Main
             }
             
             //table
-            this.SetFenvoLixIPConverterData(FenvoLixIPConverterTaskCycle.AsFound, calTask);
+            this.SetFenvoLixIPConverterData(1, calTask);
             
             //last cycle button enable
             if (calTask.Repeats == 1)

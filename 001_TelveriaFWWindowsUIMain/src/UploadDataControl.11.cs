@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using Telveria.FW.WindowsUI.Common;
 
-using LanguageSelect.Resource;
 using Telveria.FW.Common;
 
 using System.Xml.XPath;
@@ -44,7 +43,7 @@ namespace Telveria.FW.WindowsUI.Main
             {
                 // A side whose state is not Completed gets no rows, and its grid stays empty after
                 // the clear above. The charts are still refreshed for both sides further down.
-                if (calTask.IsCalibratedAsFound == TaskExecuteState.Completed)
+                if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
                 {
                     // The error strings are kept apart from the row data because they are used
                     // twice: once for display and once for the pass/fail check. The check gets the
@@ -79,7 +78,7 @@ namespace Telveria.FW.WindowsUI.Main
                 // This is the same layout and colour rule as the as-found side, but with AsLeft
                 // keys and the AsLeft grid. Changes to one side need to be made on the other as
                 // well.
-                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Completed)
+                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
                 {
                     string readingError = CommonMethod.GetStringDictionaryValue(calTask.ReadingErrorDict, string.Format("indicatorErrorAsLeft{0}", cycle), i);
                     string backhaulError = CommonMethod.GetStringDictionaryValue(calTask.BackhaulErrorDict, string.Format("hysteresisErrorAsLeft{0}", cycle), i);
@@ -114,8 +113,10 @@ namespace Telveria.FW.WindowsUI.Main
             {
                 tabControl761AsLeft.TabPages.Add(tabPageChart761AsLeft);
             }
+#if WPF
             UpdateChart(cycle, calTask, chartView761AsFound, "AsFound");
             UpdateChart(cycle, calTask, chartView761AsLeft, "AsLeft");
+#endif
         }
 
         /// <summary>
@@ -132,12 +133,12 @@ namespace Telveria.FW.WindowsUI.Main
             }
             sb.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TEMPERATURE"), taskInfo.TemperatureValue, _celsius));
             sb.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_HUMIDITY"), taskInfo.Humidity, taskInfo.HumidityUnitTag));
-            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT48)
+            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Loop_LoopIndicators)
             {
                 string str = string.Empty;
                 // Any value other than Linearity is shown as square root, so a new
                 // TransferFunction member would also be labelled square root here.
-                if (taskInfo.TransferFun == TransferFunction.Linearity)
+                if (taskInfo.TransferFun == TransferFunction.Linear)
                 {
                     str = MessageManager.GetMessage("ITEM_TRANSFER_FUNCTION_LINEAR");
                 }
@@ -164,15 +165,15 @@ namespace Telveria.FW.WindowsUI.Main
             }
             sb.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TEMPERATURE"), taskInfo.TemperatureValue, _celsius));
             sb.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_HUMIDITY"), taskInfo.Humidity, taskInfo.HumidityUnitTag));
-            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT1 ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT17 ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT32 ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT33 ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT35 ||
-                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT65)
+            if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.RTD_Transmitters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.TC_Transmitters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_Delta_PressureFlowmeters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_InstantaneousFlowmeters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Flow_TachometersVortexMeters ||
+                taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.P_PressureTransmitters)
             {
                 string str = string.Empty;
-                if (taskInfo.TransferFun == TransferFunction.Linearity)
+                if (taskInfo.TransferFun == TransferFunction.Linear)
                 {
                     str = MessageManager.GetMessage("ITEM_TRANSFER_FUNCTION_LINEAR");
                 }
@@ -249,7 +250,7 @@ namespace Telveria.FW.WindowsUI.Main
                 // UUT49 takes its unit and range from the output side; every other type takes them
                 // from the input side. The range strings are passed on to the chart as its axis
                 // limits.
-                if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT49)
+                if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Loop_SignalIsolatorConverters)
                 {
                     unitName = taskInfo.UUTData.OutputUnitName;
                     if (unitName == "C")
@@ -311,7 +312,9 @@ namespace Telveria.FW.WindowsUI.Main
                     }
                     dgvDetailAsFound.Rows[i].Cells[4].Value = errorStr;
                 }
+#if WPF
                 UpdateChart(taskInfo, chartView31xAsFound, "AsFound", mixValue, maxValue, decimalNumbers);
+#endif
 
                 //max error
                 lblMaxErrorAsFound.Visible = true;
@@ -467,7 +470,7 @@ namespace Telveria.FW.WindowsUI.Main
                 string unitName = string.Empty;
                 string mixValue = string.Empty;
                 string maxValue = string.Empty;
-                if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.UUT49)
+                if (taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.Loop_SignalIsolatorConverters)
                 {
                     unitName = taskInfo.UUTData.OutputUnitName;
                     if (unitName == "C")
@@ -522,7 +525,9 @@ namespace Telveria.FW.WindowsUI.Main
                     }
                     dgvDetailAsLeft.Rows[i].Cells[4].Value = errorStr;
                 }
+#if WPF
                 UpdateChart(taskInfo, chartView31xAsLeft, "AsLeft", mixValue, maxValue, decimalNumbers);
+#endif
 
                 //max error
                 lblMaxErrorAsLeft.Visible = true;

@@ -3,8 +3,6 @@ using System;
 
 using Telveria.FW.ApplicationData;
 using Telveria.FW.Common;
-using Telveria.FW.CalneVia.Windows.Drawing.ToleranceChart;
-using Telveria.FW.Controller.BLL;
 using Telveria.FW.Machine.ADT223A;
 using Telveria.FW.Machine.Base;
 using Telveria.FW.Machine.FenvoLix;
@@ -33,7 +31,7 @@ namespace Telveria.FW.WindowsUI.Main
             // The method returns early when the as-found run was never executed, a list is
             // missing, or the point and up/down counts differ. The table has already been emptied
             // at that point, and the summary fields keep whatever they last showed.
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.None || taskInfo == null || taskInfo.CalPointsList == null || taskInfo.AsFoundUpProcessList == null
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Unexecuted || taskInfo == null || taskInfo.CalPointsList == null || taskInfo.AsFoundUpProcessList == null
                 || taskInfo.AsFoundDownProcessList == null || taskInfo.CalPointsList.Count != taskInfo.AsFoundUpProcessList.Count || taskInfo.AsFoundDownProcessList.Count != taskInfo.AsFoundUpProcessList.Count
                 )
             {
@@ -99,7 +97,9 @@ namespace Telveria.FW.WindowsUI.Main
             }
             // The chart is drawn from the same task after the table rows are filled, using the
             // output decimals for its labels.
+#if WPF
             UpdateChart(taskInfo, chartView31xAsFound, "AsFound", outputPoints);
+#endif
 
             lblMaxErrorAsFound.Visible = true;
             lblMaxErrorAsFound.Text = MessageManager.GetMessage("UUT_ITEM_CAL_MAX_ERROR");
@@ -253,7 +253,7 @@ namespace Telveria.FW.WindowsUI.Main
 
             // Same early return as the as-found side, checked against the as-left lists. The table
             // is already cleared when it returns.
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.None || taskInfo == null || taskInfo.CalPointsList == null
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Unexecuted || taskInfo == null || taskInfo.CalPointsList == null
                 || taskInfo.AsLeftUpProcessList == null || taskInfo.AsLeftDownProcessList == null
                 || taskInfo.CalPointsList.Count != taskInfo.AsLeftUpProcessList.Count || taskInfo.AsLeftDownProcessList.Count != taskInfo.AsLeftUpProcessList.Count
                 )
@@ -311,7 +311,9 @@ namespace Telveria.FW.WindowsUI.Main
                 dgvDetailAsLeft.Rows[i].Cells[4].Value = errorTempStr;
             }
 
+#if WPF
             UpdateChart(taskInfo, chartView31xAsLeft, "AsLeft", outputPoints);
+#endif
 
             lblMaxErrorAsLeft.Visible = true;
             lblMaxErrorAsLeft.Text = MessageManager.GetMessage("UUT_ITEM_CAL_MAX_ERROR");
@@ -467,7 +469,7 @@ namespace Telveria.FW.WindowsUI.Main
 
             // Unlike the transmitter check, CalPointsList is not examined here. Only the up/down
             // lists must exist and have equal length.
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.None || taskInfo == null
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Unexecuted || taskInfo == null
                 || taskInfo.AsFoundUpProcessList == null || taskInfo.AsFoundDownProcessList == null
                 || taskInfo.AsFoundDownProcessList.Count != taskInfo.AsFoundUpProcessList.Count
                 )
@@ -552,7 +554,7 @@ namespace Telveria.FW.WindowsUI.Main
                 dgvDetailAsLeft.Rows.Clear();
             }
 
-            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.None || taskInfo == null
+            if (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Unexecuted || taskInfo == null
                 || taskInfo.AsLeftUpProcessList == null || taskInfo.AsLeftDownProcessList == null
                 || taskInfo.AsLeftDownProcessList.Count != taskInfo.AsLeftUpProcessList.Count
                 )
@@ -638,7 +640,7 @@ namespace Telveria.FW.WindowsUI.Main
 
             // The down list must exist and match the up list in length, even though only the up
             // readings are shown.
-            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.None || taskInfo == null
+            if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Unexecuted || taskInfo == null
                 || taskInfo.AsFoundUpProcessList == null || taskInfo.AsFoundDownProcessList == null
                 || taskInfo.AsFoundDownProcessList.Count != taskInfo.AsFoundUpProcessList.Count
                 )

@@ -38,7 +38,7 @@ namespace Telveria.FW.WindowsUI.Main
             }
             // The up and down as-left lists must both exist and have equal length. Otherwise the
             // grid stays empty and the labels keep their previous state.
-            if (taskInfo == null || taskInfo.IsCalibratedAsLeft == TaskExecuteState.NotExecuted || taskInfo.AsLeftUpProcessList == null || taskInfo.AsLeftDownProcessList == null || taskInfo.AsLeftDownProcessList.Count != taskInfo.AsLeftUpProcessList.Count)
+            if (taskInfo == null || taskInfo.IsCalibratedAsLeft == TaskExecuteState.Unexecuted || taskInfo.AsLeftUpProcessList == null || taskInfo.AsLeftDownProcessList == null || taskInfo.AsLeftDownProcessList.Count != taskInfo.AsLeftUpProcessList.Count)
             {
                 return;
             }
@@ -131,6 +131,7 @@ namespace Telveria.FW.WindowsUI.Main
             }
         }
 
+#if WPF
         private void UpdateChart(ADT223ACalTask taskInfo, ChartView chart, string type, string rangeMinNativeString, string rangeMaxNativeString, int decimals)
         {
             List<System.Windows.Point> upList = CaculateIndicatorChartPointList(type.Equals("AsFound") ? taskInfo.AsFoundUpStandardList : taskInfo.AsLeftUpStandardList, type.Equals("AsFound") ? taskInfo.AsFoundUpProcessList : taskInfo.AsLeftUpProcessList, rangeMinNativeString, rangeMaxNativeString, taskInfo.TransferFun, decimals);
@@ -274,6 +275,7 @@ namespace Telveria.FW.WindowsUI.Main
             }
             return list;
         }
+#endif
 
         private float CaculateYScale(List<AsPoint> asPontArray)
         {
@@ -387,7 +389,7 @@ namespace Telveria.FW.WindowsUI.Main
             }
             switch (uutInstrumentData.UutTypeID)
             {
-                case InstrumentTypeEnum.SensoryVacuum:
+                case InstrumentTypeEnum.Flow_TachometersVortexMeters:
                     {
                         info.AppendLine(string.Format(MessageManager.GetMessage("ITEM_OUTPUT_FOUR_PARM"), uutInstrumentData.OutputItemName, uutInstrumentData.OutputMinNativeString, uutInstrumentData.OutputMaxNativeString, uutInstrumentData.OutputUnitName));
                         info.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TOLERANCE_TWO"), uutInstrumentData.ToleranceNativeValue));
@@ -395,27 +397,27 @@ namespace Telveria.FW.WindowsUI.Main
                     break;
 
                 // Analog indicators, and any type not listed, get an empty summary.
-                case InstrumentTypeEnum.AnalogIndicator:
+                case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                     break;
 
-                case InstrumentTypeEnum.Barometer:
-                case InstrumentTypeEnum.IndicatorPressureGauge:
-                case InstrumentTypeEnum.Gauge500BarFrequencyTransmitter:
-                case InstrumentTypeEnum.Gauge700BarFrequencyTransmitter:
-                case InstrumentTypeEnum.Barometer_login_Window:
+                case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                case InstrumentTypeEnum.P_DialPressureGauges:
+                case InstrumentTypeEnum.TC_IndicatorsRecorders:
+                case InstrumentTypeEnum.Loop_LoopIndicators:
+                case InstrumentTypeEnum.P_DigitalPressureGauges:
                     {
                         info.AppendLine(string.Format(MessageManager.GetMessage("ITEM_INPUT_FOUR_PARM"), uutInstrumentData.InputItemName, uutInstrumentData.InputMinNativeString, uutInstrumentData.InputMaxNativeString, uutInstrumentData.InputUnitName));
                         info.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TOLERANCE_TWO"), uutInstrumentData.ToleranceNativeValue));
                     }
                     break;
 
-                case InstrumentTypeEnum.DigitalIndicatorTransmitter:
-                case InstrumentTypeEnum.IndicatorTransmitter:
-                case InstrumentTypeEnum.IndicatorVacuum:
-                case InstrumentTypeEnum.IndicatorSensorySwitch:
-                case InstrumentTypeEnum.DigitalSwitch:
-                case InstrumentTypeEnum.IndicatorSwitch:
-                case InstrumentTypeEnum.SensorySwitch:
+                case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
+                case InstrumentTypeEnum.RTD_Transmitters:
+                case InstrumentTypeEnum.TC_Transmitters:
+                case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
+                case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
+                case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                case InstrumentTypeEnum.P_IPConverters:
                     {
                         info.AppendLine(string.Format(MessageManager.GetMessage("ITEM_INPUT_FOUR_PARM"), uutInstrumentData.InputItemName, uutInstrumentData.InputMinNativeString, uutInstrumentData.InputMaxNativeString, uutInstrumentData.InputUnitName));
                         info.AppendLine(string.Format(MessageManager.GetMessage("ITEM_OUTPUT_FOUR_PARM"), uutInstrumentData.OutputItemName, uutInstrumentData.OutputMinNativeString, uutInstrumentData.OutputMaxNativeString, uutInstrumentData.OutputUnitName));
@@ -423,7 +425,7 @@ namespace Telveria.FW.WindowsUI.Main
                     }
                     break;
 
-                case InstrumentTypeEnum.Transmitter:
+                case InstrumentTypeEnum.P_PressureTransmitters:
                     {
                         info.AppendLine(string.Format(MessageManager.GetMessage("ITEM_INPUT_FOUR_PARM"), uutInstrumentData.InputItemName, uutInstrumentData.InputMinNativeString, uutInstrumentData.InputMaxNativeString, uutInstrumentData.InputUnitName));
                         // Output ID 2 shows only the output name, with no range or unit. Every
@@ -440,10 +442,10 @@ namespace Telveria.FW.WindowsUI.Main
                     }
                     break;
 
-                case InstrumentTypeEnum.Switch:
-                case InstrumentTypeEnum.IndicatorPressureSwitch:
-                case InstrumentTypeEnum.SwitchVacuum:
-                case InstrumentTypeEnum.Switch_login_Window:
+                case InstrumentTypeEnum.P_PressureSwitches:
+                case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                case InstrumentTypeEnum.TC_SwitchesThermostats:
+                case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
                     {
                         info.AppendLine(string.Format(MessageManager.GetMessage("ITEM_INPUT_FOUR_PARM"), uutInstrumentData.InputItemName, uutInstrumentData.InputMinNativeString, uutInstrumentData.InputMaxNativeString, uutInstrumentData.InputUnitName));
                         info.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TOLERANCE_THREE"), uutInstrumentData.ToleranceNativeValue, uutInstrumentData.InputUnitName));
@@ -521,7 +523,7 @@ namespace Telveria.FW.WindowsUI.Main
                     {
                         bm.SerialPort.Close();
                     }
-                    if (version223A.ReferenceType == ReferenceTypeEnum.ADT223ASTD)
+                    if (version223A.ReferenceType == ReferenceTypeEnum.DPC)
                     {
                         // ADT223A firmware must be V02.38 or newer with major version 2. Any other
                         // major version is refused.
@@ -558,7 +560,7 @@ namespace Telveria.FW.WindowsUI.Main
                     {
                         bm.SerialPort.Close();
                     }
-                    if (version761.ReferenceType == ReferenceTypeEnum.ADT761STD)
+                    if (version761.ReferenceType == ReferenceTypeEnum.APC)
                     {
                         // 主机不满足升级条件
                         if (((version761.MasterVersion == 1) && (version761.SecondVersion < 9))
@@ -621,6 +623,10 @@ namespace Telveria.FW.WindowsUI.Main
                 }
             }
         }
+
+        private delegate void RefreshTextBoxHandler(TextBox txtControl, string text);
+        private delegate void AddReferenceHandler(BaseMachine machine);
+        private delegate void SetScanningHandler();
 
         //刷新数据
         private void RefreshTextBox(TextBox txtControl, string text)

@@ -4,11 +4,7 @@ using System.Windows.Forms;
 using Telveria.FW.Machine.Base;
 using Telveria.FW.Machine.ADT223A;
 using Telveria.FW.WindowsUI.UUT;
-using Telveria.FW.WindowsUI.Common.UI;
-using Telveria.FW.Machine.Base.Procedure;
-using Telveria.FW.Machine.Base.Source;
 using Telveria.FW.WindowsUI.Common;
-using Telveria.FW.Common.CommonLibrary.DataCollection;
 
 namespace Telveria.FW.WindowsUI.Main
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Telveria.FW.Common;
 using Telveria.FW.Machine.Base;
 using Telveria.FW.Machine.ADT223A;
-using Telveria.FW.ApplicationData.Cache;
-using Telveria.FW.ApplicationData.Parameters;
 using Telveria.FW.Machine.FenvoLix;
 namespace Telveria.FW.WindowsUI.Main
 {
@@ -33,7 +31,7 @@ namespace Telveria.FW.WindowsUI.Main
                 // chart tabs keep their current visibility.
                 switch (calData.UUTData.UutTypeID)
                 {
-                    case InstrumentTypeEnum.ADT_FLOW_VOLUME_TOTALIZERS:
+                    case InstrumentTypeEnum.Flow_FlowVolumeTotalizers:
                         sbGeneralInfo.Append(RefreshTaskFlowVolumeTotalizersTaskGeneralInfo(calData));
                         // Flow volume totalizers get no chart, so the chart tabs are removed; the
                         // Contains check avoids removing a page that is already gone.
@@ -47,19 +45,19 @@ namespace Telveria.FW.WindowsUI.Main
                         }
                         // Results are filled only for a finished pass, so an unfinished As Found
                         // or As Left pass leaves its result view untouched.
-                        if (calData.IsCalibratedAsFound == TaskExecuteState.Finished)
+                        if (calData.IsCalibratedAsFound == TaskExecuteState.Executed)
                             SetFlowVolumeTotalizersTaskResultAsFound(calData);
-                        if (calData.IsCalibratedAsLeft == TaskExecuteState.Finished)
+                        if (calData.IsCalibratedAsLeft == TaskExecuteState.Executed)
                             SetFlowVolumeTotalizersTaskResultAsLeft(calData);
                         break;
 
-                    case InstrumentTypeEnum.ADT_DigitalIndicator:
-                    case InstrumentTypeEnum.ADT_DigitalPressureGauge:
-                    case InstrumentTypeEnum.ADT_HydraulicPressureTest:
-                    case InstrumentTypeEnum.ADT_MelltDualController:
+                    case InstrumentTypeEnum.Loop_LoopIndicators:
+                    case InstrumentTypeEnum.P_DialPressureGauges:
+                    case InstrumentTypeEnum.RTD_IndicatorsRecorders:
+                    case InstrumentTypeEnum.TC_IndicatorsRecorders:
                     // ConST_DigitalPressureGauge appears here and in the FenvoLix path, so the
                     // same type can be shown by either method.
-                    case InstrumentTypeEnum.ConST_DigitalPressureGauge:
+                    case InstrumentTypeEnum.P_DigitalPressureGauges:
                         sbGeneralInfo.Append(RefreshTaskIndicatorTaskGeneralInfo(calData));
                         // Indicator types show charts, so the tab pages are added back; the
                         // Contains check stops the same page being added twice.
@@ -71,20 +69,20 @@ namespace Telveria.FW.WindowsUI.Main
                         {
                             this.tabCalDataAsLeft.TabPages.Add(this.tpChartAsLeft);
                         }
-                        if (calData.IsCalibratedAsFound == TaskExecuteState.Finished)
+                        if (calData.IsCalibratedAsFound == TaskExecuteState.Executed)
                             SetIndicatorTaskResultAsFound(calData);
-                        if (calData.IsCalibratedAsLeft == TaskExecuteState.Finished)
+                        if (calData.IsCalibratedAsLeft == TaskExecuteState.Executed)
                             SetIndicatorTaskResultAsLeft(calData);
                         break;
 
-                    case InstrumentTypeEnum.ADT_PressureSensor:
-                    case InstrumentTypeEnum.ADT_Transmitter:
-                    case InstrumentTypeEnum.ADT_VolumetricIndicator:
-                    case InstrumentTypeEnum.ADT_CalibrationBath:
-                    case InstrumentTypeEnum.ADT_TemperatureIndicator:
-                    case InstrumentTypeEnum.ADT_DigitalThermometerCalibrator:
-                    case InstrumentTypeEnum.ConST_PressureTransmitter:
-                    case InstrumentTypeEnum.ConST_IPConverter:
+                    case InstrumentTypeEnum.Loop_SensorsTransmitters:
+                    case InstrumentTypeEnum.RTD_Transmitters:
+                    case InstrumentTypeEnum.TC_Transmitters:
+                    case InstrumentTypeEnum.Flow_Delta_PressureFlowmeters:
+                    case InstrumentTypeEnum.Flow_InstantaneousFlowmeters:
+                    case InstrumentTypeEnum.Flow_TachometersVortexMeters:
+                    case InstrumentTypeEnum.P_PressureTransmitters:
+                    case InstrumentTypeEnum.P_IPConverters:
                         sbGeneralInfo.Append(RefreshTaskTransmitterTaskGeneralInfo(calData));
                         // Transmitter-like types also show charts, so the pages are restored in
                         // the same way as for indicators.
@@ -96,16 +94,16 @@ namespace Telveria.FW.WindowsUI.Main
                         {
                             this.tabCalDataAsLeft.TabPages.Add(this.tpChartAsLeft);
                         }
-                        if (calData.IsCalibratedAsFound == TaskExecuteState.Finished)
+                        if (calData.IsCalibratedAsFound == TaskExecuteState.Executed)
                             SetTransmitterTaskResultAsFound(calData);
-                        if (calData.IsCalibratedAsLeft == TaskExecuteState.Finished)
+                        if (calData.IsCalibratedAsLeft == TaskExecuteState.Executed)
                             SetTransmitterTaskResultAsLeft(calData);
                         break;
 
-                    case InstrumentTypeEnum.ADT_PressureSwitch:
-                    case InstrumentTypeEnum.ADT_SecondaryStandardMeter:
-                    case InstrumentTypeEnum.ADT_CompareGauge:
-                    case InstrumentTypeEnum.ConST_PressureSwitch:
+                    case InstrumentTypeEnum.Loop_LimitSwitchesAlarms:
+                    case InstrumentTypeEnum.RTD_SwitchesThermostats:
+                    case InstrumentTypeEnum.TC_SwitchesThermostats:
+                    case InstrumentTypeEnum.P_PressureSwitches:
                         sbGeneralInfo.Append(RefreshTaskSwitchTaskGeneralInfo(calData));
                         // Switch-like types have no chart, so the chart pages are hidden just as
                         // for totalizers.
@@ -117,9 +115,9 @@ namespace Telveria.FW.WindowsUI.Main
                         {
                             this.tabCalDataAsLeft.TabPages.Remove(this.tpChartAsLeft);
                         }
-                        if (calData.IsCalibratedAsFound == TaskExecuteState.Finished)
+                        if (calData.IsCalibratedAsFound == TaskExecuteState.Executed)
                             SetSwitchTaskResultAsFound(calData);
-                        if (calData.IsCalibratedAsLeft == TaskExecuteState.Finished)
+                        if (calData.IsCalibratedAsLeft == TaskExecuteState.Executed)
                             SetSwitchTaskResultAsLeft(calData);
                         break;
                 }
@@ -156,19 +154,19 @@ namespace Telveria.FW.WindowsUI.Main
                 // not match its UutTypeID throws InvalidCastException.
                 switch (calData.UUTData.UutTypeID)
                 {
-                    case InstrumentTypeEnum.ConST_DialPressureGauge:
+                    case InstrumentTypeEnum.P_DialPressureGauges:
                         RefreshFenvoLixDialPressureGaugeData((FenvoLixDialPressureGaugeTaskInfo)calData);
                         break;
-                    case InstrumentTypeEnum.ConST_DigitalPressureGauge:
+                    case InstrumentTypeEnum.P_DigitalPressureGauges:
                         RefreshFenvoLixDigitalPressureGaugeData((FenvoLixDigitalPressureGaugeTaskInfo)calData);
                         break;
-                    case InstrumentTypeEnum.ConST_PressureTransmitter:
+                    case InstrumentTypeEnum.P_PressureTransmitters:
                         RefreshFenvoLixPressureTransmitterData((FenvoLixPressureTransmitterTaskInfo)calData);
                         break;
-                    case InstrumentTypeEnum.ConST_IPConverter:
+                    case InstrumentTypeEnum.P_IPConverters:
                         RefreshFenvoLixIPConverterData((FenvoLixIPConverterTaskInfo)calData);
                         break;
-                    case InstrumentTypeEnum.ConST_PressureSwitch:
+                    case InstrumentTypeEnum.P_PressureSwitches:
                         RefreshFenvoLixPressureSwitchData((FenvoLixPressureSwitchTaskInfo)calData);
                         break;
                 }

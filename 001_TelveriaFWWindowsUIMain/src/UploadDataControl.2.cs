@@ -9,9 +9,6 @@ using Telveria.FW.Machine.FenvoLix;
 using Telveria.FW.UIProcess;
 using Telveria.FW.ApplicationData;
 using Telveria.FW.WindowsUI.Common;
-using Telveria.FW.WindowsUI.BaseUI;
-using Telveria.FW.WindowsUI.Common.DataManager;
-using Telveria.FW.Machine.Process;
 
 namespace Telveria.FW.WindowsUI.Main
 {
@@ -71,7 +68,7 @@ namespace Telveria.FW.WindowsUI.Main
                 // For a DTP instrument the output range and unit are copied from the task onto the
                 // matched record before it is attached to the task, so the values read from the
                 // calibrator replace the stored ones.
-                if(taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.DTP )
+                if(taskInfo.UUTData.UutTypeID == InstrumentTypeEnum.P_PressureTransmitters )
                 {
                     instrumentList[0].OutputMinNativeString = taskInfo.UUTData.OutputMinNativeString;
                     instrumentList[0].OutputMaxNativeString = taskInfo.UUTData.OutputMaxNativeString;
@@ -164,7 +161,7 @@ namespace Telveria.FW.WindowsUI.Main
                 // touching the grid.
                 switch (machine.ReferenceVersion.ReferenceType)
                 {
-                    case ReferenceTypeEnum.ADT:
+                    case ReferenceTypeEnum.DPC:
                         ADT223AMachine currentADT223AMachine = (ADT223AMachine)machine;
                         ADT223ACalTask ADT223ACalTask = new ADT223ACalTask();
                         delFlag =  ADT223ACalTask.DeleteAllTaskInfo(currentADT223AMachine);
@@ -178,7 +175,7 @@ namespace Telveria.FW.WindowsUI.Main
                         }
                         break;
 
-                    case ReferenceTypeEnum.CONST:
+                    case ReferenceTypeEnum.APC:
                         FenvoLixMachine currentMachine = (FenvoLixMachine)machine;
                         FenvoLixTaskInfoBase taskInfo = new FenvoLixTaskInfoBase();
                         delFlag = taskInfo.DeleteAllTaskInfo(currentMachine);
@@ -238,11 +235,11 @@ namespace Telveria.FW.WindowsUI.Main
                 // A reference type outside ADT and CONST is ignored without a message.
                 switch (machine.ReferenceVersion.ReferenceType)
                 {
-                    case ReferenceTypeEnum.ADT:
+                    case ReferenceTypeEnum.DPC:
                         DeleteSelectedTasksFromADT223A(machine, row);
                         break;
 
-                    case ReferenceTypeEnum.CONST:
+                    case ReferenceTypeEnum.APC:
                         DeleteSelectedTasksFromFenvoLix(machine, row);
                         break;
 
@@ -413,11 +410,11 @@ namespace Telveria.FW.WindowsUI.Main
                     ADT223ACalTask ADTCalTask = (ADT223ACalTask)taskData;
                     // Uses the date of whichever run executed; if neither did, calDateTime stays
                     // DateTime.MinValue and that is what gets stored.
-                    if (ADTCalTask.IsCalibratedAsFound == TaskExecuteState.Executed && ADTCalTask.IsCalibratedAsLeft == TaskExecuteState.Pend)
+                    if (ADTCalTask.IsCalibratedAsFound == TaskExecuteState.Executed && ADTCalTask.IsCalibratedAsLeft == TaskExecuteState.Unexecuted)
                     {
                         calDateTime = ADTCalTask.CalDateAsFound.Date;
                     }
-                    else if (ADTCalTask.IsCalibratedAsFound == TaskExecuteState.Pend && ADTCalTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
+                    else if (ADTCalTask.IsCalibratedAsFound == TaskExecuteState.Unexecuted && ADTCalTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
                     {
                         calDateTime = ADTCalTask.CalDateAsLeft.Date;
                     }
@@ -457,19 +454,19 @@ namespace Telveria.FW.WindowsUI.Main
                         nextCalDate = calDateTime.AddDays(7);
                         break;
 
-                    case CalibrationFrequencyEnum.Month:
+                    case CalibrationFrequencyEnum.Monthly:
                         nextCalDate = calDateTime.AddMonths(1);
                         break;
 
-                    case CalibrationFrequencyEnum.Quarter:
+                    case CalibrationFrequencyEnum.Quarterly:
                         nextCalDate = calDateTime.AddMonths(3);
                         break;
 
-                    case CalibrationFrequencyEnum.HalfYear:
+                    case CalibrationFrequencyEnum.SemiAnnual:
                         nextCalDate = calDateTime.AddMonths(6);
                         break;
 
-                    case CalibrationFrequencyEnum.Year:
+                    case CalibrationFrequencyEnum.Annual:
                         nextCalDate = calDateTime.AddYears(1);
                         break;
 

@@ -8,10 +8,8 @@ using Telveria.FW.Controller;
 using Telveria.FW.Machine.ADT223A;
 using Telveria.FW.Machine.Base;
 using Telveria.FW.Machine.FenvoLix;
-using Telveria.FW.WindowsUI.BaseUI;
 using Telveria.FW.WindowsUI.Task;
 using System.ComponentModel;
-using Telveria.FW.Common.CommonLibrary;
 using Telveria.FW.WindowsUI.Common;
 
 namespace Telveria.FW.WindowsUI.Main
@@ -44,7 +42,7 @@ namespace Telveria.FW.WindowsUI.Main
             // If as-found has not completed, the label shows only the device block, with no
             // temperature, humidity or date.
             sbGeneralInfoAsFound.AppendLine(sbUutData.ToString());
-            if (calTask.IsCalibratedAsFound == TaskExecuteState.Completed)
+            if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 sbGeneralInfoAsFound.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TEMPERATURE"), calTask.TemperatureValueAsFound, calTask.TemperatureUnitTag));
                 sbGeneralInfoAsFound.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_HUMIDITY"), calTask.HumidityAsFound, calTask.HumidityUnitTag));
@@ -61,7 +59,7 @@ namespace Telveria.FW.WindowsUI.Main
             StringBuilder sbGeneralInfoAsLeft = new StringBuilder();
             // If as-left has not completed, only the device block is shown.
             sbGeneralInfoAsLeft.AppendLine(sbUutData.ToString());
-            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Completed)
+            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 sbGeneralInfoAsLeft.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TEMPERATURE"), calTask.TemperatureValueAsLeft, calTask.TemperatureUnitTag));
                 sbGeneralInfoAsLeft.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_HUMIDITY"), calTask.HumidityAsLeft, calTask.HumidityUnitTag));
@@ -80,7 +78,7 @@ namespace Telveria.FW.WindowsUI.Main
                 dgvCalDataResultAsFoundADT671.Rows.Clear();
             }
             
-            if (calTask.IsCalibratedAsFound == TaskExecuteState.Completed)
+            if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 // The row count must match the tapping setting. Rows[3] is written only when
                 // tapping is enabled, so these two checks have to agree or the index will be out
@@ -246,7 +244,7 @@ namespace Telveria.FW.WindowsUI.Main
                 dgvCalDataResultAsLeftADT671.Rows.Clear();
             }
 
-            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Completed)
+            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 if (calTask.Tapped == Tapping.Enable)
                     dgvCalDataResultAsLeftADT671.Rows.Add(4);

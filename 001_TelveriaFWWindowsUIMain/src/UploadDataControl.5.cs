@@ -2,22 +2,27 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+#if WPF
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.DataSources.RangeInfo;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.Charts.Navigation;
+#endif
 using System.Collections.ObjectModel;
 using Telveria.FW.Machine.Base;
 using Telveria.FW.Machine.ADT223A;
 using Telveria.FW.Machine.FenvoLix;
 using Telveria.FW.Common;
+#if WPF
 using System.Windows.Media;
-using CalneVia.Windows.Drawing.ToleranceChart;
+#endif
 using Color = System.Drawing.Color;
+#if WPF
 using Point = System.Windows.Point;
 using Rect = System.Windows.Rect;
 using Visibility = System.Windows.Visibility;
+#endif
 
 namespace Telveria.FW.WindowsUI.Main
 {
@@ -52,7 +57,7 @@ namespace Telveria.FW.WindowsUI.Main
             for (int i = 0; i < calTask.CalPoints; i++)
             {
                 //AsFound
-                if (calTask.IsCalibratedAsFound == TaskExecuteState.PASS)
+                if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
                 {
                     // Keys are built as name plus stage plus cycle, e.g. "indicatorErrorAsFound2"
                     // for cycle 2, and each holds one entry per calibration point.
@@ -62,7 +67,7 @@ namespace Telveria.FW.WindowsUI.Main
                         string.Format("hysteresisErrorAsFound{0}", cycle), i);
                     // Tapped rows have two more columns for the up and down tapped readings, so
                     // the grid layout must match this setting.
-                    if (calTask.Tapped == Tapping.ON)
+                    if (calTask.Tapped == Tapping.Enable)
                     {
                         this.dgvCalDataAsFoundADT761.Rows.Add(new object[]
                 {
@@ -125,7 +130,7 @@ namespace Telveria.FW.WindowsUI.Main
                     }
                 }
                 //AsLeft
-                if (calTask.IsCalibratedAsLeft == TaskExecuteState.PASS)
+                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
                 {
                     // The final check uses the same layout and colour rules as the first check,
                     // with AsLeft keys.
@@ -133,7 +138,7 @@ namespace Telveria.FW.WindowsUI.Main
                         string.Format("indicatorErrorAsLeft{0}", cycle), i);
                     string hysteresisError = calTask.BackhaulErrorDict.GetStringDictionaryValue(
                         string.Format("hysteresisErrorAsLeft{0}", cycle), i);
-                    if (calTask.Tapped == Tapping.ON)
+                    if (calTask.Tapped == Tapping.Enable)
                     {
                         this.dgvCalDataAsLeftADT761.Rows.Add(new object[]
                 {
@@ -203,10 +208,13 @@ namespace Telveria.FW.WindowsUI.Main
 
             // Both charts are drawn whatever the stage results were, using the AsFound and AsLeft
             // data of this cycle.
+#if WPF
             UpdateChart(cycle, calTask, chartView761AsFound, "AsFound");
             UpdateChart(cycle, calTask, chartView761AsLeft, "AsLeft");
+#endif
         }
 
+#if WPF
         /// <summary>
         /// 更新图表
         /// </summary>
@@ -284,6 +292,7 @@ namespace Telveria.FW.WindowsUI.Main
             visible.Width = 110;
             chart.plotter.Visible = visible;
         }
+#endif
         #endregion
     }
 }

@@ -5,15 +5,10 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Telveria.FW.Common;
 using Telveria.FW.Machine.Base;
-using Telveria.FW.ApplicationData.CalData;
 using Telveria.FW.Controller;
 using Telveria.FW.ApplicationData;
 using Telveria.FW.WindowsUI.Common;
-using CalneVia.Windows.Drawing.ToleranceChart;
-using System.Windows.Media.Animation;
 using Telveria.FW.Machine.ADT223A;
-using System.Windows.Media;
-using Telveria.FW.Machine.ADT223A.ADT761;
 using Telveria.FW.Machine.FenvoLix;
 
 namespace Telveria.FW.WindowsUI.Main
@@ -79,7 +74,7 @@ namespace Telveria.FW.WindowsUI.Main
             // device details alone.
             StringBuilder tempStrAsFound = new StringBuilder();
             tempStrAsFound.AppendLine(generalInfoBuilderAsFound.ToString());
-            if (calTask.IsCalibratedAsFound == TaskExecuteState.Completed)
+            if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 tempStrAsFound.AppendLine(
                     string.Format(
@@ -144,7 +139,7 @@ namespace Telveria.FW.WindowsUI.Main
 
             StringBuilder tempStrAsLeft = new StringBuilder();
             tempStrAsLeft.AppendLine(generalInfoBuilderAsLeft.ToString());
-            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Completed)
+            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 tempStrAsLeft.AppendLine(
                     string.Format(
@@ -172,7 +167,7 @@ namespace Telveria.FW.WindowsUI.Main
             {
                 dgvCalDataResultAsFoundADT671.Rows.Clear();
             }
-            if (calTask.IsCalibratedAsFound == TaskExecuteState.Completed)
+            if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 // Three fixed rows: row 0 is the header (tolerance / max), row 1 is the indicator
                 // error, and row 2 is the hysteresis error. Column 1 holds the allowed value and
@@ -287,7 +282,7 @@ namespace Telveria.FW.WindowsUI.Main
             {
                 dgvCalDataResultAsLeftADT671.Rows.Clear();
             }
-            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Completed)
+            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 dgvCalDataResultAsLeftADT671.Rows.Add(3);
 
@@ -426,7 +421,7 @@ namespace Telveria.FW.WindowsUI.Main
             // at position 0.
             for (int i = 0; i < calTask.CalPoints; i++)
             {
-                if (calTask.IsCalibratedAsFound == TaskExecuteState.Completed)
+                if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
                 {
                     // The error strings are kept apart from the row so the same text is used for
                     // the cell and for the pass/fail check. A value of "-----" is shown without a
@@ -460,7 +455,7 @@ namespace Telveria.FW.WindowsUI.Main
 
                 // As Left is filled independently of As Found, so a task that has completed only
                 // one phase still shows that phase's points.
-                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Completed)
+                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
                 {
                     string indicatorError = CommonMethod.GetStringDictionaryValue(calTask.ReadingErrorDict, string.Format("indicatorErrorAsLeft{0}", cycle), i);
                     string hysteresisError = CommonMethod.GetStringDictionaryValue(calTask.BackhaulErrorDict, string.Format("hysteresisErrorAsLeft{0}", cycle), i);
@@ -498,8 +493,10 @@ namespace Telveria.FW.WindowsUI.Main
             }
 
             // Both charts are redrawn for the same cycle, even for a phase that is not Completed.
+#if WPF
             UpdateChartDigital(cycle, calTask, this.chartView761AsFound, "AsFound");
             UpdateChartDigital(cycle, calTask, this.chartView761AsLeft, "AsLeft");
+#endif
         }
         #endregion
     }

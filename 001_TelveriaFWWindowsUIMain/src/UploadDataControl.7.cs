@@ -1,6 +1,8 @@
 using System.Windows;
 using System.Windows.Forms;
+#if WPF
 using System.Windows.Media;
+#endif
 using Telveria.FW.Machine.Base;
 using Telveria.FW.Machine.FenvoLix;
 using System.Collections.Generic;
@@ -8,8 +10,9 @@ using Telveria.FW.Common;
 using System;
 using System.Linq;
 using System.Text;
+#if WPF
 using Microsoft.Research.DynamicDataDisplay.Charts;
-using CalneVia.Windows.Drawing.ToleranceChart;
+#endif
 namespace Telveria.FW.WindowsUI.Main
 {
     public partial class UploadDataControl : UserControl
@@ -17,6 +20,7 @@ namespace Telveria.FW.WindowsUI.Main
         #region FenvoLix
 
         #region DigitalPressureTest
+#if WPF
         /// <summary>
         /// Fills one chart with the up and down error curves for the given cycle and test type,
         /// draws the tolerance bands, and then sets the visible area. The ExecuteResult keys are
@@ -109,6 +113,7 @@ namespace Telveria.FW.WindowsUI.Main
             r.Width = 110;
             chart.plotter.Visible = r;
         }
+#endif
 
         /// <summary>
         /// RefreshFenvoLixPressureTransmitterData

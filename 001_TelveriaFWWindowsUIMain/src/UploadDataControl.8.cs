@@ -4,12 +4,6 @@ using System;
 using System.Windows.Forms;
 using Telveria.FW.Common;
 using Telveria.FW.Machine.FenvoLix;
-using Telveria.FW.WindowsUI.Common.Chart;
-using Telveria.FW.WindowsUI.Common.Chart.ViewModel;
-using Telveria.FW.WindowsUI.Common.Control;
-using Telveria.FW.WindowsUI.Common.Util;
-using Telveria.FW.WindowsUI.Modules761;
-using Telveria.FW.WindowsUI.UUT.UUT765.Control;
 using ContentAlignment = System.Drawing.ContentAlignment;
 using UserControl = System.Windows.Forms.UserControl;
 
@@ -37,7 +31,7 @@ namespace Telveria.FW.WindowsUI.Main {
             for (int pointIndex = 0; pointIndex < calTask.CalPoints; pointIndex++) {
                 // The as-found table stays empty unless the as-found run succeeded, while the loop
                 // still covers every point for the as-left table.
-                if (calTask.IsCalibratedAsFound == TaskExecuteState.Success) {
+                if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed) {
 
                     // Keys carry the cycle number, so cycle 2 reads "indicatorErrorAsFound2" and
                     // takes the entry at pointIndex from it.
@@ -79,7 +73,7 @@ namespace Telveria.FW.WindowsUI.Main {
 
                 // The as-left rows are checked independently of the as-found state, so either
                 // table can be filled on its own.
-                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Success) {
+                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed) {
                     string indicatorErrorAsLeft = CommonMethod.GetStringDictionaryValue(calTask.ReadingErrorDict, string.Format("indicatorErrorAsLeft{0}", cycle), pointIndex);
                     string hysteresisErrorAsLeft = CommonMethod.GetStringDictionaryValue(calTask.BackhaulErrorDict, string.Format("hysteresisErrorAsLeft{0}", cycle), pointIndex);
                     this.dgvCalDataAsLeftADT761.Rows.Add(
@@ -121,8 +115,10 @@ namespace Telveria.FW.WindowsUI.Main {
             }            
 
             // Both charts are refreshed whatever the calibration states, after the tabs exist.
+#if WPF
             UpdateChart(cycle, calTask, this.chartView761AsFound, "AsFound");
             UpdateChart(cycle, calTask, this.chartView761AsLeft, "AsLeft");
+#endif
         }
     }
 }

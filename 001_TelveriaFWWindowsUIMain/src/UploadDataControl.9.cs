@@ -2,10 +2,6 @@ using Telveria.FW.Common;
 using Telveria.FW.Machine.Base;
 using Telveria.FW.Machine.FenvoLix;
 using Telveria.FW.WindowsUI.Common;
-using CalneVia.Windows.Drawing.ToleranceChart;
-using Microsoft.Research.DynamicDataDisplay;
-using Microsoft.Research.DynamicDataDisplay.Charts;
-using Microsoft.Research.DynamicDataDisplay.DataSources;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,7 +9,6 @@ using System.Drawing.Drawing2D;
 using System.Text;
 using System.Windows;
 using System.Windows.Forms;
-using System.Windows.Media;
 using System.Xml.Serialization;
 
 namespace Telveria.FW.WindowsUI.Main
@@ -73,7 +68,7 @@ namespace Telveria.FW.WindowsUI.Main
             // lines alone.
             sbAsFoundData.Append(sbGeneralGroup.ToString());
 
-            if (calTask.IsCalibratedAsFound == TaskExecuteState.Success)
+            if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 sbAsFoundData.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TEMPERATURE"),
                    calTask.TemperatureValueAsFound,
@@ -91,7 +86,7 @@ namespace Telveria.FW.WindowsUI.Main
             StringBuilder sbAsLeftData = new StringBuilder();
             sbAsLeftData.Append(sbGeneralGroupCommon.ToString());
 
-            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Success)
+            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 sbAsLeftData.AppendLine(string.Format(MessageManager.GetMessage("UUT_ITEM_TEMPERATURE"),
                     calTask.TemperatureValueAsLeft,
@@ -116,7 +111,7 @@ namespace Telveria.FW.WindowsUI.Main
                 dgvCalDataResultAsFoundADT671.Rows.Clear();
             }
 
-            if (calTask.IsCalibratedAsFound == TaskExecuteState.Success)
+            if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
             {
                 // Exactly four rows are added first: a header row, setpoint error, deadband and
                 // deadband error. The optional cycle-error row below is addressed as index 4,
@@ -261,7 +256,7 @@ namespace Telveria.FW.WindowsUI.Main
                 dgvCalDataResultAsLeftADT671.Rows.Clear();
             }
 
-            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Success)
+            if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
             {
                 // The same four-row layout as as-found, with an optional fifth cycle-error row at
                 // index 4.
@@ -434,7 +429,7 @@ namespace Telveria.FW.WindowsUI.Main
             // own run succeeded, so one grid can stay empty while the other has rows.
             for (int i = 0; i < cycle; i++)
             {
-                if (calTask.IsCalibratedAsFound == TaskExecuteState.Success)
+                if (calTask.IsCalibratedAsFound == TaskExecuteState.Executed)
                 {
                     // The first cell repeats the trip set point on every row. The set and reset
                     // readings vary per cycle.
@@ -448,7 +443,7 @@ namespace Telveria.FW.WindowsUI.Main
                    , "resetValueAsFound"
                    , i));
                 }
-                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Success)
+                if (calTask.IsCalibratedAsLeft == TaskExecuteState.Executed)
                 {
                     dgvCalDataAsLeftADT761.Rows.Add(calTask.UUTData.SetPointNativeString,
                    CommonMethod.GetStringDictionaryValue(

@@ -71,7 +71,7 @@ namespace Telveria.FW.WindowsUI.Main
                             // the button states change for them.
                             switch (taskInfo.UUTData.UutTypeID)
                             {
-                                case InstrumentTypeEnum.DialPressureGauge:
+                                case InstrumentTypeEnum.P_DialPressureGauges:
                                     {
                                         FenvoLixDialPressureGaugeTaskInfo tempTaskInfo =
                                         (FenvoLixDialPressureGaugeTaskInfo)taskInfo;
@@ -80,7 +80,7 @@ namespace Telveria.FW.WindowsUI.Main
                                     }
 
 
-                                case InstrumentTypeEnum.DigitalPressureGauge:
+                                case InstrumentTypeEnum.P_DigitalPressureGauges:
                                     {
                                         FenvoLixDigitalPressureGaugeTaskInfo tempTaskInfo =
                                         (FenvoLixDigitalPressureGaugeTaskInfo)taskInfo;
@@ -88,7 +88,7 @@ namespace Telveria.FW.WindowsUI.Main
                                         break;
                                     }
 
-                                case InstrumentTypeEnum.PressureTransmitter:
+                                case InstrumentTypeEnum.P_PressureTransmitters:
                                     {
                                         FenvoLixPressureTransmitterTaskInfo tempTaskInfo =
                                         (FenvoLixPressureTransmitterTaskInfo)taskInfo;
@@ -96,7 +96,7 @@ namespace Telveria.FW.WindowsUI.Main
                                         break;
                                     }
 
-                                case InstrumentTypeEnum.IPConverter:
+                                case InstrumentTypeEnum.P_IPConverters:
                                     {
                                         FenvoLixIPConverterTaskInfo tempTaskInfo = (FenvoLixIPConverterTaskInfo)taskInfo;
 
@@ -166,7 +166,7 @@ namespace Telveria.FW.WindowsUI.Main
                             }
                             switch (taskInfo.UUTData.UutTypeID)
                             {
-                                case InstrumentTypeEnum.DialPressureGauge:
+                                case InstrumentTypeEnum.P_DialPressureGauges:
                                     {
                                         FenvoLixDialPressureGaugeTaskInfo tempTaskInfo =
                                         (FenvoLixDialPressureGaugeTaskInfo)taskInfo;
@@ -175,7 +175,7 @@ namespace Telveria.FW.WindowsUI.Main
                                     }
 
 
-                                case InstrumentTypeEnum.DigitalPressureGauge:
+                                case InstrumentTypeEnum.P_DigitalPressureGauges:
                                     {
                                         FenvoLixDigitalPressureGaugeTaskInfo tempTaskInfo =
                                         (FenvoLixDigitalPressureGaugeTaskInfo)taskInfo;
@@ -183,7 +183,7 @@ namespace Telveria.FW.WindowsUI.Main
                                         break;
                                     }
 
-                                case InstrumentTypeEnum.PressureTransmitter:
+                                case InstrumentTypeEnum.P_PressureTransmitters:
                                     {
                                         FenvoLixPressureTransmitterTaskInfo tempTaskInfo =
                                         (FenvoLixPressureTransmitterTaskInfo)taskInfo;
@@ -191,7 +191,7 @@ namespace Telveria.FW.WindowsUI.Main
                                         break;
                                     }
 
-                                case InstrumentTypeEnum.IPConverter:
+                                case InstrumentTypeEnum.P_IPConverters:
                                     {
                                         FenvoLixIPConverterTaskInfo tempTaskInfo = (FenvoLixIPConverterTaskInfo)taskInfo;
 
@@ -346,10 +346,10 @@ namespace Telveria.FW.WindowsUI.Main
                 // Reference types other than these two load nothing and leave the grid empty.
                 switch (machine.ReferenceVersion.ReferenceType)
                 {
-                    case ReferenceTypeEnum.ADT223A:
+                    case ReferenceTypeEnum.DPC:
                         LoadADT223ACalibrationData(machine);
                         break;
-                    case ReferenceTypeEnum.FenvoLix:
+                    case ReferenceTypeEnum.APC:
                         LoadFenvoLixCalibrationData(machine);
                         break;
                 }

@@ -53,8 +53,10 @@ namespace Telveria.FW.WindowsUI.Main
             this.colErrorAsFound = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tpChartAsFound = new System.Windows.Forms.TabPage();
             this.grpChartAsFound = new System.Windows.Forms.GroupBox();
+#if WPF
             this.eleHost31xAsFound = new System.Windows.Forms.Integration.ElementHost();
             this.chartView31xAsFound = new ChartView();
+#endif
             this.chartAsFound = new CalneVia.Windows.Drawing.Tolerance.ToleranceChart();
             this.pnlCalDataAsFoundCaption = new System.Windows.Forms.Panel();
             this.pnlCalDataGeneralInfoAsFound = new System.Windows.Forms.Panel();
@@ -84,8 +86,10 @@ namespace Telveria.FW.WindowsUI.Main
             this.colErrorAsLeft = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tpChartAsLeft = new System.Windows.Forms.TabPage();
             this.grpChartAsLeft = new System.Windows.Forms.GroupBox();
+#if WPF
             this.eleHost31xAsLeft = new System.Windows.Forms.Integration.ElementHost();
             this.chartView31xAsLeft = new ChartView();
+#endif
             this.chartAsLeft = new CalneVia.Windows.Drawing.Tolerance.ToleranceChart();
             this.pnlpnlCalDataAsLeftCaption = new System.Windows.Forms.Panel();
             this.pnlCalDataGeneralInfoAsLeft = new System.Windows.Forms.Panel();
@@ -117,8 +121,10 @@ namespace Telveria.FW.WindowsUI.Main
             this.colIndicator = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPageChart761AsFound = new System.Windows.Forms.TabPage();
             this.groupBox5 = new System.Windows.Forms.GroupBox();
+#if WPF
             this.eleHost761AsFound = new System.Windows.Forms.Integration.ElementHost();
             this.chartView761AsFound = new ChartView();
+#endif
             this.toleranceChartAsFound = new CalneVia.Windows.Drawing.Tolerance.ToleranceChart();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsbtnNextCycleAsFound = new System.Windows.Forms.ToolStripButton();
@@ -149,8 +155,10 @@ namespace Telveria.FW.WindowsUI.Main
             this.dataGridViewTextBoxColumn19 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPageChart761AsLeft = new System.Windows.Forms.TabPage();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
+#if WPF
             this.eleHost761AsLeft = new System.Windows.Forms.Integration.ElementHost();
             this.chartView761AsLeft = new ChartView();
+#endif
             this.toleranceChartAsLeft = new CalneVia.Windows.Drawing.Tolerance.ToleranceChart();
             this.toolStrip2 = new System.Windows.Forms.ToolStrip();
             this.tsbtnNextCycleAsLeft = new System.Windows.Forms.ToolStripButton();
@@ -488,7 +496,9 @@ namespace Telveria.FW.WindowsUI.Main
             // 
             // grpChartAsFound
             // 
+#if WPF
             this.grpChartAsFound.Controls.Add(this.eleHost31xAsFound);
+#endif
             this.grpChartAsFound.Controls.Add(this.chartAsFound);
             resources.ApplyResources(this.grpChartAsFound, "grpChartAsFound");
             this.grpChartAsFound.Name = "grpChartAsFound";
@@ -496,9 +506,11 @@ namespace Telveria.FW.WindowsUI.Main
             // 
             // eleHost31xAsFound
             // 
+#if WPF
             resources.ApplyResources(this.eleHost31xAsFound, "eleHost31xAsFound");
             this.eleHost31xAsFound.Name = "eleHost31xAsFound";
             this.eleHost31xAsFound.Child = this.chartView31xAsFound;
+#endif
             // 
             // chartAsFound
             // 
@@ -513,7 +525,7 @@ namespace Telveria.FW.WindowsUI.Main
             this.chartAsFound.GridColor = System.Drawing.Color.Gainsboro;
             this.chartAsFound.HeaderFont = new System.Drawing.Font("宋体", 9F);
             this.chartAsFound.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Bilinear;
-            this.chartAsFound.Language = CalneVia.Windows.Drawing.Tolerance.Language.CN;
+            this.chartAsFound.Language = CalneVia.Windows.Drawing.Tolerance.Language.Chinese;
             resources.ApplyResources(this.chartAsFound, "chartAsFound");
             this.chartAsFound.MaxErrorMsg = "150%FS";
             this.chartAsFound.MaxErrorMsgColor = System.Drawing.Color.Red;
@@ -749,7 +761,9 @@ namespace Telveria.FW.WindowsUI.Main
             // 
             // grpChartAsLeft
             // 
+#if WPF
             this.grpChartAsLeft.Controls.Add(this.eleHost31xAsLeft);
+#endif
             this.grpChartAsLeft.Controls.Add(this.chartAsLeft);
             resources.ApplyResources(this.grpChartAsLeft, "grpChartAsLeft");
             this.grpChartAsLeft.Name = "grpChartAsLeft";
@@ -757,9 +771,11 @@ namespace Telveria.FW.WindowsUI.Main
             // 
             // eleHost31xAsLeft
             // 
+#if WPF
             resources.ApplyResources(this.eleHost31xAsLeft, "eleHost31xAsLeft");
             this.eleHost31xAsLeft.Name = "eleHost31xAsLeft";
             this.eleHost31xAsLeft.Child = this.chartView31xAsLeft;
+#endif
             // 
             // chartAsLeft
             // 
@@ -774,7 +790,7 @@ namespace Telveria.FW.WindowsUI.Main
             this.chartAsLeft.GridColor = System.Drawing.Color.Gainsboro;
             this.chartAsLeft.HeaderFont = new System.Drawing.Font("宋体", 9F);
             this.chartAsLeft.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Bilinear;
-            this.chartAsLeft.Language = CalneVia.Windows.Drawing.Tolerance.Language.CN;
+            this.chartAsLeft.Language = CalneVia.Windows.Drawing.Tolerance.Language.Chinese;
             resources.ApplyResources(this.chartAsLeft, "chartAsLeft");
             this.chartAsLeft.MaxErrorMsg = "150%FS";
             this.chartAsLeft.MaxErrorMsgColor = System.Drawing.Color.Red;
@@ -1027,7 +1043,9 @@ namespace Telveria.FW.WindowsUI.Main
             // 
             // groupBox5
             // 
+#if WPF
             this.groupBox5.Controls.Add(this.eleHost761AsFound);
+#endif
             this.groupBox5.Controls.Add(this.toleranceChartAsFound);
             resources.ApplyResources(this.groupBox5, "groupBox5");
             this.groupBox5.Name = "groupBox5";
@@ -1035,9 +1053,11 @@ namespace Telveria.FW.WindowsUI.Main
             // 
             // eleHost761AsFound
             // 
+#if WPF
             resources.ApplyResources(this.eleHost761AsFound, "eleHost761AsFound");
             this.eleHost761AsFound.Name = "eleHost761AsFound";
             this.eleHost761AsFound.Child = this.chartView761AsFound;
+#endif
             // 
             // toleranceChartAsFound
             // 
@@ -1052,7 +1072,7 @@ namespace Telveria.FW.WindowsUI.Main
             this.toleranceChartAsFound.GridColor = System.Drawing.Color.Gainsboro;
             this.toleranceChartAsFound.HeaderFont = new System.Drawing.Font("宋体", 9F);
             this.toleranceChartAsFound.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Bilinear;
-            this.toleranceChartAsFound.Language = CalneVia.Windows.Drawing.Tolerance.Language.CN;
+            this.toleranceChartAsFound.Language = CalneVia.Windows.Drawing.Tolerance.Language.Chinese;
             resources.ApplyResources(this.toleranceChartAsFound, "toleranceChartAsFound");
             this.toleranceChartAsFound.MaxErrorMsg = "150%FS";
             this.toleranceChartAsFound.MaxErrorMsgColor = System.Drawing.Color.Red;
@@ -1329,7 +1349,9 @@ namespace Telveria.FW.WindowsUI.Main
             // 
             // groupBox7
             // 
+#if WPF
             this.groupBox7.Controls.Add(this.eleHost761AsLeft);
+#endif
             this.groupBox7.Controls.Add(this.toleranceChartAsLeft);
             resources.ApplyResources(this.groupBox7, "groupBox7");
             this.groupBox7.Name = "groupBox7";
@@ -1337,9 +1359,11 @@ namespace Telveria.FW.WindowsUI.Main
             // 
             // eleHost761AsLeft
             // 
+#if WPF
             resources.ApplyResources(this.eleHost761AsLeft, "eleHost761AsLeft");
             this.eleHost761AsLeft.Name = "eleHost761AsLeft";
             this.eleHost761AsLeft.Child = this.chartView761AsLeft;
+#endif
             // 
             // toleranceChartAsLeft
             // 
@@ -1354,7 +1378,7 @@ namespace Telveria.FW.WindowsUI.Main
             this.toleranceChartAsLeft.GridColor = System.Drawing.Color.Gainsboro;
             this.toleranceChartAsLeft.HeaderFont = new System.Drawing.Font("宋体", 9F);
             this.toleranceChartAsLeft.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Bilinear;
-            this.toleranceChartAsLeft.Language = CalneVia.Windows.Drawing.Tolerance.Language.CN;
+            this.toleranceChartAsLeft.Language = CalneVia.Windows.Drawing.Tolerance.Language.Chinese;
             resources.ApplyResources(this.toleranceChartAsLeft, "toleranceChartAsLeft");
             this.toleranceChartAsLeft.MaxErrorMsg = "150%FS";
             this.toleranceChartAsLeft.MaxErrorMsgColor = System.Drawing.Color.Red;

@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Shapes;
 using System.IO;
 using System.Reflection;
 using System.Linq;
