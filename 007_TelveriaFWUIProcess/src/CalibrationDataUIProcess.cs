@@ -120,8 +120,7 @@ namespace Telveria.FW.UIProcess
             try
             {
                 CalibrationDataController controller = new CalibrationDataController();
-                // The maximum ID is returned as read, with nothing added. Callers deriving a new
-                // ID must add to it themselves.
+                // The DAO returns the next free ID, which callers use as the new key.
                 return controller.GetMaxCalDataID();
             }
             catch (Exception ex)

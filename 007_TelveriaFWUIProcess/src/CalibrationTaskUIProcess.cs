@@ -377,8 +377,7 @@ namespace Telveria.FW.UIProcess
             try
             {
                 CalibrationTaskController controller = new CalibrationTaskController();
-                // The value is returned as read, with no increment here. Any new list ID has to be
-                // derived by the caller.
+                // The DAO returns the next free ID, which callers use as the new key.
                 return controller.GetMaxDownloadListID();
             }
             catch (Exception ex)

@@ -62,8 +62,7 @@ namespace Telveria.FW.UIProcess
             try
             {
                 CommonDAO dao = new CommonDAO();
-                // The maximum ID is returned as read, with nothing added. A new manufacturer ID
-                // has to be derived by the caller.
+                // The DAO returns the next free ID, which callers use as the new key.
                 return dao.GetMaxManufacturerID();
             }
             catch (Exception ex)

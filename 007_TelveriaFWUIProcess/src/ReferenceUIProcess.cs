@@ -80,8 +80,7 @@ namespace Telveria.FW.UIProcess
             try
             {
                 ReferenceController controller = new ReferenceController();
-                // The maximum ID is returned as read, without increment, so new IDs are formed by
-                // the caller.
+                // The DAO returns the next free ID, which callers use as the new key.
                 return controller.GetMaxEquipmentID();
             }
             catch (Exception ex)
