@@ -236,7 +236,8 @@ namespace Telveria.FW.Common
             while (true)
             {
                 Sleep(50);
-                string strData = ReadExisting();
+                // Under Mono, ReadExisting waits for data when none has arrived.
+                string strData = BytesToRead > 0 ? ReadExisting() : string.Empty;
                 if (strData == string.Empty)
                 {
                     if (++count >= emptyOutCount)

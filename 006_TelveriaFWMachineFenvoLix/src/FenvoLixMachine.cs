@@ -182,7 +182,9 @@ namespace Telveria.FW.Machine.FenvoLix
             string result = this.SerialPort.SendCommand(commandInfo.ToString(), commandInfo.StopFlag, commandInfo.EmptyCount);
             string message = this.ReplaceCommand(part, result);
 
-            return this.ReferenceVersion = ReferenceVersionStruct.ParseToAPC(message);
+            this.ReferenceVersion = ReferenceVersionStruct.ParseToAPC(message);
+            MajorVersion = this.ReferenceVersion.MasterVersion;
+            return this.ReferenceVersion;
         }
 
         /// <summary>
