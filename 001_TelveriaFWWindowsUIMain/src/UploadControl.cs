@@ -707,7 +707,7 @@ namespace Telveria.FW.WindowsUI.Main
                                     pDataGridViewButtonCell.Value = string.Format("{0}", insDataList[0].Identity);
                                     pDataGridViewButtonCell.InheritedStyle.ForeColor = Color.Black;
                                     pDataGridViewButtonCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                                    pDataGridViewButtonCell.FlatStyle = FlatStyle.Popup;
+                                    pDataGridViewButtonCell.FlatStyle = FlatStyle.Flat; // Mono's button cell refuses Popup
 
                                     // A linked task is preselected for upload only when its
                                     // as-found or as-left run passed. Otherwise the checkbox is

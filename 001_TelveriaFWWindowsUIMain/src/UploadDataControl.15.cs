@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Telveria.FW.ApplicationData;
 using Telveria.FW.Common;
+using Telveria.FW.Machine.ADT223A;
 using Telveria.FW.Machine.Base;
+using Telveria.FW.Machine.FenvoLix;
 using Telveria.FW.UIProcess;
 using Telveria.FW.WindowsUI.Common;
 using Telveria.FW.WindowsUI.UUT;
@@ -27,23 +30,35 @@ namespace Telveria.FW.WindowsUI.Main
         }
 
         /// <summary>
-        /// Renumbers the rows from 1 after a row was deleted.
+        /// Renumbers the rows from 1 after a row was deleted. The calibrator closes the gap too, so
+        /// each task takes its row's number (ADT223A tasks are listed in the calibrator's order).
         /// </summary>
         private void RefreshADT223ATaskRow()
         {
             for (int index = 0; index < this.dgvTasks.Rows.Count; index++)
             {
                 this.dgvTasks.Rows[index].Cells[1].Value = index + 1;
+                ((ADT223ACalTask)this.dgvTasks.Rows[index].Tag).TaskNum = index + 1;
             }
             this.dgvTasks.Refresh();
         }
 
         /// <summary>
-        /// The FenvoLix rows share one running number across the five task kinds.
+        /// The FenvoLix rows share one running number across the five task kinds, while the
+        /// calibrator numbers each kind from 1 and closes the gap a deleted task leaves.
         /// </summary>
         private void RefreshFenvoLixTaskRow()
         {
-            this.RefreshADT223ATaskRow();
+            Dictionary<Type, int> kindCount = new Dictionary<Type, int>();
+            for (int index = 0; index < this.dgvTasks.Rows.Count; index++)
+            {
+                FenvoLixTaskInfoBase task = (FenvoLixTaskInfoBase)this.dgvTasks.Rows[index].Tag;
+                int count;
+                kindCount.TryGetValue(task.GetType(), out count);
+                kindCount[task.GetType()] = task.TaskNum = count + 1;
+                this.dgvTasks.Rows[index].Cells[1].Value = index + 1;
+            }
+            this.dgvTasks.Refresh();
         }
 
         /// <summary>
@@ -81,7 +96,7 @@ namespace Telveria.FW.WindowsUI.Main
             cell.Value = args.InstrumentData.Identity;
             cell.Style.ForeColor = Color.Black;
             cell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            cell.FlatStyle = FlatStyle.Popup;
+            cell.FlatStyle = FlatStyle.Flat;
             bool calibrated = task.IsCalibratedAsFound == TaskExecuteState.Executed || task.IsCalibratedAsLeft == TaskExecuteState.Executed;
             row.Cells[(int)DataGridViewColumnTypeEnum.SelectedColumn].Value = calibrated;
             row.Cells[(int)DataGridViewColumnTypeEnum.SelectedColumn].ReadOnly = !calibrated;

@@ -85,7 +85,7 @@ namespace Telveria.FW.WindowsUI.Main
                 buttonCell.Value = string.Format("{0}", instrumentList[0].Identity);
                 buttonCell.InheritedStyle.ForeColor = Color.Black;
                 buttonCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                buttonCell.FlatStyle = FlatStyle.Popup;
+                buttonCell.FlatStyle = FlatStyle.Flat; // Mono's button cell refuses Popup
                 if (taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed || taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed)
                 {
                     // The counter is a field and is only increased here, so it keeps growing

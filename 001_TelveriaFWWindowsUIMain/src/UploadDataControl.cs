@@ -656,7 +656,7 @@ namespace Telveria.FW.WindowsUI.Main
                 instrumentCell.Value = string.Format("{0}", instrumentDataList[0].Identity);
                 instrumentCell.InheritedStyle.ForeColor = Color.Black;
                 instrumentCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                instrumentCell.FlatStyle = FlatStyle.Popup;
+                instrumentCell.FlatStyle = FlatStyle.Flat; // Mono's button cell refuses Popup
                 if ((taskInfo.IsCalibratedAsFound == TaskExecuteState.Executed) || (taskInfo.IsCalibratedAsLeft == TaskExecuteState.Executed))
                 {
                     // Only rows that are both calibrated and linked to a stored instrument count

@@ -59,6 +59,13 @@ namespace Calibrator
         static ADT22XTaskCPPIStruct Calibrate(ADT22XTaskCPPICalInfoStruct info)
         {
             info.IsCalibratedAsFound = info.IsCalibratedAsLeft = TaskExecuteState.Executed;
+            if (info.UUTAsCalCategory == ADT22XAsCalCategory.Switch)
+            {
+                // A switch is tripped three times at its one point.
+                float setPoint = info.TaskCalPointList[0];
+                info.TaskCalPoints = 3;
+                info.TaskCalPointList = new List<float> { setPoint, setPoint, setPoint };
+            }
             ADT22XTaskCPPIStruct task = new ADT22XTaskCPPIStruct { TaskCalInfo = info };
             ADT22XTaskCPPICalDataStruct data = new ADT22XTaskCPPICalDataStruct();
             data.CalDataAsFound = Run(info, 0);
