@@ -195,6 +195,27 @@ namespace Telveria.Tests
             }
         }
 
+        [Fact]
+        public void AnAdt223aDigitalGaugeTaskAsksForItsGaugeTypeAndLinksAStoredDialGauge()
+        {
+            Open(0);
+            using (new CalibratorStandIn("ADT223A", AdtPort))
+            {
+                Scan();
+                Send(Task("ADT223A", "DG-1", Digital), Task("ADT223A", "DG-2", Digital));
+                Store("DG-1", Dial);
+                Read();
+                Assert.Equal(new[] { false, false }, Ticked());
+                string question = MessageManager.GetMessage("MESSAGE_I_INFORMATION") + ": " + string.Format(MessageManager.GetMessage("MESSAGE_I_SELECT_CREATE_TYPE_OF_GAUGE"), "\r\n");
+                Assert.Equal(new[] { question }, Answer(() => Click(3, 0), DialogResult.No));
+                Assert.Equal("DG-1", Get<DataGridView>(_view, "dgvTasks").Rows[0].Cells[3].Value);
+                Assert.Equal(new[] { true, false }, Ticked());
+                // No form edits a digital gauge.
+                Assert.Equal(new[] { question, MessageManager.GetMessage("MESSAGE_I_INFORMATION") + ": " + MessageManager.GetMessage("MESSAGE_I_NOT_SUPPORT") },
+                    Answer(() => Click(3, 1), DialogResult.Yes));
+            }
+        }
+
         [Theory]
         [InlineData("ADT223A", AdtPort)]
         [InlineData("FenvoLix", FenvoLixPort)]
