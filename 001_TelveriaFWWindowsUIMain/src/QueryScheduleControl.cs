@@ -278,8 +278,9 @@ namespace Telveria.FW.WindowsUI.Main
 
 
                 // This is saved last, after the grid was filled. Custom dates are written only for
-                // CUSTOM_RANGE; see SaveParameters.
-                SaveParameters(selectedValue, startDate, endDate);
+                // CUSTOM_RANGE; see SaveParameters. The constructor's first query (control not yet
+                // created) saves nothing, so LoadInstruments still finds the choice saved before.
+                if (this.Created) SaveParameters(selectedValue, startDate, endDate);
 
             }
             catch (Exception ex)
