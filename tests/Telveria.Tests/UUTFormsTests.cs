@@ -11,6 +11,7 @@ using Telveria.FW.UIProcess;
 using Telveria.FW.WindowsUI.Common;
 using Telveria.FW.WindowsUI.UUT;
 using Xunit;
+using static Telveria.Tests.FormTestHelper;
 
 // WinForms and the one database path are process-wide: test classes must not run side by side.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -216,43 +217,6 @@ namespace Telveria.Tests
         private static List<string> Commit(Form form)
         {
             return Modal(() => Get<ToolStripButton>(form, "tsbtnCommit").PerformClick());
-        }
-
-        /// <summary>
-        /// Runs the action; each modal dialog it opens goes to answer, or, as a message box, is
-        /// recorded ("caption: text", read from Mono's MessageBoxForm) and closed.
-        /// </summary>
-        private static List<string> Modal(Action action, Action<Form> answer = null)
-        {
-            List<string> shown = new List<string>();
-            EventHandler idle = (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog == null) return;
-                FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text == null && answer != null)
-                {
-                    answer(dialog);
-                    return;
-                }
-                shown.Add(dialog.Text + ": " + (text == null ? "" : text.GetValue(dialog)));
-                dialog.Close();
-            };
-            Application.Idle += idle;
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Application.Idle -= idle;
-            }
-            return shown;
-        }
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
     }
 }
