@@ -19,8 +19,8 @@ namespace Telveria.FW.Common
 
         public static readonly string SoftwareAppDataRoamingDirectoryPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AssemblyCompany, AssemblyProduct);
         public static string DatabaseFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "TelveriaCal.db3");
-        public static readonly string SettingsXMLFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "Settings.config");
-        public static readonly string ProfileFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "Profile.ini");
+        public static string SettingsXMLFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "Settings.config");
+        public static string ProfileFilePath = Path.Combine(SoftwareAppDataRoamingDirectoryPath, "Profile.ini");
         public static readonly string SoftwareUpdateProfileFilePath = @"..\Config\SoftwareUpdate.ini";
 
         public static readonly string SoftwareMyDocumentsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), AssemblyCompany, AssemblyProduct);
