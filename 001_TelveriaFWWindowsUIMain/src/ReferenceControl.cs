@@ -300,9 +300,10 @@ namespace Telveria.FW.WindowsUI.Main
                 }
 
                 int rowsIndex = 0; //Record current index of rows
-                for (int i = dgvReference.SelectedRows.Count - 1; i >= 0; i--)
+                DataGridViewSelectedRowCollection selectedRows = dgvReference.SelectedRows;
+                for (int i = selectedRows.Count - 1; i >= 0; i--)
                 {
-                    DataGridViewRow dr = dgvReference.SelectedRows[i];
+                    DataGridViewRow dr = selectedRows[i];
                     ReferenceData equipData = (ReferenceData)dr.Tag;
                     rowsIndex = dr.Index;
 
@@ -312,7 +313,7 @@ namespace Telveria.FW.WindowsUI.Main
 
                     if (isDeleted)
                     {
-                        dgvReference.Rows.Remove(dgvReference.SelectedRows[i]);
+                        dgvReference.Rows.Remove(dr);
 
                     }
                 }
