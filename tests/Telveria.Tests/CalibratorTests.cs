@@ -20,7 +20,7 @@ namespace Telveria.Tests
     {
         const string AdtPort = "/dev/ttyUSB90", FenvoLixPort = "/dev/ttyUSB91";
 
-        sealed class StandIn : IDisposable
+        internal sealed class StandIn : IDisposable
         {
             readonly Process _process;
             readonly string _port;

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Telveria.Tests
+{
+    /// <summary>
+    /// Drives forms as a user would: dialogs are answered from Application.Idle.
+    /// </summary>
+    internal static class FormTestHelper
+    {
+        /// <summary>
+        /// Runs the action; each modal dialog it opens goes to answer, or, as a message box, is
+        /// recorded ("caption: text", read from Mono's MessageBoxForm) and closed.
+        /// </summary>
+        internal static List<string> Modal(Action action, Action<Form> answer = null)
+        {
+            List<string> shown = new List<string>();
+            EventHandler idle = (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog == null) return;
+                FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text == null && answer != null)
+                {
+                    answer(dialog);
+                    return;
+                }
+                shown.Add(dialog.Text + ": " + (text == null ? "" : text.GetValue(dialog)));
+                dialog.Close();
+            };
+            Application.Idle += idle;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            return shown;
+        }
+
+        internal static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+    }
+}
