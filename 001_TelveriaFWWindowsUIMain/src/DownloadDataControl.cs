@@ -878,12 +878,14 @@ namespace Telveria.FW.WindowsUI.Main
                     return;
                 }
                 int index = 0;
-                // SelectedRows is walked backwards because each removal shrinks that collection,
-                // and going from the end keeps the remaining indexes valid. index keeps the grid
+                // The selected rows are copied first: removing the current row moves the
+                // selection to the next row under Mono. index keeps the grid
                 // index of the last row handled, which decides the current row after deletion.
+                DataGridViewRow[] selectedRows = new DataGridViewRow[dgvTasks.SelectedRows.Count];
+                dgvTasks.SelectedRows.CopyTo(selectedRows, 0);
                 for (int countL = dgvTasks.SelectedRows.Count - 1; countL >= 0; countL--)
                 {
-                    DataGridViewRow row = dgvTasks.SelectedRows[countL];
+                    DataGridViewRow row = selectedRows[countL];
                     if (row.Tag == null)
                     {
                         continue;
@@ -912,7 +914,7 @@ namespace Telveria.FW.WindowsUI.Main
                     // stays in place.
                     if (updateResult)
                     {
-                        dgvTasks.Rows.Remove(dgvTasks.SelectedRows[countL]);
+                        dgvTasks.Rows.Remove(row);
                     }
                 }
                 if (dgvTasks.Rows.Count == 0)

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.IO.Ports;
 using Telveria.FW.ApplicationData;
 using Telveria.FW.Common;
@@ -14,34 +12,11 @@ namespace Telveria.Tests
 {
     /// <summary>
     /// The device jobs against the calibrator stand-in (stubs/Calibrator), started here on its own
-    /// port link; the test process needs LD_PRELOAD=libptyshim.so, as .ci/run sets it.
+    /// port link.
     /// </summary>
     public class CalibratorTests
     {
         const string AdtPort = "/dev/ttyUSB90", FenvoLixPort = "/dev/ttyUSB91";
-
-        sealed class StandIn : IDisposable
-        {
-            readonly Process _process;
-            readonly string _port;
-
-            public StandIn(string kind, string port)
-            {
-                _port = port;
-                _process = Process.Start(new ProcessStartInfo("mono", "Calibrator.exe " + kind + " " + port)
-                {
-                    WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true
-                });
-                Assert.EndsWith(port, _process.StandardOutput.ReadLine());
-            }
-
-            public void Dispose()
-            {
-                _process.Kill();
-                _process.WaitForExit();
-                File.Delete(_port);
-            }
-        }
 
         /// <summary>
         /// One port of 001 DownloadDataControl.ScanAllDevices: the ADT223A probe, then the FenvoLix
@@ -75,8 +50,8 @@ namespace Telveria.Tests
         [Fact]
         public void ScanFindsEachKindWithAcceptedVersionModelAndSerial()
         {
-            using (new StandIn("ADT223A", AdtPort))
-            using (new StandIn("FenvoLix", FenvoLixPort))
+            using (new CalibratorStandIn("ADT223A", AdtPort))
+            using (new CalibratorStandIn("FenvoLix", FenvoLixPort))
             {
                 Assert.Contains(AdtPort, SerialPort.GetPortNames());
                 ADT223AMachine adt = Assert.IsType<ADT223AMachine>(Scan(AdtPort));
@@ -99,7 +74,7 @@ namespace Telveria.Tests
         [Fact]
         public void Adt223aTasksAreCountedReadBackWithResultsAndDeleted()
         {
-            using (new StandIn("ADT223A", AdtPort))
+            using (new CalibratorStandIn("ADT223A", AdtPort))
             {
                 ADT223AMachine machine = (ADT223AMachine)Scan(AdtPort);
                 ADT223ACalTask task = new ADT223ACalTask();
@@ -128,7 +103,7 @@ namespace Telveria.Tests
         [Fact]
         public void FenvoLixTasksAreCountedPerKindReadBackWithResultsAndDeleted()
         {
-            using (new StandIn("FenvoLix", FenvoLixPort))
+            using (new CalibratorStandIn("FenvoLix", FenvoLixPort))
             {
                 FenvoLixMachine machine = (FenvoLixMachine)Scan(FenvoLixPort);
                 machine.TemperatureArray = new List<TemperatureUnit>();

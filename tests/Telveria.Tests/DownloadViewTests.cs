@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Telveria.FW.ApplicationData;
+using Telveria.FW.BaseDAO;
+using Telveria.FW.Common;
+using Telveria.FW.Machine.ADT223A;
+using Telveria.FW.Machine.Base;
+using Telveria.FW.Machine.FenvoLix;
+using Telveria.FW.UIProcess;
+using Telveria.FW.WindowsUI.Main;
+using Xunit;
+
+namespace Telveria.Tests
+{
+    /// <summary>
+    /// Part 001 DownloadDataControl in the main window, as MainForm wires it, on a fresh database in a
+    /// temporary folder and against the calibrator stand-in. The scan probes every listed port, so no
+    /// other stand-in may be up while these run.
+    /// </summary>
+    public class DownloadViewTests : IDisposable
+    {
+        const string AdtPort = "/dev/ttyUSB940", FenvoLixPort = "/dev/ttyUSB941";
+        readonly string _folder = Path.Combine(Path.GetTempPath(), "TelveriaTests_" + Guid.NewGuid().ToString("N"));
+        readonly MainForm _form;
+        readonly DownloadDataControl _view;
+
+        public DownloadViewTests()
+        {
+            Directory.CreateDirectory(_folder);
+            GlobalParameters.DatabaseFilePath = Path.Combine(_folder, "TelveriaCal.db3");
+            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLScripts")));
+            Constant.Constants();
+            _form = new MainForm(0);
+            Assert.Empty(Answer(_form.Show, DialogResult.OK));
+            _view = (DownloadDataControl)Get<Panel>(_form, "pnlMain").Controls["DownloadDataControl"];
+        }
+
+        public void Dispose()
+        {
+            _form.Dispose();
+            SQLiteDataHelper.Instance.Connection.Close();
+            Directory.Delete(_folder, true);
+        }
+
+        [Fact]
+        public void ScanFindsTheCalibratorLockingTheWindowWhileItScansElseSaysNoneWasFound()
+        {
+            Open();
+            List<bool> lockedWhileScanning;
+            using (new CalibratorStandIn("ADT223A", AdtPort))
+                lockedWhileScanning = Scan();
+            Assert.Equal(new[] { false, false, false, false }, lockedWhileScanning);
+            Assert.Equal(new[] { "22300417", "ADT223A", AdtPort }, Shown());
+            Assert.Equal(MessageManager.GetMessage("MESSAGE_I_HAVE_FIND_REFERENCE"), Get<TextBox>(_view, "txtMessage").Text);
+            Assert.True(Get<MenuStrip>(_form, "msMain").Enabled && Get<Button>(_view, "btnScanReference").Enabled && !Get<ProgressBar>(_view, "pbScanning").Visible);
+            Assert.Equal("22300417", new ReferenceUIProcess().GetEquipmentDataListBySerialNumber("22300417").SerialNumber);
+
+            Scan();
+            Assert.Equal(new[] { MessageManager.GetMessage("UUT_NO_REFERENCE") }, Shown());
+            Assert.Equal(string.Format(MessageManager.GetMessage("MESSAGE_I_ENSURE_REFERENCE_ON_AND_CABLE_IS_CORRECTLY_CONNECTED"), "Scan for Reference"),
+                Get<TextBox>(_view, "txtMessage").Text);
+            Assert.Empty(Machines());
+        }
+
+        [Fact]
+        public void QueuedTasksAreListedWithTheirInstrumentAndType()
+        {
+            Queue("PT-1", InstrumentTypeEnum.P_PressureTransmitters, "kPa", 100);
+            Queue("PG-2", InstrumentTypeEnum.P_DialPressureGauges, "kPa", 600);
+            Open();
+            Assert.Equal(new[] { "1 PG-2 Dial Pressure Gauges PG-2 task", "2 PT-1 Pressure Transmitters PT-1 task" }, Rows(4));
+            Assert.Contains("0~600 kPa", Get<DataGridView>(_view, "dgvTasks").Rows[0].Cells[4].Value.ToString());
+            Assert.True(Get<ToolStripButton>(_view, "tsbtnDownloadTaskToCalibrator").Enabled);
+            Assert.Equal(new[] { MessageManager.GetMessage("UUT_NO_REFERENCE") }, Shown());
+        }
+
+        [Fact]
+        public void DownloadSendsEachTaskToTheAdt223aAndKeepsTheOneWhoseUnitItRefuses()
+        {
+            Queue("PT-1", InstrumentTypeEnum.P_PressureTransmitters, "kPa", 100);
+            Queue("PT-HPA", InstrumentTypeEnum.P_PressureTransmitters, "hPa", 100);
+            Queue("PT-3", InstrumentTypeEnum.P_PressureTransmitters, "kPa", 250);
+            Open();
+            using (new CalibratorStandIn("ADT223A", AdtPort))
+            {
+                Scan();
+                Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + CommonMessage.MESSAGE_Q_DOWNLOAD_ITEM },
+                    Answer(Get<ToolStripButton>(_view, "tsbtnDownloadTaskToCalibrator").PerformClick, DialogResult.OK));
+
+                Assert.Equal(new[] { "2 PT-HPA Pressure Transmitters PT-HPA task " + MessageManager.GetMessage("MESSAGE_I_NOT_SUPPORT") }, Rows(6));
+                Assert.Contains(string.Format(MessageManager.GetMessage("MESSAGE_I_FAIL_DOWNLOAD_NOT_SUPPORT_BY_REFERENCE"), "ADT223A", "PT-HPA"), Get<TextBox>(_view, "txtMessage").Text);
+                Assert.Equal(new[] { "PT-HPA" }, new CalibrationTaskUIProcess().GetADTDownloadTaskList().Select(t => t.UUTData.Identity));
+
+                ADT223AMachine machine = (ADT223AMachine)Machines().Single();
+                ADT223ACalTask task = new ADT223ACalTask();
+                Assert.Equal(2, task.GetTaskCount(machine));
+                ADT223ACalTask held = task.GetTaskParameter(machine, 1);
+                Assert.Equal(new[] { "PT-3", "0", "250", "kPa", "4", "20", "mA" }, new[] { held.UUTData.Identity, held.UUTData.InputMinNativeString,
+                    held.UUTData.InputMaxNativeString, held.UUTData.InputUnitName, held.UUTData.OutputMinNativeString, held.UUTData.OutputMaxNativeString, held.UUTData.OutputUnitName });
+                Assert.Equal(new List<double> { 0, 125, 250 }, held.CalPointsList);
+            }
+        }
+
+        [Fact]
+        public void DownloadUploadsEachTaskToTheFenvoLixAndKeepsTheOneBeyondItsRange()
+        {
+            Queue("PG-F", InstrumentTypeEnum.P_DialPressureGauges, "kPa", 600);
+            Queue("PG-BIG", InstrumentTypeEnum.P_DialPressureGauges, "kPa", 10000);
+            Open();
+            using (new CalibratorStandIn("FenvoLix", FenvoLixPort))
+            {
+                Scan();
+                Assert.Equal(new[] { "FL2100358", "FenvoLix", FenvoLixPort }, Shown());
+                Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + CommonMessage.MESSAGE_Q_DOWNLOAD_ITEM },
+                    Answer(Get<ToolStripButton>(_view, "tsbtnDownloadTaskToCalibrator").PerformClick, DialogResult.OK));
+
+                Assert.Equal(new[] { "1 PG-BIG Dial Pressure Gauges PG-BIG task " + MessageManager.GetMessage("MESSAGE_I_NOT_DOWNLOAD") }, Rows(6));
+                // The high sensor reaches 7000 kPa; 5 % above it is allowed.
+                Assert.Contains(string.Format(MessageManager.GetMessage("MESSAGE_I_FAIL_DOWNLOAD_PRESSURE_RANGE_IS_OVERFLOW"), "(0~10000)kPa", "PG-BIG", "(-90.5~7350)kPa"),
+                    Get<TextBox>(_view, "txtMessage").Text);
+                Assert.Equal(new[] { "PG-BIG" }, new CalibrationTaskUIProcess().GetADTDownloadTaskList().Select(t => t.UUTData.Identity));
+
+                FenvoLixMachine machine = (FenvoLixMachine)Machines().Single();
+                FenvoLixDialPressureGaugeTaskInfo dial = new FenvoLixDialPressureGaugeTaskInfo();
+                Assert.Equal(1, dial.GetTaskCount(machine));
+                FenvoLixDialPressureGaugeTaskInfo held = dial.GetTaskParameter(machine, 1);
+                Assert.Equal(new[] { "PG-F", "0", "600", "kPa" }, new[] { held.TaskName, held.UUTData.InputMinNativeString, held.UUTData.InputMaxNativeString, held.UUTData.InputUnitName });
+                Assert.Equal(new List<double> { 0, 300, 600 }, held.CalPointsList);
+            }
+        }
+
+        [Fact]
+        public void DeleteRemovesTheSelectedRowsOnlyWhenConfirmed()
+        {
+            foreach (string identity in new[] { "PT-1", "PT-2", "PT-3" })
+                Queue(identity, InstrumentTypeEnum.P_PressureTransmitters, "kPa", 100);
+            Open();
+            DataGridView grid = Get<DataGridView>(_view, "dgvTasks");
+            grid.Rows[0].Selected = grid.Rows[2].Selected = true;
+            ToolStripButton delete = Get<ToolStripButton>(_view, "tsbtnDelete");
+
+            Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + MessageManager.GetMessage("MESSAGE_Q_DELETE_THISDATA") },
+                Answer(delete.PerformClick, DialogResult.Cancel));
+            Assert.Equal(3, grid.Rows.Count);
+            Answer(delete.PerformClick, DialogResult.OK);
+            Assert.Equal(new[] { "1 PT-2" }, Rows(2));
+            Assert.Equal(new[] { "PT-2" }, new CalibrationTaskUIProcess().GetADTDownloadTaskList().Select(t => t.UUTData.Identity));
+        }
+
+        /// <summary>
+        /// Queues a pressure task (points 0, half, full) the way the schedule view does.
+        /// </summary>
+        static void Queue(string identity, InstrumentTypeEnum type, string unit, double max)
+        {
+            InstrumentUIProcess instruments = new InstrumentUIProcess();
+            InstrumentData uut = new InstrumentData
+            {
+                UUTID = instruments.GetMaxUUTID(), Identity = identity, UutTypeID = type, PType = PressureType.G, InputItemID = 1, InputUnitName = unit,
+                InputMinNativeString = "0", InputMaxNativeString = max.ToString(), OutputUnitName = "mA", OutputMinNativeString = "4", OutputMaxNativeString = "20",
+                ToleranceNativeValue = "0.25", ResolutionNativeString = "0.01", FirstCalDate = DateTime.Today, LastCalDate = DateTime.Today, NextCalDate = DateTime.Today
+            };
+            Assert.True(instruments.InsertInstrumentData(uut));
+            CalibrationTaskUIProcess tasks = new CalibrationTaskUIProcess();
+            CalibrationTaskData task = new CalibrationTaskData
+            {
+                TaskID = tasks.GetMaxCalTaskID(), TaskName = identity + " task", UUTData = uut, CalPoints = 3, CalPointsList = new List<double> { 0, max / 2, max },
+                Repeats = 1, ToleranceNativeValue = "0.25"
+            };
+            Assert.True(tasks.InsertCalTask(task) && tasks.InsertDownloadTaskList(1, task.TaskID));
+        }
+
+        /// <summary>Opens the view with the main window's navigator button, which loads the list.</summary>
+        void Open()
+        {
+            Assert.Empty(Answer(Get<ToolStripButton>(_form, "tsbtnTaskBox").PerformClick, DialogResult.OK));
+        }
+
+        /// <summary>
+        /// Clicks Scan and pumps the UI until the scan thread finishes; returns, as seen when it began,
+        /// whether the menu, navigator, scan button and task tool bar were enabled.
+        /// </summary>
+        List<bool> Scan()
+        {
+            List<bool> atBegin = null;
+            ManualResetEvent finished = new ManualResetEvent(false);
+            ScanReferenceHandler watch = progress =>
+            {
+                if (progress == ScanProgressEnum.Begin)
+                    atBegin = new List<bool> { Get<MenuStrip>(_form, "msMain").Enabled, Get<ToolStrip>(_form, "tsNavigator").Enabled,
+                        Get<Button>(_view, "btnScanReference").Enabled, Get<ToolStrip>(_view, "tsLoadData").Enabled };
+                else
+                    finished.Set();
+            };
+            _view.ScanReferenceEvent += watch;
+            Get<Button>(_view, "btnScanReference").PerformClick();
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!finished.WaitOne(10) && DateTime.Now < end)
+                Application.DoEvents();
+            _view.ScanReferenceEvent -= watch;
+            Assert.True(finished.WaitOne(0));
+            return atBegin;
+        }
+
+        /// <summary>The values the reference list shows (its third column).</summary>
+        string[] Shown()
+        {
+            return Get<ListView>(_view, "lvwReference").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToArray();
+        }
+
+        List<BaseMachine> Machines()
+        {
+            return Get<List<BaseMachine>>(_view, "_machineArray");
+        }
+
+        /// <summary>Each row's first cells but the parameters, joined by spaces.</summary>
+        string[] Rows(int cells)
+        {
+            return Get<DataGridView>(_view, "dgvTasks").Rows.Cast<DataGridViewRow>()
+                .Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Take(cells).Where(c => c.ColumnIndex != 4).Select(c => c.Value))).ToArray();
+        }
+
+        /// <summary>
+        /// Runs the action, answering each message box it shows with result; returns them as
+        /// "caption: text" (read from Mono's MessageBoxForm).
+        /// </summary>
+        static List<string> Answer(Action action, DialogResult result)
+        {
+            List<string> shown = new List<string>();
+            EventHandler idle = (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
+                FieldInfo text = box == null ? null : box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text == null) return;
+                shown.Add(box.Text + ": " + text.GetValue(box));
+                box.DialogResult = result;
+            };
+            Application.Idle += idle;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            return shown;
+        }
+
+        static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+    }
+}
