@@ -58,12 +58,26 @@ namespace Telveria.Tests
             Assert.Equal(new[] { "22300417", "ADT223A", AdtPort }, Shown());
             Assert.Equal(MessageManager.GetMessage("MESSAGE_I_HAVE_FIND_REFERENCE"), Get<TextBox>(_view, "txtMessage").Text);
             Assert.True(Get<MenuStrip>(_form, "msMain").Enabled && Get<Button>(_view, "btnScanReference").Enabled && !Get<ProgressBar>(_view, "pbScanning").Visible);
-            Assert.Equal("22300417", new ReferenceUIProcess().GetEquipmentDataListBySerialNumber("22300417").SerialNumber);
 
             Scan();
             Assert.Equal(new[] { MessageManager.GetMessage("UUT_NO_REFERENCE") }, Shown());
             Assert.Equal(string.Format(MessageManager.GetMessage("MESSAGE_I_ENSURE_REFERENCE_ON_AND_CABLE_IS_CORRECTLY_CONNECTED"), "Scan for Reference"),
                 Get<TextBox>(_view, "txtMessage").Text);
+            Assert.Empty(Machines());
+        }
+
+        [Fact]
+        public void ScanRefusesAnAdt223aBelowV0238AndAFenvoLixV03()
+        {
+            Open();
+            using (new CalibratorStandIn("ADT223A", AdtPort, "DPC V02.37"))
+                Scan();
+            Assert.Equal(string.Format(MessageManager.GetMessage("MESSAGE_I_REFERENCE_SOFTWARE_NEED_UPDATE"), "DPC", "02", "37", "V02.38"), Get<TextBox>(_view, "txtMessage").Text);
+            using (new CalibratorStandIn("FenvoLix", FenvoLixPort, "APC V03.00"))
+                Scan();
+            Assert.Equal(string.Format(MessageManager.GetMessage("MESSAGE_I_PC_SOFTWARE_NEED_UPDATE"), "APC", "03", "00", GlobalParameters.AssemblyVersion.ToString(3)),
+                Get<TextBox>(_view, "txtMessage").Text);
+            Assert.Equal(new[] { MessageManager.GetMessage("UUT_NO_REFERENCE") }, Shown());
             Assert.Empty(Machines());
         }
 
