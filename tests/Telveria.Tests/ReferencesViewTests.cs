@@ -185,7 +185,7 @@ namespace Telveria.Tests
             using (MainForm form = new MainForm(0))
             {
                 Modal(form.Show);
-                using (new CalibratorTests.StandIn("ADT223A", Port))
+                using (new CalibratorStandIn("ADT223A", Port))
                 {
                     Assert.Empty(Scan(form, "tsbtnTaskBox", "DownloadDataControl"));
                     Assert.Empty(Scan(form, "tsbtnTaskBox", "DownloadDataControl"));
@@ -194,7 +194,7 @@ namespace Telveria.Tests
                 Assert.Equal(new[] { "22300417", "ADT223A", "DPC V02.40" }, new[] { adt.SerialNumber, adt.Model, adt.ReferenceVersion.ToString() });
 
                 ReferenceData other = Store("SN-1", "X");
-                using (new CalibratorTests.StandIn("FenvoLix", Port))
+                using (new CalibratorStandIn("FenvoLix", Port))
                 {
                     Assert.Single(Scan(form, "tsbtnDownloadData", "UploadDataControl"), m => m.Contains("limited to " + Constant.MAXIMUM_DEMO_REFERENCES_COUNT));
                     Assert.Equal(2, _process.GetEquipmentCount());
