@@ -55,7 +55,8 @@ namespace Telveria.FW.WindowsUI.Main
                     case InstrumentTypeEnum.P_DialPressureGauges:
                     case InstrumentTypeEnum.RTD_IndicatorsRecorders:
                     case InstrumentTypeEnum.TC_IndicatorsRecorders:
-                    // ConST_DigitalPressureGauge appears here and in the FenvoLix path, so the
+                    case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
+                    // P_DigitalPressureGauges appears here and in the FenvoLix path, so the
                     // same type can be shown by either method.
                     case InstrumentTypeEnum.P_DigitalPressureGauges:
                         sbGeneralInfo.Append(RefreshTaskIndicatorTaskGeneralInfo(calData));
