@@ -13,14 +13,15 @@ namespace Telveria.Tests
     {
         /// <summary>
         /// Runs the action; each modal dialog it opens goes to answer, or, as a message box, is
-        /// recorded ("caption: text", read from Mono's MessageBoxForm) and closed.
+        /// recorded ("caption: text", read from Mono's MessageBoxForm) and closed, or answered with
+        /// reply when one is given.
         /// </summary>
-        internal static List<string> Modal(Action action, Action<Form> answer = null)
+        internal static List<string> Modal(Action action, Action<Form> answer = null, DialogResult reply = DialogResult.None)
         {
             List<string> shown = new List<string>();
             EventHandler idle = (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
                 if (dialog == null) return;
                 FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text == null && answer != null)
@@ -29,7 +30,10 @@ namespace Telveria.Tests
                     return;
                 }
                 shown.Add(dialog.Text + ": " + (text == null ? "" : text.GetValue(dialog)));
-                dialog.Close();
+                if (reply == DialogResult.None)
+                    dialog.Close();
+                else
+                    dialog.DialogResult = reply;
             };
             Application.Idle += idle;
             try

@@ -15,6 +15,7 @@ using Telveria.FW.Machine.FenvoLix;
 using Telveria.FW.UIProcess;
 using Telveria.FW.WindowsUI.Main;
 using Xunit;
+using static Telveria.Tests.FormTestHelper;
 
 namespace Telveria.Tests
 {
@@ -181,7 +182,7 @@ namespace Telveria.Tests
                 Send(Task("FenvoLix", "PG-1", Dial), Task("FenvoLix", "PG-X", Dial));
                 Read();
                 DataGridView grid = Get<DataGridView>(_view, "dgvTasks");
-                Assert.Empty(Answer(() => Click(3, 0), DialogResult.OK, form => Get<ToolStripButton>(form, "tsbtnCommit").PerformClick()));
+                Assert.Empty(Modal(() => Click(3, 0), form => Get<ToolStripButton>(form, "tsbtnCommit").PerformClick()));
                 Assert.Equal("PG-1", grid.Rows[0].Cells[3].Value);
                 Assert.Equal(new[] { true, false }, Ticked());
                 InstrumentData added = new InstrumentUIProcess().GetInstrumentDataListByIdentity("PG-1", Dial).Single();
@@ -190,7 +191,7 @@ namespace Telveria.Tests
                 for (int i = 2; i <= Constant.MAXIMUM_DEMO_INSTRUMENTS_COUNT; i++)
                     Store("PG-" + i, Dial);
                 Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_I_INFORMATION") + ": " + string.Format(MessageManager.GetMessage("MESSAGE_I_FOR_SALES_PERSON_ONLY"), 10) },
-                    Answer(() => Click(3, 1), DialogResult.OK));
+                    Modal(() => Click(3, 1)));
                 Assert.Empty(new InstrumentUIProcess().GetInstrumentDataListByIdentity("PG-X", Dial));
             }
         }
@@ -207,12 +208,12 @@ namespace Telveria.Tests
                 Read();
                 Assert.Equal(new[] { false, false }, Ticked());
                 string question = MessageManager.GetMessage("MESSAGE_I_INFORMATION") + ": " + string.Format(MessageManager.GetMessage("MESSAGE_I_SELECT_CREATE_TYPE_OF_GAUGE"), "\r\n");
-                Assert.Equal(new[] { question }, Answer(() => Click(3, 0), DialogResult.No));
+                Assert.Equal(new[] { question }, Modal(() => Click(3, 0), reply: DialogResult.No));
                 Assert.Equal("DG-1", Get<DataGridView>(_view, "dgvTasks").Rows[0].Cells[3].Value);
                 Assert.Equal(new[] { true, false }, Ticked());
                 // No form edits a digital gauge.
                 Assert.Equal(new[] { question, MessageManager.GetMessage("MESSAGE_I_INFORMATION") + ": " + MessageManager.GetMessage("MESSAGE_I_NOT_SUPPORT") },
-                    Answer(() => Click(3, 1), DialogResult.Yes));
+                    Modal(() => Click(3, 1), reply: DialogResult.Yes));
             }
         }
 
@@ -229,17 +230,17 @@ namespace Telveria.Tests
                 Read();
                 DataGridView grid = Get<DataGridView>(_view, "dgvTasks");
                 Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + MessageManager.GetMessage("MESSAGE_Q_SURE_TO_DELETE_IT") },
-                    Answer(() => Click(4, 0), DialogResult.Cancel));
+                    Modal(() => Click(4, 0), reply: DialogResult.Cancel));
                 Assert.Equal(3, grid.Rows.Count);
                 // The calibrator numbers its tasks anew after each delete; so do the rows.
-                Answer(() => Click(4, 0), DialogResult.OK);
-                Answer(() => Click(4, 0), DialogResult.OK);
+                Modal(() => Click(4, 0), reply: DialogResult.OK);
+                Modal(() => Click(4, 0), reply: DialogResult.OK);
                 Assert.Equal(new[] { "1 PT-3" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + " " + ((BaseCalTask)r.Tag).UUTData.Identity));
                 Read();
                 Assert.Equal("PT-3", ((BaseCalTask)grid.Rows.Cast<DataGridViewRow>().Single().Tag).UUTData.Identity);
 
                 Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + MessageManager.GetMessage("MESSAGE_Q_DELETE_ALL") },
-                    Answer(Get<ToolStripButton>(_view, "tsbtnDeleteTaskFromCalibrator").PerformClick, DialogResult.OK));
+                    Modal(Get<ToolStripButton>(_view, "tsbtnDeleteTaskFromCalibrator").PerformClick, reply: DialogResult.OK));
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.Equal(MessageManager.GetMessage("MESSAGE_I_FINISHED_DELETE_ALL_DATA"), Get<TextBox>(_view, "txtMessage").Text);
                 Read();
@@ -362,10 +363,10 @@ namespace Telveria.Tests
             if (edition >= 0)
             {
                 _form = new MainForm(edition);
-                Assert.Empty(Answer(_form.Show, DialogResult.OK));
+                Assert.Empty(Modal(_form.Show));
                 _view = (UploadDataControl)Get<Panel>(_form, "pnlMain").Controls["UploadDataControl"];
             }
-            Assert.Empty(Answer(Get<ToolStripButton>(_form, "tsbtnDownloadData").PerformClick, DialogResult.OK));
+            Assert.Empty(Modal(Get<ToolStripButton>(_form, "tsbtnDownloadData").PerformClick));
         }
 
         /// <summary>Clicks Scan and pumps the UI until the scan thread finishes.</summary>
@@ -388,7 +389,7 @@ namespace Telveria.Tests
 
         void Read()
         {
-            Assert.Empty(Answer(Get<ToolStripButton>(_view, "tsbtnReadTaskFromCalibrator").PerformClick, DialogResult.OK));
+            Assert.Empty(Modal(Get<ToolStripButton>(_view, "tsbtnReadTaskFromCalibrator").PerformClick));
         }
 
         /// <summary>A left click released on a cell of the task list.</summary>
@@ -406,42 +407,6 @@ namespace Telveria.Tests
         IEnumerable<bool> Ticked()
         {
             return Get<DataGridView>(_view, "dgvTasks").Rows.Cast<DataGridViewRow>().Select(r => true.Equals(r.Cells[0].Value)).ToList();
-        }
-
-        /// <summary>
-        /// Runs the action, answering each message box it shows with result (returned as "caption:
-        /// text", read from Mono's MessageBoxForm) and handing any other dialog to form.
-        /// </summary>
-        static List<string> Answer(Action action, DialogResult result, Action<Form> form = null)
-        {
-            List<string> shown = new List<string>();
-            EventHandler idle = (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
-                FieldInfo text = box?.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null)
-                {
-                    shown.Add(box.Text + ": " + text.GetValue(box));
-                    box.DialogResult = result;
-                }
-                else if (box != null && form != null)
-                    form(box);
-            };
-            Application.Idle += idle;
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Application.Idle -= idle;
-            }
-            return shown;
-        }
-
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
     }
 }
