@@ -52,6 +52,7 @@ namespace Telveria.Tests
         public void ScanListsTheCalibratorAndTheViewShownAgainDropsItOnceItNoLongerAnswers()
         {
             Open(0);
+            Assert.False(Get<ProgressBar>(_view, "pbScanning").Visible);
             using (new CalibratorStandIn("FenvoLix", FenvoLixPort))
             {
                 Scan();
