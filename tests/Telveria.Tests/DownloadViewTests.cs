@@ -14,6 +14,7 @@ using Telveria.FW.Machine.FenvoLix;
 using Telveria.FW.UIProcess;
 using Telveria.FW.WindowsUI.Main;
 using Xunit;
+using static Telveria.Tests.FormTestHelper;
 
 namespace Telveria.Tests
 {
@@ -36,7 +37,7 @@ namespace Telveria.Tests
             Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLScripts")));
             Constant.Constants();
             _form = new MainForm(0);
-            Assert.Empty(Answer(_form.Show, DialogResult.OK));
+            Assert.Empty(Modal(_form.Show, reply: DialogResult.OK));
             _view = (DownloadDataControl)Get<Panel>(_form, "pnlMain").Controls["DownloadDataControl"];
         }
 
@@ -104,7 +105,7 @@ namespace Telveria.Tests
             {
                 Scan();
                 Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + CommonMessage.MESSAGE_Q_DOWNLOAD_ITEM },
-                    Answer(Get<ToolStripButton>(_view, "tsbtnDownloadTaskToCalibrator").PerformClick, DialogResult.OK));
+                    Modal(Get<ToolStripButton>(_view, "tsbtnDownloadTaskToCalibrator").PerformClick, reply: DialogResult.OK));
 
                 Assert.Equal(new[] { "2 PT-HPA Pressure Transmitters PT-HPA task " + MessageManager.GetMessage("MESSAGE_I_NOT_SUPPORT") }, Rows(6));
                 Assert.Contains(string.Format(MessageManager.GetMessage("MESSAGE_I_FAIL_DOWNLOAD_NOT_SUPPORT_BY_REFERENCE"), "ADT223A", "PT-HPA"), Get<TextBox>(_view, "txtMessage").Text);
@@ -131,7 +132,7 @@ namespace Telveria.Tests
                 Scan();
                 Assert.Equal(new[] { "FL2100358", "FenvoLix", FenvoLixPort }, Shown());
                 Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + CommonMessage.MESSAGE_Q_DOWNLOAD_ITEM },
-                    Answer(Get<ToolStripButton>(_view, "tsbtnDownloadTaskToCalibrator").PerformClick, DialogResult.OK));
+                    Modal(Get<ToolStripButton>(_view, "tsbtnDownloadTaskToCalibrator").PerformClick, reply: DialogResult.OK));
 
                 Assert.Equal(new[] { "1 PG-BIG Dial Pressure Gauges PG-BIG task " + MessageManager.GetMessage("MESSAGE_I_NOT_DOWNLOAD") }, Rows(6));
                 // The high sensor reaches 7000 kPa; 5 % above it is allowed.
@@ -159,9 +160,9 @@ namespace Telveria.Tests
             ToolStripButton delete = Get<ToolStripButton>(_view, "tsbtnDelete");
 
             Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + MessageManager.GetMessage("MESSAGE_Q_DELETE_THISDATA") },
-                Answer(delete.PerformClick, DialogResult.Cancel));
+                Modal(delete.PerformClick, reply: DialogResult.Cancel));
             Assert.Equal(3, grid.Rows.Count);
-            Answer(delete.PerformClick, DialogResult.OK);
+            Modal(delete.PerformClick, reply: DialogResult.OK);
             Assert.Equal(new[] { "1 PT-2" }, Rows(2));
             Assert.Equal(new[] { "PT-2" }, new CalibrationTaskUIProcess().GetADTDownloadTaskList().Select(t => t.UUTData.Identity));
         }
@@ -191,7 +192,7 @@ namespace Telveria.Tests
         /// <summary>Opens the view with the main window's navigator button, which loads the list.</summary>
         void Open()
         {
-            Assert.Empty(Answer(Get<ToolStripButton>(_form, "tsbtnTaskBox").PerformClick, DialogResult.OK));
+            Assert.Empty(Modal(Get<ToolStripButton>(_form, "tsbtnTaskBox").PerformClick, reply: DialogResult.OK));
         }
 
         /// <summary>
@@ -236,38 +237,6 @@ namespace Telveria.Tests
         {
             return Get<DataGridView>(_view, "dgvTasks").Rows.Cast<DataGridViewRow>()
                 .Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Take(cells).Where(c => c.ColumnIndex != 4).Select(c => c.Value))).ToArray();
-        }
-
-        /// <summary>
-        /// Runs the action, answering each message box it shows with result; returns them as
-        /// "caption: text" (read from Mono's MessageBoxForm).
-        /// </summary>
-        static List<string> Answer(Action action, DialogResult result)
-        {
-            List<string> shown = new List<string>();
-            EventHandler idle = (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
-                FieldInfo text = box == null ? null : box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text == null) return;
-                shown.Add(box.Text + ": " + text.GetValue(box));
-                box.DialogResult = result;
-            };
-            Application.Idle += idle;
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Application.Idle -= idle;
-            }
-            return shown;
-        }
-
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
     }
 }

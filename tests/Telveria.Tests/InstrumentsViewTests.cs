@@ -214,7 +214,7 @@ namespace Telveria.Tests
             Assert.Equal("1,2 1,2 1,2 1,2", rows());
 
             Grid(view).Rows[0].Selected = true;
-            Answer(DialogResult.OK, () => Get<ToolStripItem>(view, "tsbtnDeleteInstrument").PerformClick());
+            Modal(() => Get<ToolStripItem>(view, "tsbtnDeleteInstrument").PerformClick(), reply: DialogResult.OK);
             Assert.Equal("2 2 2 2", rows());
             Assert.Equal(new[] { "PG-2" }, Identities(view));
         }
@@ -241,19 +241,6 @@ namespace Telveria.Tests
             CommonUIProcess common = new CommonUIProcess();
             Assert.Equal(tags, new[] { common.GetManufacturerDataArray()[0].Tag, common.GetLocationDataArray()[0].Tag, common.GetCustomerDataArray()[0].Tag });
             Assert.Empty(Identities(view));
-        }
-
-        // Answers the message box the action opens with the given result.
-        static void Answer(DialogResult result, Action action)
-        {
-            EventHandler idle = (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (box != null) box.DialogResult = result;
-            };
-            Application.Idle += idle;
-            try { action(); }
-            finally { Application.Idle -= idle; }
         }
     }
 }

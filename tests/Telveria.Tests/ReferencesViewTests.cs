@@ -158,7 +158,7 @@ namespace Telveria.Tests
             Assert.Equal(3, _process.GetEquipmentCount());
 
             Grid(view).Rows[0].Selected = Grid(view).Rows[2].Selected = true;
-            Answer(DialogResult.OK, () => Get<ToolStripButton>(view, "tsbtnDeleteReference").PerformClick());
+            Modal(() => Get<ToolStripButton>(view, "tsbtnDeleteReference").PerformClick(), reply: DialogResult.OK);
             Assert.Equal(new[] { "SN-2" }, _process.GetEquipmentDataList().Select(r => r.SerialNumber));
             Assert.Equal("SN-2", Grid(view).Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
         }
@@ -226,19 +226,6 @@ namespace Telveria.Tests
                 }
                 Assert.NotEmpty(messages.Text);
             });
-        }
-
-        // Answers the message box the action opens with the given result.
-        static void Answer(DialogResult result, Action action)
-        {
-            EventHandler idle = (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (box != null) box.DialogResult = result;
-            };
-            Application.Idle += idle;
-            try { action(); }
-            finally { Application.Idle -= idle; }
         }
     }
 }

@@ -199,7 +199,7 @@ namespace Telveria.Tests
 
             Assert.Equal(new[] { "Question: Delete the selected item?" }, Modal(Get<ToolStripButton>(view, "tsbtnDeleteTask").PerformClick));
             Assert.Single(TaskRows(view));
-            Answer(DialogResult.OK, Get<ToolStripMenuItem>(view, "tsmDeleteTask").PerformClick);
+            Modal(Get<ToolStripMenuItem>(view, "tsmDeleteTask").PerformClick, reply: DialogResult.OK);
             Assert.Empty(TaskRows(view));
             Assert.Empty(_tasks.GetCalTasks(uut));
             Assert.False(_tasks.CheckExistDownloadTaskData(task.TaskID));
@@ -292,19 +292,6 @@ namespace Telveria.Tests
         private static void Save(Form taskForm)
         {
             Get<ToolStripButton>(taskForm, "tsbtnCommit").PerformClick();
-        }
-
-        // Answers the message box the action opens with the given result.
-        private static void Answer(DialogResult result, Action action)
-        {
-            EventHandler idle = (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (box != null) box.DialogResult = result;
-            };
-            Application.Idle += idle;
-            try { action(); }
-            finally { Application.Idle -= idle; }
         }
 
         private static string Setting(string node)
