@@ -16,23 +16,8 @@ namespace Telveria.Tests
     /// shipped SQL scripts, the way Program.cs builds it.
     /// </summary>
     [Collection("Database")]
-    public class DataLayerTests : IDisposable
+    public class DataLayerTests : TempDatabaseTests
     {
-        static readonly string Scripts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLScripts");
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "TelveriaTests_" + Guid.NewGuid().ToString("N"));
-
-        public DataLayerTests()
-        {
-            Directory.CreateDirectory(_folder);
-            GlobalParameters.DatabaseFilePath = Path.Combine(_folder, "TelveriaCal.db3");
-            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Scripts));
-        }
-
-        public void Dispose()
-        {
-            SQLiteDataHelper.Instance.Connection.Close();
-            Directory.Delete(_folder, true);
-        }
 
         [Fact]
         public void ScriptUpdateRunsEachScriptOnceAndReportsABrokenOne()

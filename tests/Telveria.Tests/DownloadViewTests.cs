@@ -23,29 +23,23 @@ namespace Telveria.Tests
     /// temporary folder and against the calibrator stand-in. The scan probes every listed port, so no
     /// other stand-in may be up while these run.
     /// </summary>
-    public class DownloadViewTests : IDisposable
+    public class DownloadViewTests : TempDatabaseTests
     {
         const string AdtPort = "/dev/ttyUSB940", FenvoLixPort = "/dev/ttyUSB941";
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "TelveriaTests_" + Guid.NewGuid().ToString("N"));
         readonly MainForm _form;
         readonly DownloadDataControl _view;
 
         public DownloadViewTests()
         {
-            Directory.CreateDirectory(_folder);
-            GlobalParameters.DatabaseFilePath = Path.Combine(_folder, "TelveriaCal.db3");
-            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLScripts")));
-            Constant.Constants();
             _form = new MainForm(0);
             Assert.Empty(Modal(_form.Show, reply: DialogResult.OK));
             _view = (DownloadDataControl)Get<Panel>(_form, "pnlMain").Controls["DownloadDataControl"];
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             _form.Dispose();
-            SQLiteDataHelper.Instance.Connection.Close();
-            Directory.Delete(_folder, true);
+            base.Dispose();
         }
 
         [Fact]

@@ -21,30 +21,23 @@ namespace Telveria.Tests
     /// each switch to it), on a fresh database and the shipped Settings.config in a temporary folder.
     /// </summary>
     [Collection("Database")]
-    public class InstrumentsViewTests : IDisposable
+    public class InstrumentsViewTests : TempDatabaseTests
     {
-        static readonly string Output = AppDomain.CurrentDomain.BaseDirectory;
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "TelveriaTests_" + Guid.NewGuid().ToString("N"));
         readonly string _settings = GlobalParameters.SettingsXMLFilePath;
         readonly InstrumentUIProcess _process = new InstrumentUIProcess();
         readonly Form _host = new Form();
 
         public InstrumentsViewTests()
         {
-            Directory.CreateDirectory(_folder);
-            GlobalParameters.DatabaseFilePath = Path.Combine(_folder, "TelveriaCal.db3");
             GlobalParameters.SettingsXMLFilePath = Path.Combine(_folder, "Settings.config");
             File.Copy(Path.Combine(Output, "Config", "Settings.config"), GlobalParameters.SettingsXMLFilePath);
-            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Path.Combine(Output, "SQLScripts")));
-            Constant.Constants();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             _host.Dispose();
-            SQLiteDataHelper.Instance.Connection.Close();
             GlobalParameters.SettingsXMLFilePath = _settings;
-            Directory.Delete(_folder, true);
+            base.Dispose();
         }
 
         InstrumentsControl Open(int deployVersion = 1)

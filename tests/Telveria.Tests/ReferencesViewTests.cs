@@ -19,25 +19,15 @@ namespace Telveria.Tests
     /// each switch to it), on a fresh database built by ScriptUpdate.
     /// </summary>
     [Collection("Database")]
-    public class ReferencesViewTests : IDisposable
+    public class ReferencesViewTests : TempDatabaseTests
     {
-        static readonly string Scripts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLScripts");
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "TelveriaTests_" + Guid.NewGuid().ToString("N"));
         readonly ReferenceUIProcess _process = new ReferenceUIProcess();
         readonly Form _host = new Form();
 
-        public ReferencesViewTests()
-        {
-            Directory.CreateDirectory(_folder);
-            GlobalParameters.DatabaseFilePath = Path.Combine(_folder, "TelveriaCal.db3");
-            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Scripts));
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             _host.Dispose();
-            SQLiteDataHelper.Instance.Connection.Close();
-            Directory.Delete(_folder, true);
+            base.Dispose();
         }
 
         ReferenceControl Open(int deployVersion = 0)

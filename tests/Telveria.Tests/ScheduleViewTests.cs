@@ -21,31 +21,24 @@ namespace Telveria.Tests
     /// fresh database and a copy of the shipped Settings.config in a temporary folder.
     /// </summary>
     [Collection("Database")]
-    public class ScheduleViewTests : IDisposable
+    public class ScheduleViewTests : TempDatabaseTests
     {
-        static readonly string Output = AppDomain.CurrentDomain.BaseDirectory;
         static readonly DateTime Today = DateTime.Today, NextMonth = new DateTime(Today.AddMonths(1).Year, Today.AddMonths(1).Month, 15);
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "TelveriaTests_" + Guid.NewGuid().ToString("N"));
         readonly string _settings = GlobalParameters.SettingsXMLFilePath;
         readonly Form _host = new Form();
         readonly CalibrationTaskUIProcess _tasks = new CalibrationTaskUIProcess();
 
         public ScheduleViewTests()
         {
-            Directory.CreateDirectory(_folder);
-            GlobalParameters.DatabaseFilePath = Path.Combine(_folder, "TelveriaCal.db3");
             GlobalParameters.SettingsXMLFilePath = Path.Combine(_folder, "Settings.config");
             File.Copy(Path.Combine(Output, "Config", "Settings.config"), GlobalParameters.SettingsXMLFilePath);
-            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Path.Combine(Output, "SQLScripts")));
-            Constant.Constants();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             _host.Dispose();
-            SQLiteDataHelper.Instance.Connection.Close();
             GlobalParameters.SettingsXMLFilePath = _settings;
-            Directory.Delete(_folder, true);
+            base.Dispose();
         }
 
         [Fact]

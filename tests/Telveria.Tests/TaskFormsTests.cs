@@ -17,25 +17,10 @@ namespace Telveria.Tests
     /// The task forms as the schedule view drives them: new form in a mode, CalTaskData set,
     /// UpdateTaskDataEvent handled, shown; here the controls are filled and Save is clicked.
     /// </summary>
-    public class TaskFormsTests : IDisposable
+    public class TaskFormsTests : TempDatabaseTests
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly CalibrationTaskUIProcess _process = new CalibrationTaskUIProcess();
         private int _raised;
-
-        public TaskFormsTests()
-        {
-            Directory.CreateDirectory(_dir);
-            GlobalParameters.DatabaseFilePath = Path.Combine(_dir, "TelveriaCal.db3");
-            string scripts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_TelveriaFWWindowsUIMain/Config/SQLScripts");
-            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", scripts));
-            Constant.Constants();
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_dir, true);
-        }
 
         private static InstrumentData Instrument(InstrumentTypeEnum type, string min, string max, string unit)
         {

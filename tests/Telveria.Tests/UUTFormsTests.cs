@@ -23,25 +23,9 @@ namespace Telveria.Tests
     /// Message boxes and the Add* dialogs they open are answered from Application.Idle.
     /// </summary>
     [Collection("Database")]
-    public class UUTFormsTests : IDisposable
+    public class UUTFormsTests : TempDatabaseTests
     {
-        static readonly string Scripts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLScripts");
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "TelveriaTests_" + Guid.NewGuid().ToString("N"));
         static readonly DateTime First = new DateTime(2024, 2, 1), Last = new DateTime(2025, 3, 4), Next = new DateTime(2026, 3, 4);
-
-        public UUTFormsTests()
-        {
-            Directory.CreateDirectory(_folder);
-            GlobalParameters.DatabaseFilePath = Path.Combine(_folder, "TelveriaCal.db3");
-            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Scripts));
-            Constant.Constants();
-        }
-
-        public void Dispose()
-        {
-            SQLiteDataHelper.Instance.Connection.Close();
-            Directory.Delete(_folder, true);
-        }
 
         [Fact]
         public void DialGaugeAddedWithNewManufacturerLocationAndCustomerIsStored()

@@ -24,28 +24,18 @@ namespace Telveria.Tests
     /// temporary folder and against the calibrator stand-in, which gets its tasks through the device
     /// classes. The scan probes every listed port, so no other stand-in may be up while these run.
     /// </summary>
-    public class UploadViewTests : IDisposable
+    public class UploadViewTests : TempDatabaseTests
     {
         const string AdtPort = "/dev/ttyUSB950", FenvoLixPort = "/dev/ttyUSB951";
         const InstrumentTypeEnum Dial = InstrumentTypeEnum.P_DialPressureGauges, Digital = InstrumentTypeEnum.P_DigitalPressureGauges,
             Transmitter = InstrumentTypeEnum.P_PressureTransmitters, Switch = InstrumentTypeEnum.P_PressureSwitches;
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "TelveriaTests_" + Guid.NewGuid().ToString("N"));
         MainForm _form;
         UploadDataControl _view;
 
-        public UploadViewTests()
-        {
-            Directory.CreateDirectory(_folder);
-            GlobalParameters.DatabaseFilePath = Path.Combine(_folder, "TelveriaCal.db3");
-            Assert.True(SQLiteDataHelper.ScriptUpdate(SQLiteDataHelper.Instance.Connection, "TelveriaCal", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLScripts")));
-            Constant.Constants();
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             _form?.Dispose();
-            SQLiteDataHelper.Instance.Connection.Close();
-            Directory.Delete(_folder, true);
+            base.Dispose();
         }
 
         [Fact]
