@@ -882,12 +882,13 @@ namespace Telveria.FW.WindowsUI.Main
                     int.TryParse(itemNode.InnerText, out index);
                 }
 
-                // Setting SelectedIndex raises SelectedIndexChanged, and so reruns the query, only
-                // when the value differs from the current index. The constructor already selected
-                // 0, so a saved 0, a missing node or unparsable text leaves the grids as the
-                // constructor loaded them. An index beyond the item count throws, and the
+                // Setting SelectedIndex raises SelectedIndexChanged only when the value differs
+                // from the current index, so when the combo already shows the kept choice (a
+                // missing node or unparsable text gives 0) the handler is called here: each switch
+                // to the view reruns the query. An index beyond the item count throws, and the
                 // exception is rethrown to the caller.
-                this.tscboSchedule.SelectedIndex = index;
+                if (this.tscboSchedule.SelectedIndex == index) this.tscboSchedule_SelectedIndexChanged(this.tscboSchedule, null);
+                else this.tscboSchedule.SelectedIndex = index;
             }
             catch (Exception ex)
             {

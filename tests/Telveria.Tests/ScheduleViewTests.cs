@@ -53,6 +53,10 @@ namespace Telveria.Tests
             Assert.Equal(new[] { "PT-2", "PT-1" }, Listed(view));
             Assert.Equal("Instruments: 2", Get<ToolStripLabel>(view, "tslblNumber").Text);
             Assert.Equal("1", Setting("SelectionItem"));
+            // Each switch back to the view (MainForm calls LoadInstruments) reruns the kept choice's query.
+            AddInstrument("PT-4", InstrumentTypeEnum.P_PressureTransmitters, NextMonth.AddDays(2));
+            Assert.Empty(Modal(view.LoadInstruments));
+            Assert.Equal(new[] { "PT-4", "PT-2", "PT-1" }, Listed(view));
 
             Choose(view, QueryScheduleEnum.Custom);
             Assert.Empty(Modal(() => Get<ToolStripButton>(view, "tsbtnEditCustom").PerformClick(), dialog =>
