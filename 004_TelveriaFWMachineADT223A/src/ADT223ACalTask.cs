@@ -661,8 +661,10 @@ namespace Telveria.FW.Machine.ADT223A
             taskInfo.UUTInputMax = minfloat;
             // Enum.Parse throws if the simplified unit name is not an ADT22XUnit member, ignoring
             // case. An unknown unit therefore aborts the whole send with an exception rather than
-            // returning false.
-            taskInfo.UUTInputUnit = (ADT22XUnit)Enum.Parse(typeof(ADT22XUnit), CommonMethod.ConvertToSimpleUnit(UUTData.InputUnitName), true);
+            // returning false. An empty name falls back: the totalizer form keeps no unit (Flow),
+            // the dial-gauge form only its input unit, which the output then reads in too.
+            string inputUnitName = string.IsNullOrEmpty(UUTData.InputUnitName) ? ADT22XUnit.Flow.ToString() : UUTData.InputUnitName;
+            taskInfo.UUTInputUnit = (ADT22XUnit)Enum.Parse(typeof(ADT22XUnit), CommonMethod.ConvertToSimpleUnit(inputUnitName), true);
             // A value of 0 means "not set" and falls back to the per-type default chosen above.
             taskInfo.UUTInputDecimals = InputDecimals == 0 ? switchDecimals : InputDecimals;
             taskInfo.UUTInputDataBits = InputDataBits == 0 ? controlCount : InputDataBits;
@@ -673,7 +675,7 @@ namespace Telveria.FW.Machine.ADT223A
             minfloat = 0;
             float.TryParse(UUTData.OutputMaxNativeString, out minfloat);
             taskInfo.UUTOutputMax = minfloat;
-            taskInfo.UUTOutputUnit = (ADT22XUnit)Enum.Parse(typeof(ADT22XUnit), CommonMethod.ConvertToSimpleUnit(UUTData.OutputUnitName), true);
+            taskInfo.UUTOutputUnit = (ADT22XUnit)Enum.Parse(typeof(ADT22XUnit), CommonMethod.ConvertToSimpleUnit(string.IsNullOrEmpty(UUTData.OutputUnitName) ? inputUnitName : UUTData.OutputUnitName), true);
             taskInfo.UUTOutputDecimals = OutputDecimals == 0 ? thermoDecimals : OutputDecimals;
             taskInfo.UUTOutputDataBits = OutputDataBits == 0 ? switchBits : OutputDataBits;
             taskInfo.UUTTransferFunc = TransferFun;
@@ -1101,6 +1103,7 @@ namespace Telveria.FW.Machine.ADT223A
                 case InstrumentTypeEnum.Loop_LoopIndicators:
                 case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
                 case InstrumentTypeEnum.P_DigitalPressureGauges:
+                case InstrumentTypeEnum.P_DialPressureGauges:
                     CaculateIndicatorResult(this);
                     break;
 
@@ -1596,6 +1599,7 @@ namespace Telveria.FW.Machine.ADT223A
                 case InstrumentTypeEnum.Loop_LoopIndicators:
                 case InstrumentTypeEnum.Loop_SignalIsolatorConverters:
                 case InstrumentTypeEnum.P_DigitalPressureGauges:
+                case InstrumentTypeEnum.P_DialPressureGauges:
                     CaculateIndicatorResult(task);
                     break;
 

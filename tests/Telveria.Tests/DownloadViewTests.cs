@@ -89,29 +89,60 @@ namespace Telveria.Tests
         }
 
         [Fact]
-        public void DownloadSendsEachTaskToTheAdt223aAndKeepsTheOneWhoseUnitItRefuses()
+        public void DownloadSendsTheProgramsTasksToTheAdt223aKeepingTheOneWhoseUnitItRefusesAndTheUploadViewReadsThemBack()
         {
-            Queue("PT-1", InstrumentTypeEnum.P_PressureTransmitters, "kPa", 100);
-            Queue("PT-HPA", InstrumentTypeEnum.P_PressureTransmitters, "hPa", 100);
-            Queue("PT-3", InstrumentTypeEnum.P_PressureTransmitters, "kPa", 250);
+            // The instruments come from the 010 forms, their tasks from the schedule view, as a user makes them.
+            AddInstrument("tsmiNewDialPressureGauge", "PG-101", "kPa");
+            AddInstrument("tsmiNewDialPressureGauge", "PG-HPA", "hPa");
+            AddInstrument("tsmiNewFlowVolumeTotalizer", "FT-201");
+            Assert.Empty(Modal(Get<ToolStripButton>(_form, "tsbtnCalibrationSchedule").PerformClick));
+            QueryScheduleControl schedule = (QueryScheduleControl)Get<Panel>(_form, "pnlMain").Controls["QueryScheduleControl"];
+            Assert.Empty(Modal(() => Get<ToolStripComboBox>(schedule, "tscboSchedule").SelectedIndex = (int)QueryScheduleEnum.NextYear));
+            DataGridView instruments = Get<DataGridView>(schedule, "dgvInstruments");
+            foreach (DataGridViewRow row in instruments.Rows)
+            {
+                instruments.CurrentCell = row.Cells[1];
+                Assert.Empty(Modal(Get<ToolStripButton>(schedule, "tsbtnNewTask").PerformClick, form =>
+                {
+                    if (form is Telveria.FW.WindowsUI.Task.FlowVolumeTotalizersForm)
+                    {
+                        Get<NumericUpDown>(form, "numTotal").Value = 100;
+                        Get<TextBox>(form, "txtTolerance").Text = "0.5";
+                    }
+                    Get<ToolStripButton>(form, "tsbtnCommit").PerformClick();
+                }));
+            }
             Open();
             using (new CalibratorStandIn("ADT223A", AdtPort))
             {
                 Scan();
                 Assert.Equal(new[] { MessageManager.GetMessage("MESSAGE_Q_QUESTION") + ": " + CommonMessage.MESSAGE_Q_DOWNLOAD_ITEM },
                     Modal(Get<ToolStripButton>(_view, "tsbtnDownloadTaskToCalibrator").PerformClick, reply: DialogResult.OK));
-
-                Assert.Equal(new[] { "2 PT-HPA Pressure Transmitters PT-HPA task " + MessageManager.GetMessage("MESSAGE_I_NOT_SUPPORT") }, Rows(6));
-                Assert.Contains(string.Format(MessageManager.GetMessage("MESSAGE_I_FAIL_DOWNLOAD_NOT_SUPPORT_BY_REFERENCE"), "ADT223A", "PT-HPA"), Get<TextBox>(_view, "txtMessage").Text);
-                Assert.Equal(new[] { "PT-HPA" }, new CalibrationTaskUIProcess().GetADTDownloadTaskList().Select(t => t.UUTData.Identity));
-
+                Assert.Equal(new[] { "2 PG-HPA Dial Pressure Gauges PG-HPA " + MessageManager.GetMessage("MESSAGE_I_NOT_SUPPORT") }, Rows(6));
+                Assert.Contains(string.Format(MessageManager.GetMessage("MESSAGE_I_FAIL_DOWNLOAD_NOT_SUPPORT_BY_REFERENCE"), "ADT223A", "PG-HPA"), Get<TextBox>(_view, "txtMessage").Text);
+                Assert.Equal(new[] { "PG-HPA" }, new CalibrationTaskUIProcess().GetADTDownloadTaskList().Select(t => t.UUTData.Identity));
+                // Each is held in its unit on both sides: the dial gauge's pressure unit, the totalizer's Flow.
                 ADT223AMachine machine = (ADT223AMachine)Machines().Single();
                 ADT223ACalTask task = new ADT223ACalTask();
                 Assert.Equal(2, task.GetTaskCount(machine));
-                ADT223ACalTask held = task.GetTaskParameter(machine, 1);
-                Assert.Equal(new[] { "PT-3", "0", "250", "kPa", "4", "20", "mA" }, new[] { held.UUTData.Identity, held.UUTData.InputMinNativeString,
-                    held.UUTData.InputMaxNativeString, held.UUTData.InputUnitName, held.UUTData.OutputMinNativeString, held.UUTData.OutputMaxNativeString, held.UUTData.OutputUnitName });
-                Assert.Equal(new List<double> { 0, 125, 250 }, held.CalPointsList);
+                Assert.Equal(new[] { "FT-201 Flow Flow", "PG-101 kPa kPa" }, new[] { 0, 1 }.Select(i => task.GetTaskParameter(machine, i).UUTData)
+                    .Select(uut => string.Join(" ", uut.Identity, uut.InputUnitName, uut.OutputUnitName)));
+
+                // The upload view reads both back calibrated; the dial gauge shows its readings and errors as found and as left.
+                Assert.Empty(Modal(Get<ToolStripButton>(_form, "tsbtnDownloadData").PerformClick));
+                UploadDataControl upload = (UploadDataControl)Get<Panel>(_form, "pnlMain").Controls["UploadDataControl"];
+                Scan(upload);
+                Assert.Empty(Modal(Get<ToolStripButton>(upload, "tsbtnReadTaskFromCalibrator").PerformClick));
+                DataGridView tasks = Get<DataGridView>(upload, "dgvTasks");
+                Assert.Empty(Modal(() => tasks.CurrentCell = tasks.Rows[1].Cells[1]));
+                Assert.Equal(new[] { "Dial Pressure Gauges - PG-101", "0.2%", "0.1%" },
+                    new[] { Get<Label>(upload, "lblTaskType").Text, Get<TextBox>(upload, "txtMaxErrorAsFound").Text, Get<TextBox>(upload, "txtMaxErrorAsLeft").Text });
+                // The last row (full scale) as found and as left: the stand-in reads 0.2 % and 0.05 % of the span high.
+                Assert.Equal(new[] { "1600.000 1600.000 1603.200 1601.600 0.2", "1600.000 1600.000 1600.800 1600.400 0.1" }, new[] { "dgvDetailAsFound", "dgvDetailAsLeft" }
+                    .Select(grid => string.Join(" ", Get<DataGridView>(upload, grid).Rows.Cast<DataGridViewRow>().Last().Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.Value))));
+                Get<ToolStripButton>(upload, "tsbtnUploadCalDataToDB").PerformClick();
+                Assert.Equal(new[] { "FT-201", "PG-101" }.Select(i => string.Format(MessageManager.GetMessage("MESSAGE_I_UPLOAD_FINISHED_IDENTIFY"), i)),
+                    Get<TextBox>(upload, "txtMessage").Lines.Take(2));
             }
         }
 
@@ -183,6 +214,26 @@ namespace Telveria.Tests
             Assert.True(tasks.InsertCalTask(task) && tasks.InsertDownloadTaskList(1, task.TaskID));
         }
 
+        /// <summary>Makes an instrument in its 010 form from the Instruments view: a dial gauge of 0–1600 in the given pressure unit, else the identity only.</summary>
+        void AddInstrument(string newItem, string identity, string unit = null)
+        {
+            Assert.Empty(Modal(Get<ToolStripButton>(_form, "tsbtnInstruments").PerformClick));
+            Control instruments = Get<Panel>(_form, "pnlMain").Controls["InstrumentsControl"];
+            Assert.Empty(Modal(Get<ToolStripItem>(instruments, newItem).PerformClick, form =>
+            {
+                Get<TextBox>(form, "txtIdentity").Text = identity;
+                if (unit != null)
+                {
+                    Get<TextBox>(form, "txtPressureMinimum").Text = "0";
+                    Get<TextBox>(form, "txtPressureMaximum").Text = "1600";
+                    Get<ComboBox>(form, "cboPressureUnit").Text = unit;
+                    Get<TextBox>(form, "txtTolerance").Text = "1.6";
+                    Get<TextBox>(form, "txtDivision").Text = "20";
+                }
+                Get<ToolStripButton>(form, "tsbtnCommit").PerformClick();
+            }));
+        }
+
         /// <summary>Opens the view with the main window's navigator button, which loads the list.</summary>
         void Open()
         {
@@ -190,27 +241,29 @@ namespace Telveria.Tests
         }
 
         /// <summary>
-        /// Clicks Scan and pumps the UI until the scan thread finishes; returns, as seen when it began,
+        /// Clicks Scan in the view (the download view unless given) and pumps the UI until the scan thread finishes; returns, as seen when it began,
         /// whether the menu, navigator, scan button and task tool bar were enabled.
         /// </summary>
-        List<bool> Scan()
+        List<bool> Scan(UserControl view = null)
         {
+            view = view ?? _view;
             List<bool> atBegin = null;
             ManualResetEvent finished = new ManualResetEvent(false);
             ScanReferenceHandler watch = progress =>
             {
                 if (progress == ScanProgressEnum.Begin)
                     atBegin = new List<bool> { Get<MenuStrip>(_form, "msMain").Enabled, Get<ToolStrip>(_form, "tsNavigator").Enabled,
-                        Get<Button>(_view, "btnScanReference").Enabled, Get<ToolStrip>(_view, "tsLoadData").Enabled };
+                        Get<Button>(view, "btnScanReference").Enabled, Get<ToolStrip>(view, "tsLoadData").Enabled };
                 else
                     finished.Set();
             };
-            _view.ScanReferenceEvent += watch;
-            Get<Button>(_view, "btnScanReference").PerformClick();
+            EventInfo scanEvent = view.GetType().GetEvent("ScanReferenceEvent");
+            scanEvent.AddEventHandler(view, watch);
+            Get<Button>(view, "btnScanReference").PerformClick();
             DateTime end = DateTime.Now.AddSeconds(60);
             while (!finished.WaitOne(10) && DateTime.Now < end)
                 Application.DoEvents();
-            _view.ScanReferenceEvent -= watch;
+            scanEvent.RemoveEventHandler(view, watch);
             Assert.True(finished.WaitOne(0));
             return atBegin;
         }
