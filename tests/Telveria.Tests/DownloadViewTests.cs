@@ -240,32 +240,10 @@ namespace Telveria.Tests
             Assert.Empty(Modal(Get<ToolStripButton>(_form, "tsbtnTaskBox").PerformClick, reply: DialogResult.OK));
         }
 
-        /// <summary>
-        /// Clicks Scan in the view (the download view unless given) and pumps the UI until the scan thread finishes; returns, as seen when it began,
-        /// whether the menu, navigator, scan button and task tool bar were enabled.
-        /// </summary>
+        /// <summary>Scans in the view, the download view unless given (FormTestHelper.ScanReference).</summary>
         List<bool> Scan(UserControl view = null)
         {
-            view = view ?? _view;
-            List<bool> atBegin = null;
-            ManualResetEvent finished = new ManualResetEvent(false);
-            ScanReferenceHandler watch = progress =>
-            {
-                if (progress == ScanProgressEnum.Begin)
-                    atBegin = new List<bool> { Get<MenuStrip>(_form, "msMain").Enabled, Get<ToolStrip>(_form, "tsNavigator").Enabled,
-                        Get<Button>(view, "btnScanReference").Enabled, Get<ToolStrip>(view, "tsLoadData").Enabled };
-                else
-                    finished.Set();
-            };
-            EventInfo scanEvent = view.GetType().GetEvent("ScanReferenceEvent");
-            scanEvent.AddEventHandler(view, watch);
-            Get<Button>(view, "btnScanReference").PerformClick();
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!finished.WaitOne(10) && DateTime.Now < end)
-                Application.DoEvents();
-            scanEvent.RemoveEventHandler(view, watch);
-            Assert.True(finished.WaitOne(0));
-            return atBegin;
+            return ScanReference(_form, view ?? _view);
         }
 
         /// <summary>The values the reference list shows (its third column).</summary>

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Telveria.FW.WindowsUI.Main;
+using Xunit;
 
 namespace Telveria.Tests
 {
@@ -45,6 +48,34 @@ namespace Telveria.Tests
                 Application.Idle -= idle;
             }
             return shown;
+        }
+
+        /// <summary>
+        /// Clicks Scan in the main window's download or upload view and pumps the UI until the scan
+        /// thread finishes; returns, as seen when it began, whether the menu, navigator, scan button
+        /// and task tool bar were enabled.
+        /// </summary>
+        internal static List<bool> ScanReference(Form form, UserControl view)
+        {
+            List<bool> atBegin = null;
+            ManualResetEvent finished = new ManualResetEvent(false);
+            ScanReferenceHandler watch = progress =>
+            {
+                if (progress == ScanProgressEnum.Begin)
+                    atBegin = new List<bool> { Get<MenuStrip>(form, "msMain").Enabled, Get<ToolStrip>(form, "tsNavigator").Enabled,
+                        Get<Button>(view, "btnScanReference").Enabled, Get<ToolStrip>(view, "tsLoadData").Enabled };
+                else
+                    finished.Set();
+            };
+            EventInfo scanEvent = view.GetType().GetEvent("ScanReferenceEvent");
+            scanEvent.AddEventHandler(view, watch);
+            Get<Button>(view, "btnScanReference").PerformClick();
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!finished.WaitOne(10) && DateTime.Now < end)
+                Application.DoEvents();
+            scanEvent.RemoveEventHandler(view, watch);
+            Assert.True(finished.WaitOne(0));
+            return atBegin;
         }
 
         internal static T Get<T>(object form, string field)

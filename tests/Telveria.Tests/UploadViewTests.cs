@@ -360,22 +360,9 @@ namespace Telveria.Tests
             Assert.Empty(Modal(Get<ToolStripButton>(_form, "tsbtnDownloadData").PerformClick));
         }
 
-        /// <summary>Clicks Scan and pumps the UI until the scan thread finishes.</summary>
         void Scan()
         {
-            ManualResetEvent finished = new ManualResetEvent(false);
-            ScanReferenceHandler watch = progress =>
-            {
-                if (progress == ScanProgressEnum.Finish)
-                    finished.Set();
-            };
-            _view.ScanReferenceEvent += watch;
-            Get<Button>(_view, "btnScanReference").PerformClick();
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!finished.WaitOne(10) && DateTime.Now < end)
-                Application.DoEvents();
-            _view.ScanReferenceEvent -= watch;
-            Assert.True(finished.WaitOne(0));
+            ScanReference(_form, _view);
         }
 
         void Read()
