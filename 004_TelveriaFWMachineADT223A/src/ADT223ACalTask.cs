@@ -674,20 +674,24 @@ namespace Telveria.FW.Machine.ADT223A
             taskInfo.UUTOutputMin = minfloat;
             minfloat = 0;
             float.TryParse(UUTData.OutputMaxNativeString, out minfloat);
-            taskInfo.UUTOutputMax = minfloat;
+            // A totalizer keeps its total and tolerance on the task, not on the instrument; the
+            // read-back takes them from the output maximum and the full-scale error.
+            bool totalizer = UUTData.UutTypeID == InstrumentTypeEnum.Flow_FlowVolumeTotalizers;
+            taskInfo.UUTOutputMax = totalizer ? (float)Total : minfloat;
             taskInfo.UUTOutputUnit = (ADT22XUnit)Enum.Parse(typeof(ADT22XUnit), CommonMethod.ConvertToSimpleUnit(string.IsNullOrEmpty(UUTData.OutputUnitName) ? inputUnitName : UUTData.OutputUnitName), true);
             taskInfo.UUTOutputDecimals = OutputDecimals == 0 ? thermoDecimals : OutputDecimals;
             taskInfo.UUTOutputDataBits = OutputDataBits == 0 ? switchBits : OutputDataBits;
             taskInfo.UUTTransferFunc = TransferFun;
             minfloat = 0;
-            float.TryParse(UUTData.ToleranceNativeValue, out minfloat);
+            string tolerance = totalizer ? ToleranceNativeValue : UUTData.ToleranceNativeValue;
+            float.TryParse(tolerance, out minfloat);
             taskInfo.UUTFSError = minfloat;
             minfloat = 0;
             float.TryParse(UUTData.ReadErrorValue, out minfloat);
             taskInfo.UUTRDError = minfloat;
             // The error decimal count is derived from the text of the tolerance itself, so "0.25"
             // and "0.250" can send different values.
-            taskInfo.UUTErrorDecimals = ADT223AMethod.GetDataDecimals(UUTData.ToleranceNativeValue);
+            taskInfo.UUTErrorDecimals = ADT223AMethod.GetDataDecimals(tolerance);
             minfloat = 0;
             float.TryParse(UUTData.FSPercent, out minfloat);
             taskInfo.UUTFSPercent = minfloat;

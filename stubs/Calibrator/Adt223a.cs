@@ -59,10 +59,12 @@ namespace Calibrator
         static ADT22XTaskCPPIStruct Calibrate(ADT22XTaskCPPICalInfoStruct info)
         {
             info.IsCalibratedAsFound = info.IsCalibratedAsLeft = TaskExecuteState.Executed;
-            if (info.UUTAsCalCategory == ADT22XAsCalCategory.Switch)
+            bool isSwitch = info.UUTAsCalCategory == ADT22XAsCalCategory.Switch;
+            if (isSwitch || info.UUTAsCalCategory == ADT22XAsCalCategory.FlowTotalizer)
             {
-                // A switch is tripped three times at its one point.
-                float setPoint = info.TaskCalPointList[0];
+                // A switch is tripped three times at its one point; a totalizer counts three times
+                // to its total, the output maximum.
+                float setPoint = isSwitch ? info.TaskCalPointList[0] : info.UUTOutputMax;
                 info.TaskCalPoints = 3;
                 info.TaskCalPointList = new List<float> { setPoint, setPoint, setPoint };
             }
@@ -76,12 +78,13 @@ namespace Calibrator
 
         /// <summary>
         /// One run: the standard is each point; the process reading is the point itself for an
-        /// indicator, the set point (up) and reset point (down) for a switch, and the point scaled
-        /// onto the output range for a transmitter; unmeasured slots are NaN.
+        /// indicator or a totalizer's total, the set point (up) and reset point (down) for a switch,
+        /// and the point scaled onto the output range for a transmitter; unmeasured slots are NaN.
         /// </summary>
         static ADT22XTaskCPPICalDataItemStruct Run(ADT22XTaskCPPICalInfoStruct info, int run)
         {
             double inSpan = info.UUTInputMax - info.UUTInputMin, outSpan = info.UUTOutputMax - info.UUTOutputMin;
+            bool totalizer = info.UUTAsCalCategory == ADT22XAsCalCategory.FlowTotalizer;
             bool indicator = info.UUTAsCalCategory == ADT22XAsCalCategory.Indicator || outSpan == 0;
             bool isSwitch = info.UUTAsCalCategory == ADT22XAsCalCategory.Switch;
             SwitchOptions switchOptions = info.TaskSpecialOption.Special_SwitchOpt;
@@ -91,7 +94,7 @@ namespace Calibrator
             {
                 standard.Add(point);
                 double span = indicator || isSwitch ? inSpan : outSpan;
-                double reading = indicator || isSwitch ? point : Scale(point, info.UUTInputMin, info.UUTInputMax, info.UUTOutputMin, info.UUTOutputMax, info.UUTTransferFunc == TransferFunction.SquareRoot);
+                double reading = indicator || isSwitch || totalizer ? point : Scale(point, info.UUTInputMin, info.UUTInputMax, info.UUTOutputMin, info.UUTOutputMax, info.UUTTransferFunc == TransferFunction.SquareRoot);
                 up.Add((float)(reading + Deviation(span, run, true)));
                 down.Add((float)(reading + Deviation(span, run, false) - (isSwitch ? (deadband > 0 ? deadband : inSpan / 100) : 0)));
             }

@@ -291,7 +291,7 @@ namespace Telveria.Tests
             List<double> points = type == InstrumentTypeEnum.Flow_FlowVolumeTotalizers ? new List<double> { 100, 100, 100 }
                 : type == InstrumentTypeEnum.P_IPConverters ? new List<double> { 4, 12, 20 } : type == Switch ? new List<double>() : new List<double> { 0, 50, 100 };
             task.ParseCalTask(new CalibrationTaskData { TaskName = identity, UUTData = uut, CalPoints = points.Count, CalPointsList = points, Repeats = repeats,
-                Total = 100, CreateDateTime = DateTime.Now, UpdateDateTime = DateTime.Now });
+                Total = 100, ToleranceNativeValue = tolerance, CreateDateTime = DateTime.Now, UpdateDateTime = DateTime.Now });
             return task;
         }
 
