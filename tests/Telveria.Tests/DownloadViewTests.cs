@@ -139,12 +139,12 @@ namespace Telveria.Tests
                     new[] { Get<Label>(upload, "lblTaskType").Text, Get<TextBox>(upload, "txtMaxErrorAsFound").Text, Get<TextBox>(upload, "txtMaxErrorAsLeft").Text });
                 // The last row (full scale) as found and as left: the stand-in reads 0.2 % and 0.05 % of the span high.
                 Assert.Equal(new[] { "1600.000 1600.000 1603.200 1601.600 0.2", "1600.000 1600.000 1600.800 1600.400 0.1" }, new[] { "dgvDetailAsFound", "dgvDetailAsLeft" }
-                    .Select(grid => string.Join(" ", Get<DataGridView>(upload, grid).Rows.Cast<DataGridViewRow>().Last().Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.Value))));
+                    .Select(grid => VisibleCells(Get<DataGridView>(upload, grid).Rows.Cast<DataGridViewRow>().Last())));
                 // The totalizer comes back with its task's total and tolerance, counted to the total three times a run.
                 Assert.Empty(Modal(() => tasks.CurrentCell = tasks.Rows[0].Cells[1]));
                 Assert.Contains(string.Format(MessageManager.GetMessage("UUT_ITEM_TOLERANCE_THREE"), "0.5", "L"), Get<Label>(upload, "lblCalDataGeneralInfoAsFound").Text);
                 Assert.Equal(new[] { "1. 100.0 100.2000 0.2", "2. 100.0 100.2000 0.2", "3. 100.0 100.2000 0.2", CommonMessageManager.GetMessage("AVG") + " 100.0 100.2 0.2" },
-                    Get<DataGridView>(upload, "dgvDetailAsFound").Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.Value))));
+                    Get<DataGridView>(upload, "dgvDetailAsFound").Rows.Cast<DataGridViewRow>().Select(VisibleCells));
                 Get<ToolStripButton>(upload, "tsbtnUploadCalDataToDB").PerformClick();
                 Assert.Equal(new[] { "FT-201", "PG-101" }.Select(i => string.Format(MessageManager.GetMessage("MESSAGE_I_UPLOAD_FINISHED_IDENTIFY"), i)),
                     Get<TextBox>(upload, "txtMessage").Lines.Take(2));

@@ -82,5 +82,11 @@ namespace Telveria.Tests
         {
             return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
+
+        /// <summary>The values of a grid row's visible cells, joined by spaces.</summary>
+        internal static string VisibleCells(DataGridViewRow row)
+        {
+            return string.Join(" ", row.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.Value));
+        }
     }
 }

@@ -107,7 +107,7 @@ namespace Telveria.Tests
                     grid.CurrentCell = row.Cells[1];
                     Assert.Equal(new[] { "tpAsFoundADT223A", "tpAsLeftADT223A" }, result.TabPages.Cast<TabPage>().Select(p => p.Name));
                     shown.Add(string.Join(" | ", Get<Label>(_view, "lblTaskType").Text, Get<TextBox>(_view, "txtMaxErrorAsFound").Text, Get<TextBox>(_view, "txtMaxErrorAsLeft").Text,
-                        string.Join(" ", found.Rows.Cast<DataGridViewRow>().Last().Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.Value)),
+                        VisibleCells(found.Rows.Cast<DataGridViewRow>().Last()),
                         Get<TabControl>(_view, "tabCalDataAsFound").TabPages.Count));
                 }
                 // Readings are off by 0.2 % of the span as found and 0.05 % as left; a switch trips 0.2 above its set point and resets 1 % of the range below.
