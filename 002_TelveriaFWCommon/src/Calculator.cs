@@ -128,7 +128,7 @@ namespace Telveria.FW.Common
                 decimal dclValue = decimal.Zero;
                 // The value goes through text and decimal; a double outside the decimal range
                 // fails to parse and turns into 0.
-                Decimal.TryParse(gValue.ToString(), out dclValue);
+                Decimal.TryParse(gValue.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out dclValue);
                 result = (double)(dclValue * ToPA(gCurrentUnit) * ToOther(gTargetUnit));
             }
             catch (Exception)
