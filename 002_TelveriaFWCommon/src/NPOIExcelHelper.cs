@@ -35,14 +35,10 @@ namespace Telveria.FW.Common
             try
             {
                 HSSFWorkbook workbook;
-                // FileShare.Delete lets the file be deleted while this stream still has it open;
-                // the workbook is already in memory by then.
+                // FileShare.Delete lets the file be deleted while this stream still has it open.
                 using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read,FileShare.Delete))
                 {
                     workbook = new HSSFWorkbook(fs);
-                    // From here until the write at the end, the file exists only in memory, so a
-                    // failure in between loses it.
-                    File.Delete(fileName);
                 }
                 // GetSheet gives null when no sheet has this name, and the next line then throws,
                 // so the sheet must already exist.
@@ -62,9 +58,9 @@ namespace Telveria.FW.Common
                         // back to its own size from the top-left cell.
                         HSSFClientAnchor anchor = new HSSFClientAnchor(0, 0, 0, 0, 0, 20 * bitmapAsFoundIndex, 10, 20 * (bitmapAsFoundIndex + 1));
                         anchor.AnchorType = AnchorType.MoveDontResize;
-                        // The bytes come as BMP but are tagged JPEG; the picture type given must
+                        // The bytes come as PNG; the picture type given must
                         // stay consistent with what GetByteFromBitmap produces.
-                        int pictureID = workbook.AddPicture(bytes, PictureType.JPEG);
+                        int pictureID = workbook.AddPicture(bytes, PictureType.PNG);
                         HSSFPicture picture = (HSSFPicture)patriarch.CreatePicture(anchor, pictureID);
                         picture.Resize();
                     }
@@ -79,18 +75,20 @@ namespace Telveria.FW.Common
                         byte[] bytes = GetByteFromBitmap(GetBitmapFromBitmapSource(bitmapAsLeft));
 
                         
-                        // Left pictures start at row 60, so found lists longer than three pictures
-                        // overlap them.
-                        HSSFClientAnchor anchor = new HSSFClientAnchor(0, 0, 0, 0, 0, 60 + 20 * bitmapAsLeftIndex, 10, 60 + 20 * (bitmapAsLeftIndex + 1));
+                        // Left pictures start at row 60, or below the last found picture when
+                        // there are more than three.
+                        int leftStartRow = Math.Max(60, 20 * bitmapAsFoundList.Count);
+                        HSSFClientAnchor anchor = new HSSFClientAnchor(0, 0, 0, 0, 0, leftStartRow + 20 * bitmapAsLeftIndex, 10, leftStartRow + 20 * (bitmapAsLeftIndex + 1));
                         anchor.AnchorType = AnchorType.MoveDontResize;
-                        int pictureID = workbook.AddPicture(bytes, PictureType.JPEG);
+                        int pictureID = workbook.AddPicture(bytes, PictureType.PNG);
                         HSSFPicture picture = (HSSFPicture)patriarch.CreatePicture(anchor, pictureID);
                         picture.Resize();
                     }
                 }
 
-                // OpenOrCreate does not truncate, but the old file was deleted above, so a new
+                // OpenOrCreate does not truncate, but the old file is deleted just before, so a new
                 // file is written.
+                File.Delete(fileName);
                 FileStream file = new FileStream(fileName, FileMode.OpenOrCreate);
                 workbook.Write(file);
                 file.Close();
@@ -123,7 +121,7 @@ namespace Telveria.FW.Common
         private static byte[] GetByteFromBitmap(System.Drawing.Bitmap bmp)
         {
             MemoryStream ms = new MemoryStream();
-            bmp.Save(ms, ImageFormat.Bmp);
+            bmp.Save(ms, ImageFormat.Png);
             return ms.ToArray();
         }
 
