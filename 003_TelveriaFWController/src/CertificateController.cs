@@ -109,6 +109,7 @@ namespace Telveria.FW.Controller
             }
             catch
             {
+                throw;
             }
             return returnValue;
         }
