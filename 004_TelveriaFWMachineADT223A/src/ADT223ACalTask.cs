@@ -726,9 +726,9 @@ namespace Telveria.FW.Machine.ADT223A
                     {
                         float singleFloat = 0;
                         float.TryParse(UUTData.SetPointNativeString, out singleFloat);
-                        // This appends to the list already built from CalPointsList, yet
-                        // TaskCalPoints is forced to 1. The device then sees a count of one with
-                        // the set point placed after any earlier points.
+                        // The list built from CalPointsList is replaced by the set point alone,
+                        // and TaskCalPoints is forced to 1.
+                        fList.Clear();
                         fList.Add(singleFloat);
                         taskInfo.TaskCalPointList = fList;
                         taskInfo.TaskCalPoints = 1;
@@ -772,8 +772,9 @@ namespace Telveria.FW.Machine.ADT223A
                     //开关为一点时重新赋值
                     float setPointFloat = 0;
                     float.TryParse(UUTData.SetPointNativeString, out setPointFloat);
-                    // Same one-point rule as the thermo switch: the set point is appended and the
-                    // point count is forced to 1.
+                    // Same one-point rule as the thermo switch: the set point replaces the list and
+                    // the point count is forced to 1.
+                    fList.Clear();
                     fList.Add(setPointFloat);
                     taskInfo.TaskCalPointList = fList;
                     taskInfo.TaskCalPoints = 1;
@@ -1853,14 +1854,12 @@ namespace Telveria.FW.Machine.ADT223A
                 {
                     // The zero error is reported only when the first calibration point equals the
                     // input minimum exactly, and the span error only when the last equals the
-                    // input maximum. This relies on exact floating equality, so 0.1 stored
-                    // differently would not match.
+                    // input maximum. Both sides are compared at float precision.
                     double curCalPoint0 = taskInfo.CalPointsList[0];
                     double curCalPointMax = taskInfo.CalPointsList[taskInfo.CalPointsList.Count - 1];
-                    // The comparison converts the decimal to double, while CalPointsList values
-                    // went through float on the device. For example, 0.1f read back as a double
-                    // does not equal 0.1 from the decimal.
-                    if (curCalPoint0 == (double)(decimal)inputMin)
+                    // Both values are narrowed to float, because CalPointsList values went
+                    // through float on the device.
+                    if ((float)curCalPoint0 == (float)inputMin)
                     {
                         //AsFound零点误差
                         taskInfo.ZeroErrorAsFound = taskInfo.ErrorAsFound[0];
@@ -1870,7 +1869,7 @@ namespace Telveria.FW.Machine.ADT223A
                         taskInfo.ZeroErrorAsFound = "------";
                     }
 
-                    if (curCalPointMax == (double)(decimal)inputMax)
+                    if ((float)curCalPointMax == (float)inputMax)
                     {
                         //AsFound量程误差
                         taskInfo.SpanErrorAsFound = ADT223AMethod.CaculatorSpanError(taskInfo.AsFoundUpProcessList, taskInfo.AsFoundDownProcessList, outputMin, outputMax, decimals);
@@ -1904,7 +1903,7 @@ namespace Telveria.FW.Machine.ADT223A
                 {
                     double curCalPoint0 = taskInfo.CalPointsList[0];
                     double curCalPointMax = taskInfo.CalPointsList[taskInfo.CalPointsList.Count - 1];
-                    if (curCalPoint0 == (double)(decimal)inputMin)
+                    if ((float)curCalPoint0 == (float)inputMin)
                     {
                         //AsLeft零点误差
                         taskInfo.ZeroErrorAsLeft = taskInfo.ErrorAsLeft[0];
@@ -1913,7 +1912,7 @@ namespace Telveria.FW.Machine.ADT223A
                     {
                         taskInfo.ZeroErrorAsLeft = "------";
                     }
-                    if (curCalPointMax == (double)(decimal)inputMax)
+                    if ((float)curCalPointMax == (float)inputMax)
                     {
                         //AsLeft量程误差
                         taskInfo.SpanErrorAsLeft = ADT223AMethod.CaculatorSpanError(taskInfo.AsLeftUpProcessList, taskInfo.AsLeftDownProcessList, outputMin, outputMax, decimals);
@@ -1986,7 +1985,7 @@ namespace Telveria.FW.Machine.ADT223A
                     // The zero and span checks compare calibration points with the chosen
                     // benchmark range. For loop-output types this is the output range, not the
                     // input range.
-                    if (curCalPoint0 == (double)(decimal)asFoundBenchmarkMinValue)
+                    if ((float)curCalPoint0 == (float)asFoundBenchmarkMinValue)
                     {
                         //AsFound零点误差
                         taskInfo.ZeroErrorAsFound = taskInfo.ErrorAsFound[0];
@@ -1995,7 +1994,7 @@ namespace Telveria.FW.Machine.ADT223A
                     {
                         taskInfo.ZeroErrorAsFound = "------";
                     }
-                    if (curCalPointMax == (double)(decimal)asFoundBenchmarkMaxValue)
+                    if ((float)curCalPointMax == (float)asFoundBenchmarkMaxValue)
                     {
                         //AsFound量程误差
                         taskInfo.SpanErrorAsFound = ADT223AMethod.CaculatorSpanError(taskInfo.AsFoundUpProcessList, taskInfo.AsFoundDownProcessList, asFoundBenchmarkMinValue, asFoundBenchmarkMaxValue, decimals);
@@ -2028,7 +2027,7 @@ namespace Telveria.FW.Machine.ADT223A
                 {
                     double curCalPoint0 = taskInfo.CalPointsList[0];
                     double curCalPointMax = taskInfo.CalPointsList[taskInfo.CalPointsList.Count - 1];
-                    if (curCalPoint0 == (double)(decimal)asLeftBenchmarkMinValue)
+                    if ((float)curCalPoint0 == (float)asLeftBenchmarkMinValue)
                     {
                         //AsLeft零点误差
                         taskInfo.ZeroErrorAsLeft = taskInfo.ErrorAsLeft[0];
@@ -2038,7 +2037,7 @@ namespace Telveria.FW.Machine.ADT223A
                         taskInfo.ZeroErrorAsLeft = "------";
                     }
 
-                    if (curCalPointMax == (double)(decimal)asLeftBenchmarkMaxValue)
+                    if ((float)curCalPointMax == (float)asLeftBenchmarkMaxValue)
                     {
                         //AsLeft量程误差
                         taskInfo.SpanErrorAsLeft = ADT223AMethod.CaculatorSpanError(taskInfo.AsLeftUpProcessList, taskInfo.AsLeftDownProcessList, asLeftBenchmarkMinValue, asLeftBenchmarkMaxValue, decimals);
