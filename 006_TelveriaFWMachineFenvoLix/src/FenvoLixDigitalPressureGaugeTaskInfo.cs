@@ -270,7 +270,7 @@ namespace Telveria.FW.Machine.FenvoLix
                             }
 
                             if (double.IsNaN(readingErrorAsFound) || double.IsNaN(standardReadingErrorAsFound)
-                                || (isAllReading && errorResult && standardErrorIAsFound > readingErrorAsFound)
+                                || (isAllReading && errorResult && Math.Abs(standardErrorIAsFound) > Math.Abs(readingErrorAsFound))
                                 || (!isAllReading && !errorResult && Math.Abs(standardErrorIAsFound) - Math.Abs(tolerance) > Math.Abs(readingErrorAsFound) - Math.Abs(standardReadingErrorAsFound))
                                 || (isAllReading && !errorResult))
                             {
@@ -430,7 +430,7 @@ namespace Telveria.FW.Machine.FenvoLix
                             }
 
                             if (double.IsNaN(readingErrorAsLeft) || double.IsNaN(standardReadingErrorAsLeft)
-                                || (isAllReading && errorResult && standardErrorI > readingErrorAsLeft)
+                                || (isAllReading && errorResult && Math.Abs(standardErrorI) > Math.Abs(readingErrorAsLeft))
                                 || (!isAllReading && !errorResult && Math.Abs(standardErrorI) - Math.Abs(tolerance) > Math.Abs(readingErrorAsLeft) - Math.Abs(standardReadingErrorAsLeft))
                                 || (isAllReading && !errorResult))
                             {
@@ -523,7 +523,7 @@ namespace Telveria.FW.Machine.FenvoLix
                     realBytes[realBytes.Length - 2] = (byte)(sum >> 8);
                     bytes = realBytes;
 
-                    int pages = (length - 1) / 45 + 1;
+                    int pages = (bytes.Length - 1) / 45 + 1;
                     for (int i = 0; i < pages; i++)
                     {
                         int startPos = i * 45;
@@ -536,7 +536,7 @@ namespace Telveria.FW.Machine.FenvoLix
 
                         machine.SetTopScreen();
                         var result = machine.CreateTask(i, strBase64);
-                        if (i == pages - 1 && !result) isSucceed = false;
+                        if (!result) isSucceed = false;
                     }
                 }
             }
