@@ -307,10 +307,11 @@ namespace Telveria.FW.Machine.FenvoLix
                 m_byStBufResult[m_byStBufResult.Length - 1] = (byte)checkSumResult;
                 m_byStBufResult[m_byStBufResult.Length - 2] = (byte)(checkSumResult >> 8);
 
-                // Number of 45-byte segments, based on the structure size. For example, nStSize
-                // 100 gives (99 / 45) + 1 = 3 segments at offsets 0, 45 and 90. The last one is
-                // cut to the remaining 102 - 90 = 12 bytes, which include the two checksum bytes.
-                int nSegmentTimes = ((nStSize - 1) / 45) + 1;
+                // Number of 45-byte segments, based on the buffer size including the checksum. For
+                // example, nStSize 100 gives a 102-byte buffer and (101 / 45) + 1 = 3 segments at
+                // offsets 0, 45 and 90. The last one is cut to the remaining 102 - 90 = 12 bytes,
+                // which include the two checksum bytes.
+                int nSegmentTimes = ((m_byStBufResult.Length - 1) / 45) + 1;
 
                 for (int i = 0; i < nSegmentTimes; i++)
                 {
@@ -332,9 +333,8 @@ namespace Telveria.FW.Machine.FenvoLix
 
                     bool isTaskSucc = machine.CreateTask(i, szTaskHexParameters);
 
-                    // Only the result of the last segment decides success. A failure on an earlier
-                    // segment does not clear isSuccess.
-                    if (i == nSegmentTimes - 1 && !isTaskSucc)
+                    // A failure on any segment clears isSuccess.
+                    if (!isTaskSucc)
                         isSuccess = false;
                 }
             }
