@@ -175,11 +175,8 @@ namespace Telveria.FW.Machine.FenvoLix
                         decimals = 3;
                         for (int i = 0; i < info.CalPointsList.Count; i++)
                         {
-                            // This divides by the range span only, without subtracting the lower
-                            // limit and without scaling by 100. Example: with a 0–200 range, the
-                            // point 50 gives 0.25.
-                            info.StandardPointList.Add(info.CalPointsList[i]
-                                / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString)));
+                            info.StandardPointList.Add((info.CalPointsList[i] - double.Parse(info.UUTData.InputMinNativeString))
+                                / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString)) * 100);
                         }
                     }
                     else
@@ -250,10 +247,10 @@ namespace Telveria.FW.Machine.FenvoLix
                             else if (info.HartProcess == HartProcessType.HartPVPercent)
                             {
                                 decimals = 3;
-                                upStandardExpected = dataList[calPoint].StandardValueUp
-                                    / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString));
-                                downStandardExpected = dataList[calPoint].StandardValueDown
-                                    / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString));
+                                upStandardExpected = (dataList[calPoint].StandardValueUp - double.Parse(info.UUTData.InputMinNativeString))
+                                    / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString)) * 100;
+                                downStandardExpected = (dataList[calPoint].StandardValueDown - double.Parse(info.UUTData.InputMinNativeString))
+                                    / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString)) * 100;
                                 errorUp = (dataList[calPoint].ReadingValueUp - upStandardExpected)
                                     / (100) * 100;
                                 errorDown = (dataList[calPoint].ReadingValueDown - downStandardExpected)
@@ -357,8 +354,8 @@ namespace Telveria.FW.Machine.FenvoLix
                         decimals = 3;
                         for (int i = 0; i < info.CalPointsList.Count; i++)
                         {
-                            info.StandardPointList.Add(info.CalPointsList[i]
-                                / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString)));
+                            info.StandardPointList.Add((info.CalPointsList[i] - double.Parse(info.UUTData.InputMinNativeString))
+                                / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString)) * 100);
                         }
                     }
                     else
@@ -427,10 +424,10 @@ namespace Telveria.FW.Machine.FenvoLix
                             else if (info.HartProcess == HartProcessType.HartPVPercent)
                             {
                                 decimals = 3;
-                                upStandardExpected = dataList[calPoint].StandardValueUp
-                                    / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString));
-                                downStandardExpected = dataList[calPoint].StandardValueDown
-                                    / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString));
+                                upStandardExpected = (dataList[calPoint].StandardValueUp - double.Parse(info.UUTData.InputMinNativeString))
+                                    / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString)) * 100;
+                                downStandardExpected = (dataList[calPoint].StandardValueDown - double.Parse(info.UUTData.InputMinNativeString))
+                                    / (double.Parse(info.UUTData.InputMaxNativeString) - double.Parse(info.UUTData.InputMinNativeString)) * 100;
                                 errorUp = (dataList[calPoint].ReadingValueUp - upStandardExpected)
                                     / (100) * 100;
                                 errorDown = (dataList[calPoint].ReadingValueDown - downStandardExpected)
@@ -575,11 +572,9 @@ namespace Telveria.FW.Machine.FenvoLix
                 taskBytesWithCrc[taskBytesWithCrc.Length - 1] = (byte)crc;
                 taskBytesWithCrc[taskBytesWithCrc.Length - 2] = (byte)(crc >> 8);
 
-                // Each chunk holds at most 45 bytes, and the count comes from the size without the
-                // CRC. Example: a 92-byte struct gives (91/45)+1 = 3 chunks. The two CRC bytes
-                // only get sent when they fit inside the last 45-byte window, because bytes past
-                // dataCount*45 are never copied.
-                int dataCount = (size - 1) / 45 + 1;
+                // Each chunk holds at most 45 bytes, and the count comes from the size with the
+                // CRC. Example: a 92-byte struct gives a 94-byte buffer and (93/45)+1 = 3 chunks.
+                int dataCount = (taskBytesWithCrc.Length - 1) / 45 + 1;
                 for (int i = 0; i < dataCount; i++)
                 {
                     int offset = i * 45;
@@ -594,9 +589,8 @@ namespace Telveria.FW.Machine.FenvoLix
                     machine.SetTopScreen();
 
                     bool res = machine.CreateTask(i, str);
-                    // Only the result of the last chunk decides the return value. A failure on an
-                    // earlier chunk is ignored here.
-                    if (i == dataCount - 1 && !res)
+                    // A failure on any chunk decides the return value.
+                    if (!res)
                         result = false;
                 }
             }
@@ -813,8 +807,8 @@ namespace Telveria.FW.Machine.FenvoLix
                     UUTData.OutputUnitName = "%";
                     for (int i = 0; i < CalPointsList.Count; i++)
                     {
-                        StandardPointList.Add(CalPointsList[i]
-                                / (double.Parse(UUTData.InputMaxNativeString) - double.Parse(UUTData.InputMinNativeString)));
+                        StandardPointList.Add((CalPointsList[i] - double.Parse(UUTData.InputMinNativeString))
+                                / (double.Parse(UUTData.InputMaxNativeString) - double.Parse(UUTData.InputMinNativeString)) * 100);
                     }
                 }
                 else if (HartProcess == HartProcessType.LoopmA || HartProcess == HartProcessType.HartAO)
