@@ -33,7 +33,7 @@ namespace Telveria.FW.WindowsUI.Common
 		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
 		{
 			// judge the key is key combination
-			this._isKeyCombination = e.Control || e.Shift || e.Alt;
+			this._isKeyCombination = e.Control || e.Alt;
 
 			// call base method
 			base.OnKeyDown(e);
