@@ -33,9 +33,9 @@ namespace Telveria.FW.WindowsUI.Common
 		#region 键盘事件
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
-			// Remembered so that Ctrl/Shift/Alt combinations such as Ctrl+C or Ctrl+V are not
+			// Remembered so that Ctrl/Alt combinations such as Ctrl+C or Ctrl+V are not
 			// swallowed by the digit filter in OnKeyPress.
-			_isKeyCombination = e.Control || e.Shift || e.Alt ? true : false;
+			_isKeyCombination = e.Control || e.Alt ? true : false;
 			base.OnKeyDown(e);
 		}
 
