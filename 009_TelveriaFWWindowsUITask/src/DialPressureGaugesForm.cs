@@ -537,10 +537,11 @@ namespace Telveria.FW.WindowsUI.Task
             }
             else
             {
-                // Cleared first so that setting numCalPoints respreads the points through
-                // ValueChanged.
+                // Cleared first so that the points are respread evenly over the range, whether or
+                // not setting numCalPoints raises ValueChanged.
                 this._initializeFlg = false;
                 this.numCalPoints.Value = calPointCount;
+                this.CaculateCalibratePoints();
             }
         }
         /// <summary>
@@ -672,7 +673,11 @@ namespace Telveria.FW.WindowsUI.Task
             }
             taskInfo.CalPointsList = lstCalPoint;
             // 更新
-            taskInfo.UpdateDateTime = taskInfo.CreateDateTime = DateTime.Now;
+            taskInfo.UpdateDateTime = DateTime.Now;
+            if (this.AppMode != ApplicationMode.Edit)
+            {
+                taskInfo.CreateDateTime = taskInfo.UpdateDateTime;
+            }
             // The separator captured at construction is stored with the task, next to its point
             // values.
             taskInfo.NumberDecimalSeparator = this._numberDecimalSeparator;
