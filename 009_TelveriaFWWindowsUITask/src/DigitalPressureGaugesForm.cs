@@ -418,11 +418,11 @@ namespace Telveria.FW.WindowsUI.Task
             }
             else
             {
-                // The flag is cleared before the count is set. If the value changes, the handler
-                // then rebuilds evenly spaced points, because the stored list is missing or its
-                // length does not match.
+                // The flag is cleared before the count is set, and evenly spaced points are then
+                // rebuilt, because the stored list is missing or its length does not match.
                 this._initializeFlg = false;
                 this.numCalPoints.Value = calcPoints;
+                CaculateCalibratePoints();
             }
         }
 
@@ -529,8 +529,12 @@ namespace Telveria.FW.WindowsUI.Task
                 checkPoints.Add(cell);
             }
             calTask.CalPointsList = checkPoints;
-            // Both timestamps are set to now in every mode, edit included.
-            calTask.UpdateDateTime = calTask.CreateDateTime = DateTime.Now;
+            // The update timestamp is set to now in every mode; the creation timestamp only for a new task.
+            calTask.UpdateDateTime = DateTime.Now;
+            if (this.AppMode == ApplicationMode.Add)
+            {
+                calTask.CreateDateTime = calTask.UpdateDateTime;
+            }
             // The separator recorded is the one captured when the form was constructed, which
             // matches the culture used by double.Parse above.
             calTask.NumberDecimalSeparator = _numberDecimalSeparator;
