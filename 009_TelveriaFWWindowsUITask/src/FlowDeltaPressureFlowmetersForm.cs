@@ -221,10 +221,11 @@ namespace Telveria.FW.WindowsUI.Task
                     }
                     else
                     {
-                        // Cleared first so the ValueChanged raised by the new count regenerates
-                        // evenly spaced points.
+                        // Cleared first so that evenly spaced points are regenerated for the new
+                        // count.
                         _initializeFlg = false;
                         numCalPoints.Value = (decimal)calPoints;
+                        CaculateCalibratePoints();
                     }
                     break;
             }
@@ -432,7 +433,12 @@ namespace Telveria.FW.WindowsUI.Task
             }
             calTask.CalPointsList = list;
 
-            calTask.UpdateDateTime = calTask.CreateDateTime = DateTime.Now;
+            DateTime now = DateTime.Now;
+            calTask.UpdateDateTime = now;
+            if (this.AppMode != ApplicationMode.Edit)
+            {
+                calTask.CreateDateTime = now;
+            }
             // The separator was captured from CurrentCulture in the constructor and is stored with
             // the task.
             calTask.NumberDecimalSeparator = _numberDecimalSeparator;
