@@ -283,6 +283,7 @@ namespace Telveria.FW.WindowsUI.Task
                     {
                         _initializeFlg = false;
                         numCalPoints.Value = temppoints;                      
+                        CaculateCalibratePoints();
                     }
 
                     break;
@@ -509,7 +510,11 @@ namespace Telveria.FW.WindowsUI.Task
             }
             taskData.CalPointsList = pointsList;
 
-            taskData.UpdateDateTime = taskData.CreateDateTime = DateTime.Now;
+            taskData.UpdateDateTime = DateTime.Now;
+            if (AppMode == ApplicationMode.Add)
+            {
+                taskData.CreateDateTime = taskData.UpdateDateTime;
+            }
             taskData.NumberDecimalSeparator = _numberDecimalSeparator;
             return taskData;
         }
