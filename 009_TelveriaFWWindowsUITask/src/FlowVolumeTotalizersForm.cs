@@ -166,8 +166,12 @@ namespace Telveria.FW.WindowsUI.Task
 
                 saveCalTaskData.ToleranceNativeValue = txtTolerance.Text;
 
-                // Both timestamps get the same moment on every commit, in either mode.
-                saveCalTaskData.UpdateDateTime = saveCalTaskData.CreateDateTime = DateTime.Now;
+                // The update time is set on every commit. The creation time is kept when editing.
+                saveCalTaskData.UpdateDateTime = DateTime.Now;
+                if (this.AppMode != ApplicationMode.Edit)
+                {
+                    saveCalTaskData.CreateDateTime = saveCalTaskData.UpdateDateTime;
+                }
                 // Tolerance is saved as the raw text typed, so the separator of the culture it was
                 // typed in is saved with it.
                 saveCalTaskData.NumberDecimalSeparator = _numberDecimalSeparator;
