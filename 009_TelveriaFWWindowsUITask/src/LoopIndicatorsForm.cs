@@ -298,6 +298,7 @@ namespace Telveria.FW.WindowsUI.Task
                         // points from the range when the stored list is unusable.
                         _initializeFlg = false;
                         numCalPoints.Value = calPointsNumber;
+                        CaculateCalibratePoints();
                         
                     }
                     break;
@@ -437,8 +438,8 @@ namespace Telveria.FW.WindowsUI.Task
                 // one before. For 4, 8, 8 the third row is marked.
                 for (int i = 0; i < dgvPoints.Rows.Count - 1; i++)
                 {
-                    float temp1 = float.Parse(this.dgvPoints.Rows[i].Cells[1].Value.ToString());
-                    float temp2 = float.Parse(this.dgvPoints.Rows[i + 1].Cells[1].Value.ToString());
+                    double temp1 = double.Parse(this.dgvPoints.Rows[i].Cells[1].Value.ToString());
+                    double temp2 = double.Parse(this.dgvPoints.Rows[i + 1].Cells[1].Value.ToString());
                     if (temp1 < min)
                     {
                         this.dgvPoints.Rows[i].Cells[1].ErrorText = string.Format(MessageManager.GetMessage("MESSAGE_W_TEXT_OUT_RANGE"), (i + 1));
@@ -492,7 +493,11 @@ namespace Telveria.FW.WindowsUI.Task
                 calPoints.Add(temp);
             }
             calTaskData.CalPointsList = calPoints;
-            calTaskData.UpdateDateTime = calTaskData.CreateDateTime = DateTime.Now;
+            calTaskData.UpdateDateTime = DateTime.Now;
+            if (this.AppMode == ApplicationMode.Add)
+            {
+                calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
+            }
             calTaskData.NumberDecimalSeparator = this._numberDecimalSeparator;
             return calTaskData;            
         }
