@@ -116,8 +116,12 @@ namespace Telveria.FW.WindowsUI.Task
                 calTaskInfo.Humidity = (float)this.numHumidity.Value;
                 calTaskInfo.HumidityUnitTag = this.lblHumidityUnit.Text;
                 calTaskInfo.Operator = this.txtOperator.Text;
-                // Both timestamps get the same instant, in edit mode as well.
-                calTaskInfo.UpdateDateTime = calTaskInfo.CreateDateTime = DateTime.Now;
+                // In edit mode only the update timestamp changes; otherwise both get the same instant.
+                calTaskInfo.UpdateDateTime = DateTime.Now;
+                if (AppMode != ApplicationMode.Edit)
+                {
+                    calTaskInfo.CreateDateTime = calTaskInfo.UpdateDateTime;
+                }
                 // The list position is cast straight to SwitchOptionsEnum, so the order of
                 // SWITCH_TRIP_FUNCTION_ITEM must match the enum; no selection gives -1.
                 calTaskInfo.SwitchOptions = (SwitchOptionsEnum)this.cboSwitchTripFunction.SelectedIndex;
