@@ -381,6 +381,7 @@ namespace Telveria.FW.WindowsUI.Task
                     {
                         _initializeFlg = false;
                         numCalPoints.Value = pointCount;
+                        CaculateCalibratePoints();
                     }
 
 
@@ -441,8 +442,8 @@ namespace Telveria.FW.WindowsUI.Task
                 // one error.
                 for (int i = 0; i < dgvPoints.Rows.Count-1; i++)
                 {
-                    float previous = float.Parse(dgvPoints.Rows[i].Cells[1].Value.ToString());
-                    float latter = float.Parse(dgvPoints.Rows[i+1].Cells[1].Value.ToString());
+                    double previous = double.Parse(dgvPoints.Rows[i].Cells[1].Value.ToString());
+                    double latter = double.Parse(dgvPoints.Rows[i+1].Cells[1].Value.ToString());
                     if (previous < minNativeValue)
                     {
                         dgvPoints.Rows[i].Cells[1].ErrorText = string.Format(MessageManager.GetMessage("MESSAGE_W_TEXT_OUT_RANGE"), i + 1);
@@ -491,8 +492,9 @@ namespace Telveria.FW.WindowsUI.Task
                 calPointsList.Add(temp);
             }
             calTaskData.CalPointsList = calPointsList;
-            // Both timestamps are set to now, in Edit mode as well as Add.
-            calTaskData.UpdateDateTime = calTaskData.CreateDateTime = DateTime.Now;
+            // The update timestamp is set to now; the creation timestamp is kept in Edit mode.
+            calTaskData.UpdateDateTime = DateTime.Now;
+            if (AppMode != ApplicationMode.Edit) calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
             calTaskData.NumberDecimalSeparator = _numberDecimalSeparator;
             return calTaskData;
         }
