@@ -328,6 +328,7 @@ namespace Telveria.FW.WindowsUI.Task
                         // points.
                         _initializeFlg = false;
                         this.numCalPoints.Value = points;
+                        CaculateCalibratePoints();
                     }
                     break;
 
@@ -456,7 +457,7 @@ namespace Telveria.FW.WindowsUI.Task
             }
 
             // Every empty or unparsable cell is marked. Range and order are checked only once all
-            // cells parse, because the second pass calls float.Parse without a guard.
+            // cells parse, because the second pass calls double.Parse without a guard.
             for (int i = 0; i < dgvPoints.Rows.Count; i++)
             {
                 float cellData = 0;
@@ -481,8 +482,8 @@ namespace Telveria.FW.WindowsUI.Task
                 // against the maximum, then strict ascent. Equal neighbours count as an error.
                 for (int i = 0; i < this.dgvPoints.Rows.Count - 1; i++)
                 {
-                    float a = float.Parse(dgvPoints.Rows[i].Cells[1].Value.ToString());
-                    float b = float.Parse(dgvPoints.Rows[i + 1].Cells[1].Value.ToString());
+                    double a = double.Parse(dgvPoints.Rows[i].Cells[1].Value.ToString());
+                    double b = double.Parse(dgvPoints.Rows[i + 1].Cells[1].Value.ToString());
 
                     if (a < outputMin)
                     {
@@ -542,8 +543,12 @@ namespace Telveria.FW.WindowsUI.Task
             }
             calTaskData.CalPointsList = pointList;
 
-            // Both timestamps are reset on every save, including when an existing task is edited.
-            calTaskData.UpdateDateTime = calTaskData.CreateDateTime = DateTime.Now;
+            // The update time is set on every save; the creation time is kept when editing.
+            calTaskData.UpdateDateTime = DateTime.Now;
+            if (this.AppMode != ApplicationMode.Edit)
+            {
+                calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
+            }
 
             // The separator captured in the constructor is saved with the task, so its numbers can
             // be read back with it.
