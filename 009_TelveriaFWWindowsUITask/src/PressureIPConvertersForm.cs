@@ -426,16 +426,18 @@ namespace Telveria.FW.WindowsUI.Task
                 }
                 else
                 {
-                    // The flag is cleared before Value is set, so ValueChanged regenerates evenly
-                    // spaced points. This happens only if the value actually changes.
+                    // The flag is cleared before Value is set, and evenly spaced points are then
+                    // regenerated even if the value does not change.
                     this._initializeFlg = false;
                     this.numCalPoints.Value = calPoints;
+                    CaculateCalibratePoints();
                 }
             }
             else
             {
                 this._initializeFlg = false;
                 this.numCalPoints.Value = calPoints;
+                CaculateCalibratePoints();
             }
         }
 
@@ -543,8 +545,12 @@ namespace Telveria.FW.WindowsUI.Task
                 calPointsList.Add(calPoints);
             }
             taskData.CalPointsList = calPointsList;
-            // The creation and update times are both reset to now, in Edit mode as well.
-            taskData.UpdateDateTime = taskData.CreateDateTime = DateTime.Now;
+            // The update time is set on every save; the creation time is kept when editing.
+            taskData.UpdateDateTime = DateTime.Now;
+            if (this.AppMode != ApplicationMode.Edit)
+            {
+                taskData.CreateDateTime = taskData.UpdateDateTime;
+            }
             taskData.NumberDecimalSeparator = _numberDecimalSeparator;
 
             return taskData;
