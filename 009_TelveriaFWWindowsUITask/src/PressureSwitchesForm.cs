@@ -145,9 +145,11 @@ namespace Telveria.FW.WindowsUI.Task
                 calTaskData.HumidityUnitTag = this.lblHumidityUnit.Text;
                 calTaskData.Repeats = (int)this.numRepeats.Value;
                 calTaskData.Operator = this.txtOperator.Text;
-                // Both timestamps are set to now in both modes, so editing a task also resets its
-                // creation time.
-                calTaskData.UpdateDateTime = calTaskData.CreateDateTime = System.DateTime.Now;
+                // The update time is set to now in every mode; the creation time is kept when
+                // editing an existing task.
+                calTaskData.UpdateDateTime = System.DateTime.Now;
+                if (this.AppMode != ApplicationMode.Edit)
+                    calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
 
                 // The combo index is cast straight to the enum, so the order of
                 // SWITCH_TRIP_FUNCTION_ITEM must match SwitchOptionsEnum value for value;
