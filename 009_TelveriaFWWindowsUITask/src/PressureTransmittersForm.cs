@@ -510,6 +510,9 @@ namespace Telveria.FW.WindowsUI.Task
 
                 //设置校准点数
                 this.numCalPoints.Value = calPoints;
+
+                //计算校准点
+                CaculateCalibratePoints();
             }
         }
 
@@ -634,8 +637,12 @@ namespace Telveria.FW.WindowsUI.Task
                 pointList.Add(value);
             }
             taskData.CalPointsList = pointList;
-            // Both stamps get the same time, on edit as well as on add.
-            taskData.UpdateDateTime= taskData.CreateDateTime = DateTime.Now;
+            // The update time is set on every save; the creation time is kept when editing.
+            taskData.UpdateDateTime = DateTime.Now;
+            if (this.AppMode != ApplicationMode.Edit)
+            {
+                taskData.CreateDateTime = taskData.UpdateDateTime;
+            }
             taskData.NumberDecimalSeparator = _numberDecimalSeparator;
 
             return taskData;
