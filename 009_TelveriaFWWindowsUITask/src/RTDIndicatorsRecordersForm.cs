@@ -400,6 +400,7 @@ namespace Telveria.FW.WindowsUI.Task
                 // A saved count outside 2 to 11 makes the NumericUpDown setter throw; Load then
                 // shows the message and disables saving.
                 this.numCalPoints.Value = calPoints;
+                this.CaculateCalibratePoints();
             }
         }
 
@@ -515,7 +516,11 @@ namespace Telveria.FW.WindowsUI.Task
                 list.Add(doubleValue);
             }
             calTaskInfo.CalPointsList = list;
-            calTaskInfo.UpdateDateTime = calTaskInfo.CreateDateTime = DateTime.Now;
+            calTaskInfo.UpdateDateTime = DateTime.Now;
+            if (AppMode != ApplicationMode.Edit)
+            {
+                calTaskInfo.CreateDateTime = calTaskInfo.UpdateDateTime;
+            }
             // The separator captured in the constructor is stored with the task alongside the
             // point values.
             calTaskInfo.NumberDecimalSeparator = _numberDecimalSeparator;
