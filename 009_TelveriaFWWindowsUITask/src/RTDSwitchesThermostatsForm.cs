@@ -129,7 +129,11 @@ namespace Telveria.FW.WindowsUI.Task
                 taskData.Humidity = (float)((float)this.numHumidity.Value);
                 taskData.HumidityUnitTag = this.lblHumidityUnit.Text;
                 taskData.Operator = this.txtOperator.Text;
-                taskData.UpdateDateTime = taskData.CreateDateTime = DateTime.Now;
+                taskData.UpdateDateTime = DateTime.Now;
+                if (this.AppMode != ApplicationMode.Edit)
+                {
+                    taskData.CreateDateTime = taskData.UpdateDateTime;
+                }
                 // The index is cast straight to the enum, so the list order and the enum values
                 // must stay in step.
                 taskData.SwitchOptions = (SwitchOptionsEnum)this.cboSwitchTripFunction.SelectedIndex;
