@@ -513,7 +513,14 @@ namespace Telveria.FW.WindowsUI.Task
                 calPointList.Add(pointValue);
             }
             calTaskData.CalPointsList = calPointList;
-            calTaskData.UpdateDateTime = calTaskData.CreateDateTime = DateTime.Now;
+            if (this.AppMode == ApplicationMode.Edit)
+            {
+                calTaskData.UpdateDateTime = DateTime.Now;
+            }
+            else
+            {
+                calTaskData.UpdateDateTime = calTaskData.CreateDateTime = DateTime.Now;
+            }
             // Captured from the current culture at construction and saved with the task. The point
             // values above were parsed under the same culture.
             calTaskData.NumberDecimalSeparator = this._numberDecimalSeparator;
