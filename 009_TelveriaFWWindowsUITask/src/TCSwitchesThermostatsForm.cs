@@ -139,8 +139,12 @@ namespace Telveria.FW.WindowsUI.Task
                     // For the internal reference, any previous CJCNativeValue is left in place.
                     taskData.CJCNativeValue = this.txtInputRefValue.Text;
                 }
-                // Both timestamps are set to now in add and edit mode alike.
-                taskData.UpdateDateTime = taskData.CreateDateTime = DateTime.Now;
+                // The update time is set to now; the creation time is set only when adding.
+                taskData.UpdateDateTime = DateTime.Now;
+                if (AppMode == ApplicationMode.Add)
+                {
+                    taskData.CreateDateTime = taskData.UpdateDateTime;
+                }
                 // The index comes from the order of Constant.SWITCH_TRIP_FUNCTION_ITEM, which must
                 // line up with SwitchOptionsEnum.
                 taskData.SwitchOptions = (SwitchOptionsEnum)this.cboSwitchTripFunction.SelectedIndex;
