@@ -337,6 +337,10 @@ namespace Telveria.FW.WindowsUI.Task
                         // list is dropped here because its count does not match the clamped point
                         // count.
                         this.numCalPoints.Value = points;//会触发CaculateCalibratePoints方法
+
+                        // Called explicitly as well, so the grid is built even when numCalPoints
+                        // already held this count and no ValueChanged fired.
+                        this.CaculateCalibratePoints();
                     }
 
                     break;
@@ -598,7 +602,11 @@ namespace Telveria.FW.WindowsUI.Task
 
             calTaskData.CalPointsList = calPointsList;
 
-            calTaskData.UpdateDateTime = calTaskData.CreateDateTime = DateTime.Now;
+            calTaskData.UpdateDateTime = DateTime.Now;
+            if (this.AppMode != ApplicationMode.Edit)
+            {
+                calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
+            }
 
             calTaskData.NumberDecimalSeparator = this._numberDecimalSeparator;
 
