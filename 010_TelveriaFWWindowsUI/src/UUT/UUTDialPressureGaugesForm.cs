@@ -503,7 +503,7 @@ namespace Telveria.FW.WindowsUI.UUT
                 // strictly inside the range.
                 if (instrumentData.FirstCalDate < this.dtpFirstCalDate.MinDate || instrumentData.FirstCalDate > this.dtpFirstCalDate.MaxDate || (instrumentData.FirstCalDate > instrumentData.LastCalDate && instrumentData.LastCalDate > this.dtpLastCalDate.MinDate && instrumentData.LastCalDate < this.dtpLastCalDate.MaxDate))
                 {
-                    this.dtpFirstCalDate.Value = instrumentData.LastCalDate;
+                    this.dtpFirstCalDate.Value = (instrumentData.LastCalDate >= this.dtpFirstCalDate.MinDate && instrumentData.LastCalDate <= this.dtpFirstCalDate.MaxDate) ? instrumentData.LastCalDate : DateTime.Now.Date;
                 }
                 else
                 {
@@ -518,7 +518,7 @@ namespace Telveria.FW.WindowsUI.UUT
                 {
                     // This falls back to the first date, which the block above has already placed
                     // in the picker.
-                    this.dtpLastCalDate.Value = instrumentData.FirstCalDate;
+                    this.dtpLastCalDate.Value = this.dtpFirstCalDate.Value;
                 }
 
                 if (instrumentData.NextCalDate >= this.dtpNextCalDate.MinDate && instrumentData.NextCalDate <= this.dtpNextCalDate.MaxDate)
