@@ -262,7 +262,10 @@ namespace CalneVia.Windows.Drawing.Tolerance
                 stream.Close(); //关闭流
                 stream.Dispose();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, CharacterSet.GetValue(CharacterSet.ExportDesc, this.Language), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 this.Cursor = Cursors.Default;
