@@ -373,11 +373,11 @@ namespace Telveria.FW.Machine.FenvoLix
                     Buffer.BlockCopy(arr, 0, dataCrc, 0, arr.Length);
                     dataCrc[dataCrc.Length - 1] = (byte)(crcNum);
                     dataCrc[dataCrc.Length - 2] = (byte)(crcNum >> 8);
-                    // The chunk count is computed from the struct size, in chunks of 45 bytes.
-                    // Each chunk encodes to 60 Base64 characters. For example, a size of 100 gives
-                    // 99 / 45 + 1 = 3 chunks, covering bytes 0–44, 45–89 and 90–101. The last
+                    // The chunk count is computed from the struct size and its CRC, in chunks of 45
+                    // bytes. Each chunk encodes to 60 Base64 characters. For example, a size of 100
+                    // gives 101 / 45 + 1 = 3 chunks, covering bytes 0–44, 45–89 and 90–101. The last
                     // chunk carries the 2 CRC bytes.
-                    int textSize = (size - 1) / 45 + 1;
+                    int textSize = (dataCrc.Length - 1) / 45 + 1;
                     string msg = string.Empty;
                     for (int i = 0; i < textSize; i++)
                     {
@@ -394,9 +394,8 @@ namespace Telveria.FW.Machine.FenvoLix
                         // The chunk index is sent with each chunk so the device can reassemble the
                         // chunks in order.
                         bool ret = in811.CreateTask(i, str);
-                        // Only the result for the final chunk decides the return value. A failure
-                        // on an earlier chunk is not reported.
-                        if (i == (textSize - 1) && ret == false)
+                        // A failure on any chunk is reported.
+                        if (ret == false)
                         {
                             result = false;
                         }

@@ -408,12 +408,12 @@ namespace Telveria.FW.Machine.FenvoLix
                 buffCrc[buffCrc.Length - 1] = (byte)((_code));
                 buffCrc[buffCrc.Length - 2] = (byte)((_code) >> 8);
 
-                // The chunk count comes from the struct size, and each chunk holds at most 45
-                // bytes of the checksummed buffer. For example, a 100-byte struct gives (99)/45+1
+                // The chunk count comes from the checksummed buffer, and each chunk holds at most 45
+                // bytes of it. For example, a 100-byte struct gives (101)/45+1
                 // = 3 chunks: bytes 0–44, 45–89 and 90–101, where the last one is 12 bytes
                 // including the two checksum bytes. Each chunk is sent as Base64 together with its
                 // index.
-                int _length = (_size - 1) / 45 + 1;
+                int _length = (buffCrc.Length - 1) / 45 + 1;
                 for (int i = 0; i < _length; i++)
                 {
                     int _start = i * 45;
@@ -429,9 +429,8 @@ namespace Telveria.FW.Machine.FenvoLix
                     _st811.SetTopScreen();
                     string _strID = string.Empty;
                     bool _flag = _st811.CreateTask(i, _value);
-                    // Only the device's answer to the last chunk decides the result. A failure on
-                    // an earlier chunk does not change flag.
-                    if (i == _length - 1 && !_flag)
+                    // A failure on any chunk clears flag.
+                    if (!_flag)
                         flag = false;
                 }
 
