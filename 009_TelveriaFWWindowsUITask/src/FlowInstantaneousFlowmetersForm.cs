@@ -251,10 +251,10 @@ namespace Telveria.FW.WindowsUI.Task
                     else
                     {
                        
-                        // The flag is cleared first so that setting numCalPoints lets ValueChanged
-                        // regenerate the grid.
+                        // The flag is cleared first so that the grid is regenerated.
                         _initializeFlg = false;
                         numCalPoints.Value = calPoints;
+                        CaculateCalibratePoints();
                     }
                     break;
             }

@@ -372,10 +372,11 @@ namespace Telveria.FW.WindowsUI.Task
                         }
                         else
                         {
-                            // The flag is cleared before the count is set, so the ValueChanged
-                            // from that change spreads fresh points over the range.
+                            // The flag is cleared before the count is set, and fresh points are
+                            // then spread over the range.
                             _initializeFlg = false;
                             numCalPoints.Value = calPointsCount;
+                            CaculateCalibratePoints();
                         }
                     }
                     break;
