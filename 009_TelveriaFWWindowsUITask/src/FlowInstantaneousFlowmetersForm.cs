@@ -439,8 +439,12 @@ namespace Telveria.FW.WindowsUI.Task
                 calPoints.Add(point);
             }
             calTask.CalPointsList = calPoints;
-            // Both timestamps get the same value on add and on edit.
-            calTask.UpdateDateTime = calTask.CreateDateTime = System.DateTime.Now;
+            // The update time is set on every save; the creation time is kept when editing.
+            calTask.UpdateDateTime = System.DateTime.Now;
+            if (this.AppMode != ApplicationMode.Edit)
+            {
+                calTask.CreateDateTime = calTask.UpdateDateTime;
+            }
             // The separator comes from the culture the form was built under. double.Parse here and
             // in CheckData uses the thread's current culture.
             calTask.NumberDecimalSeparator = _numberDecimalSeparator;

@@ -604,8 +604,12 @@ namespace Telveria.FW.WindowsUI.Task
             }
             calTaskData.CalPointsList = list;
 
-            // Both timestamps are reset to now, in Edit mode as well as New mode.
-            calTaskData.UpdateDateTime = calTaskData.CreateDateTime = DateTime.Now;
+            // The update time is set on every save; the creation time is kept when editing.
+            calTaskData.UpdateDateTime = DateTime.Now;
+            if (this.AppMode != ApplicationMode.Edit)
+            {
+                calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
+            }
 
             // The separator was read once from the current culture when the form was built.
             calTaskData.NumberDecimalSeparator = _numberDecimalSeparator;
