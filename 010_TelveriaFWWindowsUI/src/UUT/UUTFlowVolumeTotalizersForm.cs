@@ -550,7 +550,7 @@ namespace Telveria.FW.WindowsUI.UUT
                 }
                 else
                 {
-                    this.dtpFirstCalDate.Value = instrumentData.LastCalDate;
+                    this.dtpFirstCalDate.Value = (instrumentData.LastCalDate >= this.dtpFirstCalDate.MinDate && instrumentData.LastCalDate <= this.dtpFirstCalDate.MaxDate) ? instrumentData.LastCalDate : DateTime.Now.Date;
                 }
                 if (instrumentData.LastCalDate >= this.dtpLastCalDate.MinDate && instrumentData.LastCalDate <= this.dtpLastCalDate.MaxDate)
                 {
@@ -558,9 +558,9 @@ namespace Telveria.FW.WindowsUI.UUT
                 }
                 else
                 {
-                    // In this mode an out-of-range last date falls back to the first date, not to
-                    // today as in Edit.
-                    this.dtpLastCalDate.Value = instrumentData.FirstCalDate;
+                    // In this mode an out-of-range last date falls back to the first date the
+                    // picker already holds, not to today as in Edit.
+                    this.dtpLastCalDate.Value = this.dtpFirstCalDate.Value;
                 }
 
                 if (instrumentData.NextCalDate >= this.dtpNextCalDate.MinDate && instrumentData.NextCalDate <= this.dtpNextCalDate.MaxDate)
