@@ -65,6 +65,16 @@ namespace Telveria.Tests
             Assert.Equal("-0.25", task.SpanErrorAsFound);
             // The as-left run was not measured: its NaN readings show as "------".
             Assert.Equal("------", task.AsLeftUpProcessList[0]);
+
+            // A range end that a float cannot hold exactly, such as 1.6, still has zero and span errors.
+            info.UUTInputMax = 1.6f;
+            info.TaskCalPointList = new List<float> { 0, 0.8f, 1.6f };
+            record.TaskCalInfo = info;
+            found.UpProcessInputPointList = found.DownProcessInputPointList = new List<float> { 0, 0.8f, 1.6f };
+            record.TaskCalData.CalDataAsFound = found;
+            task = (ADT223ACalTask)CallPrivate(new ADT223ACalTask(), "ParseADT223ATaskInfo", record, 0);
+            Assert.Equal("0.25", task.ZeroErrorAsFound);
+            Assert.Equal("-0.25", task.SpanErrorAsFound);
         }
 
         [Fact]
@@ -200,6 +210,17 @@ namespace Telveria.Tests
             FenvoLixPressureTransmitterTaskInfo ptRead = (FenvoLixPressureTransmitterTaskInfo)CallPrivate(pt, "GetTaskInfo", DeviceTask(pt.GetTaskParameters(2), TaskDoingStatus.None, 0, new float[0]), 1);
             Assert.Equal(new[] { "0", "250", "kPa", "4", "20", "mA" }, new[] { ptRead.UUTData.InputMinNativeString, ptRead.UUTData.InputMaxNativeString,
                 ptRead.UUTData.InputUnitName, ptRead.UUTData.OutputMinNativeString, ptRead.UUTData.OutputMaxNativeString, ptRead.UUTData.OutputUnitName });
+            // Read over HART in percent of range, the readings are set against the points in percent.
+            pt.UUTData.OutputItemID = (int)MeasureSignalPressureTransmitter.HART;
+            pt.HartProcess = HartProcessType.HartPVPercent;
+            pt.UUTData.ToleranceNativeValue = "0.5";
+            float[] percent = new float[Task.CYCLE_VALUE_COUNT];
+            new float[] { 0, 100.1f }.CopyTo(percent, 0);
+            new float[] { 0, 100 }.CopyTo(percent, Task.MAX_CAL_POINT_COUNT);
+            new float[] { 0, 250 }.CopyTo(percent, 4 * Task.MAX_CAL_POINT_COUNT);
+            new float[] { 0, 250 }.CopyTo(percent, 5 * Task.MAX_CAL_POINT_COUNT);
+            ptRead = (FenvoLixPressureTransmitterTaskInfo)CallPrivate(pt, "GetTaskInfo", DeviceTask(pt.GetTaskParameters(2), TaskDoingStatus.AsFound, 1, percent), 1);
+            Assert.Equal(new List<string> { "0.00", "0.10" }, ptRead.ReadingErrorDict["indicatorErrorAsFound_Up1"]);
 
             FenvoLixIPConverterTaskInfo ip = new FenvoLixIPConverterTaskInfo { UUTData = new InstrumentData { Identity = "IP-01", InputMinNativeString = "4", InputMaxNativeString = "20",
                 OutputMinNativeString = "20", OutputMaxNativeString = "100", OutputUnitName = "kPa", OutputItemID = 1 }, Repeats = 1, CalPoints = 2, CalPointsList = new List<double> { 4, 20 } };

@@ -113,6 +113,7 @@ namespace Telveria.Tests
             Assert.Equal(TransferFunction.Linear, task.TransferFun);
 
             task.UUTData = uut;
+            task.CreateDateTime = new DateTime(2024, 1, 2, 3, 4, 5);
             form = Open<RTDIndicatorsRecordersForm>(ApplicationMode.Edit, task);
             Assert.Equal("40", Get<DataGridView>(form, "dgvPoints").Rows[1].Cells[1].Value.ToString());
             Get<TextBox>(form, "txtOperator").Text = "Bob";
@@ -122,6 +123,7 @@ namespace Telveria.Tests
             task = Stored(uut);
             Assert.Equal("Bob", task.Operator);
             Assert.Equal(new List<double> { 10, 40, 100 }, task.CalPointsList);
+            Assert.Equal(new DateTime(2024, 1, 2, 3, 4, 5), task.CreateDateTime);
         }
 
         [Fact]

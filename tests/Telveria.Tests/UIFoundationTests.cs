@@ -84,6 +84,8 @@ namespace Telveria.Tests
                 Assert.False(Press(box, '-'));
                 Assert.Equal("12", box.Text);
                 Assert.True(Press(box, '\b'));
+                HoldShift(box);
+                Assert.Equal("12", Typed(box, "1A2"));
             }
         }
 
@@ -98,6 +100,8 @@ namespace Telveria.Tests
                 Assert.Equal("1,5", Typed(box, "1,5."));
                 Assert.Equal("1,23", Typed(noMinus, "-1,2,3"));
                 Assert.Equal("12,", Typed(noMinus, ".12,."));
+                HoldShift(noMinus);
+                Assert.Equal("12", Typed(noMinus, "1A2"));
             }
         }
 
@@ -124,6 +128,12 @@ namespace Telveria.Tests
             foreach (char key in keys)
                 Press(box, key);
             return box.Text;
+        }
+
+        // Holds Shift down, as typing a capital letter does.
+        private static void HoldShift(TextBox box)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Shift | Keys.A) });
         }
 
         // Raises the key as the control would; a key it does not handle is typed at the caret.
