@@ -529,9 +529,9 @@ namespace Telveria.FW.WindowsUI.Task
                 checkPoints.Add(cell);
             }
             calTask.CalPointsList = checkPoints;
-            // The update timestamp is set to now in every mode; the creation timestamp only for a new task.
+            // The update timestamp is set to now in every mode; the creation timestamp is kept when editing.
             calTask.UpdateDateTime = DateTime.Now;
-            if (this.AppMode == ApplicationMode.Add)
+            if (this.AppMode != ApplicationMode.Edit)
             {
                 calTask.CreateDateTime = calTask.UpdateDateTime;
             }

@@ -433,11 +433,10 @@ namespace Telveria.FW.WindowsUI.Task
             }
             calTask.CalPointsList = list;
 
-            DateTime now = DateTime.Now;
-            calTask.UpdateDateTime = now;
+            calTask.UpdateDateTime = DateTime.Now;
             if (this.AppMode != ApplicationMode.Edit)
             {
-                calTask.CreateDateTime = now;
+                calTask.CreateDateTime = calTask.UpdateDateTime;
             }
             // The separator was captured from CurrentCulture in the constructor and is stored with
             // the task.

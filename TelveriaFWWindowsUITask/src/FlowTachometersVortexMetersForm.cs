@@ -511,7 +511,7 @@ namespace Telveria.FW.WindowsUI.Task
             taskData.CalPointsList = pointsList;
 
             taskData.UpdateDateTime = DateTime.Now;
-            if (AppMode == ApplicationMode.Add)
+            if (AppMode != ApplicationMode.Edit)
             {
                 taskData.CreateDateTime = taskData.UpdateDateTime;
             }

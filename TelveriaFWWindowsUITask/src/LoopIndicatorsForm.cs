@@ -494,7 +494,7 @@ namespace Telveria.FW.WindowsUI.Task
             }
             calTaskData.CalPointsList = calPoints;
             calTaskData.UpdateDateTime = DateTime.Now;
-            if (this.AppMode == ApplicationMode.Add)
+            if (this.AppMode != ApplicationMode.Edit)
             {
                 calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
             }

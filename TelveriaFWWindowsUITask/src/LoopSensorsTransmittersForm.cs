@@ -494,7 +494,10 @@ namespace Telveria.FW.WindowsUI.Task
             calTaskData.CalPointsList = calPointsList;
             // The update timestamp is set to now; the creation timestamp is kept in Edit mode.
             calTaskData.UpdateDateTime = DateTime.Now;
-            if (AppMode != ApplicationMode.Edit) calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
+            if (AppMode != ApplicationMode.Edit)
+            {
+                calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
+            }
             calTaskData.NumberDecimalSeparator = _numberDecimalSeparator;
             return calTaskData;
         }

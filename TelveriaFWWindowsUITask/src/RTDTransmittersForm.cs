@@ -513,13 +513,10 @@ namespace Telveria.FW.WindowsUI.Task
                 calPointList.Add(pointValue);
             }
             calTaskData.CalPointsList = calPointList;
-            if (this.AppMode == ApplicationMode.Edit)
+            calTaskData.UpdateDateTime = DateTime.Now;
+            if (this.AppMode != ApplicationMode.Edit)
             {
-                calTaskData.UpdateDateTime = DateTime.Now;
-            }
-            else
-            {
-                calTaskData.UpdateDateTime = calTaskData.CreateDateTime = DateTime.Now;
+                calTaskData.CreateDateTime = calTaskData.UpdateDateTime;
             }
             // Captured from the current culture at construction and saved with the task. The point
             // values above were parsed under the same culture.

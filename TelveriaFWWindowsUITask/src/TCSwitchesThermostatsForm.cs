@@ -139,9 +139,9 @@ namespace Telveria.FW.WindowsUI.Task
                     // For the internal reference, any previous CJCNativeValue is left in place.
                     taskData.CJCNativeValue = this.txtInputRefValue.Text;
                 }
-                // The update time is set to now; the creation time is set only when adding.
+                // The update time is set to now; the creation time is kept when editing.
                 taskData.UpdateDateTime = DateTime.Now;
-                if (AppMode == ApplicationMode.Add)
+                if (AppMode != ApplicationMode.Edit)
                 {
                     taskData.CreateDateTime = taskData.UpdateDateTime;
                 }
