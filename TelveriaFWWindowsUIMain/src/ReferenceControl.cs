@@ -188,7 +188,7 @@ namespace Telveria.FW.WindowsUI.Main
                         ReferenceData selectedEquipmentData = (ReferenceData)dgvReference.SelectedRows[0].Tag;
 
                         equipData.ReferenceID = selectedEquipmentData.ReferenceID;
-                        equipmentControl.UpdateEquipmentData(equipData);
+                        resultState = equipmentControl.UpdateEquipmentData(equipData);
 
                         if (resultState)
                         {
@@ -199,6 +199,11 @@ namespace Telveria.FW.WindowsUI.Main
                         break;
                     default:
                         break;
+                }
+                if (!resultState)
+                {
+                    MessageBox.Show(MessageManager.GetMessage("MESSAGE_E_REFERENCE_NOT_SAVED"), MessageManager.GetMessage("MESSAGE_E_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    return;
                 }
                 if (dgvReference.Rows.Count == 0)
                 {

@@ -134,6 +134,13 @@ namespace Telveria.Tests
             Assert.Equal(new[] { "CERT-2", "recalibrated" }, new[] { stored.CertificateSN, stored.Remarks });
             Assert.Equal(reference.ReferenceVersion, stored.ReferenceVersion);
             Assert.Equal(1, _process.GetEquipmentCount());
+
+            // A reference that is gone from the database is not shown as saved: the view says so and stays in edit mode.
+            Click(view, "tsbtnEditReference");
+            _process.DeleteEquipmentData(reference);
+            Get<Control>(view, "txtCertificateSN").Text = "CERT-3";
+            Assert.Equal(new[] { "Error: The reference could not be saved." }, Click(view, "tsbtnSaveData"));
+            Assert.True(Get<Control>(view, "txtCertificateSN").Enabled);
         }
 
         [Fact]
