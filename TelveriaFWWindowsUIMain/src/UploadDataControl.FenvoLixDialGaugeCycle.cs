@@ -90,15 +90,15 @@ namespace Telveria.FW.WindowsUI.Main
                         // With tapping on, the two tapped columns push the error columns to 7 and
                         // 8; without tapping they are 5 and 6.
                         if (!PassOrFail(calTask.StandardBackhaulError, hysteresisError))
-                            this.dgvCalDataAsFoundADT761.Rows[i].Cells[7].Style.ForeColor = Color.Red;
-                        else
-                            this.dgvCalDataAsFoundADT761.Rows[i].Cells[7].Style.ForeColor = Color.Black;
-                        // Black is set explicitly as well as red so the cell never keeps a colour
-                        // from an earlier style.
-                        if (!PassOrFail(calTask.StandardReadingError, indicatorError))
                             this.dgvCalDataAsFoundADT761.Rows[i].Cells[8].Style.ForeColor = Color.Red;
                         else
                             this.dgvCalDataAsFoundADT761.Rows[i].Cells[8].Style.ForeColor = Color.Black;
+                        // Black is set explicitly as well as red so the cell never keeps a colour
+                        // from an earlier style.
+                        if (!PassOrFail(calTask.StandardReadingError, indicatorError))
+                            this.dgvCalDataAsFoundADT761.Rows[i].Cells[7].Style.ForeColor = Color.Red;
+                        else
+                            this.dgvCalDataAsFoundADT761.Rows[i].Cells[7].Style.ForeColor = Color.Black;
                     }
                     else
                     {
@@ -116,17 +116,16 @@ namespace Telveria.FW.WindowsUI.Main
                     string.Format("{0}{1}", indicatorError, indicatorError.Equals("-----") ? string.Empty : "%"),
                     string.Format("{0}{1}", hysteresisError, hysteresisError.Equals("-----") ? string.Empty : "%")
                 });
-                        // Without tapping, column 5 is coloured by the hysteresis tolerance and
-                        // column 6 by the reading tolerance, the reverse of the order the values
-                        // were added in.
+                        // Without tapping, column 5 is coloured by the reading tolerance and
+                        // column 6 by the hysteresis tolerance, the order the values were added in.
                         if (!PassOrFail(calTask.StandardBackhaulError, hysteresisError))
-                            this.dgvCalDataAsFoundADT761.Rows[i].Cells[5].Style.ForeColor = Color.Red;
-                        else
-                            this.dgvCalDataAsFoundADT761.Rows[i].Cells[5].Style.ForeColor = Color.Black;
-                        if (!PassOrFail(calTask.StandardReadingError, indicatorError))
                             this.dgvCalDataAsFoundADT761.Rows[i].Cells[6].Style.ForeColor = Color.Red;
                         else
                             this.dgvCalDataAsFoundADT761.Rows[i].Cells[6].Style.ForeColor = Color.Black;
+                        if (!PassOrFail(calTask.StandardReadingError, indicatorError))
+                            this.dgvCalDataAsFoundADT761.Rows[i].Cells[5].Style.ForeColor = Color.Red;
+                        else
+                            this.dgvCalDataAsFoundADT761.Rows[i].Cells[5].Style.ForeColor = Color.Black;
                     }
                 }
                 //AsLeft
@@ -159,13 +158,13 @@ namespace Telveria.FW.WindowsUI.Main
                     string.Format("{0}{1}", hysteresisError, hysteresisError.Equals("-----") ? string.Empty : "%")
                 });
                         if (!PassOrFail(calTask.StandardBackhaulError, hysteresisError))
-                            this.dgvCalDataAsLeftADT761.Rows[i].Cells[7].Style.ForeColor = Color.Red;
-                        else
-                            this.dgvCalDataAsLeftADT761.Rows[i].Cells[7].Style.ForeColor = Color.Black;
-                        if (!PassOrFail(calTask.StandardReadingError, indicatorError))
                             this.dgvCalDataAsLeftADT761.Rows[i].Cells[8].Style.ForeColor = Color.Red;
                         else
                             this.dgvCalDataAsLeftADT761.Rows[i].Cells[8].Style.ForeColor = Color.Black;
+                        if (!PassOrFail(calTask.StandardReadingError, indicatorError))
+                            this.dgvCalDataAsLeftADT761.Rows[i].Cells[7].Style.ForeColor = Color.Red;
+                        else
+                            this.dgvCalDataAsLeftADT761.Rows[i].Cells[7].Style.ForeColor = Color.Black;
                     }
                     else
                     {
@@ -184,13 +183,13 @@ namespace Telveria.FW.WindowsUI.Main
                     string.Format("{0}{1}", hysteresisError, hysteresisError.Equals("-----") ? string.Empty : "%")
                 });
                         if (!PassOrFail(calTask.StandardBackhaulError, hysteresisError))
-                            this.dgvCalDataAsLeftADT761.Rows[i].Cells[5].Style.ForeColor = Color.Red;
-                        else
-                            this.dgvCalDataAsLeftADT761.Rows[i].Cells[5].Style.ForeColor = Color.Black;
-                        if (!PassOrFail(calTask.StandardReadingError, indicatorError))
                             this.dgvCalDataAsLeftADT761.Rows[i].Cells[6].Style.ForeColor = Color.Red;
                         else
                             this.dgvCalDataAsLeftADT761.Rows[i].Cells[6].Style.ForeColor = Color.Black;
+                        if (!PassOrFail(calTask.StandardReadingError, indicatorError))
+                            this.dgvCalDataAsLeftADT761.Rows[i].Cells[5].Style.ForeColor = Color.Red;
+                        else
+                            this.dgvCalDataAsLeftADT761.Rows[i].Cells[5].Style.ForeColor = Color.Black;
                     }
                 }
             }

@@ -151,6 +151,8 @@ namespace Telveria.Tests
 
                 grid.CurrentCell = grid.Rows[0].Cells[1];
                 Assert.Equal(new[] { Color.Red, Color.Black }, new[] { resultAsFound, resultAsLeft }.Select(g => g.Rows[1].Cells[2].Style.ForeColor));
+                // Each point's indicator error (column 5) fails the tolerance, its hysteresis (column 6) passes.
+                Assert.Equal(new[] { Color.Red, Color.Black }, new[] { 5, 6 }.Select(c => readings.Rows[1].Cells[c].Style.ForeColor));
                 ToolStripButton last = Get<ToolStripButton>(_view, "tsbtnLastCycleAsFound"), next = Get<ToolStripButton>(_view, "tsbtnNextCycleAsFound");
                 List<string> cycles = new List<string> { cycle.Text + " " + last.Enabled + " " + next.Enabled };
                 foreach (ToolStripButton button in new[] { next, next, last })
