@@ -99,11 +99,13 @@ namespace Telveria.Tests
             using (UUTDialPressureGaugesForm form = Open(new UUTDialPressureGaugesForm(ApplicationMode.Add)))
             {
                 FillDial(form, "PG-1", "0", "1", "1");
+                Assert.True(Get<PictureBox>(form, "picState").Visible);
                 Assert.Equal(new[] { "Warning: This identity is already in use." }, Commit(form));
             }
             using (UUTFlowVolumeTotalizersForm form = Open(new UUTFlowVolumeTotalizersForm(ApplicationMode.Add)))
             {
                 Get<TextBox>(form, "txtIdentity").Text = "PG-1";
+                Assert.True(Get<PictureBox>(form, "picState").Visible);
                 Assert.Equal(new[] { "Warning: This identity is already in use." }, Commit(form));
             }
             Assert.Single(new InstrumentUIProcess().GetInstrumentDataListByIdentity("PG-1"));

@@ -90,6 +90,7 @@ namespace Telveria.FW.WindowsUI.UUT
             resources.ApplyResources(this.txtIdentity, "txtIdentity");
             this.txtIdentity.Name = "txtIdentity";
             this.txtIdentity.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtIDentity_KeyPress);
+            this.txtIdentity.TextChanged += new System.EventHandler(this.txtIdentity_TextChanged);
             // 
             // lblModel
             // 
