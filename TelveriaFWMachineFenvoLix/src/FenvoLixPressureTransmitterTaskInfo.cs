@@ -295,8 +295,8 @@ namespace Telveria.FW.Machine.FenvoLix
                         {
                             upStandardExpectedList.Add(FenvoLixMethod.IsValid((float)upStandardExpected, standardFormat));
                             downStandardExpectedList.Add("-----");
-                            // The combined indicator error for a point is taken from the up stroke
-                            // only.
+                            // Without a down value, the combined indicator error for a point is
+                            // taken from the up stroke only.
                             indicatorErrorList.Add(errorUp.ToString(rangeErrorFormat));
                             backhaulErrorList.Add("-----");
                         }
@@ -304,7 +304,7 @@ namespace Telveria.FW.Machine.FenvoLix
                         {
                             upStandardExpectedList.Add(FenvoLixMethod.IsValid((float)upStandardExpected, standardFormat));
                             downStandardExpectedList.Add(FenvoLixMethod.IsValid((float)downStandardExpected, standardFormat));
-                            indicatorErrorList.Add(errorUp.ToString(rangeErrorFormat));
+                            indicatorErrorList.Add((Math.Abs(errorUp) >= Math.Abs(errorDown) ? errorUp : errorDown).ToString(rangeErrorFormat));
                             backhaulErrorList.Add(backHaulError.ToString(rangeErrorFormat));
                         }
                     }
@@ -475,7 +475,7 @@ namespace Telveria.FW.Machine.FenvoLix
                         {
                             upStandardExpectedList.Add(FenvoLixMethod.IsValid((float)upStandardExpected, standardFormat));
                             downStandardExpectedList.Add(FenvoLixMethod.IsValid((float)downStandardExpected, standardFormat));
-                            indicatorErrorList.Add(errorUp.ToString(rangeErrorFormat));
+                            indicatorErrorList.Add((Math.Abs(errorUp) >= Math.Abs(errorDown) ? errorUp : errorDown).ToString(rangeErrorFormat));
                             backhaulErrorList.Add(backHaulError.ToString(rangeErrorFormat));
                         }
                     }

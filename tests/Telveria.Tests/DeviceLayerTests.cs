@@ -221,6 +221,10 @@ namespace Telveria.Tests
             new float[] { 0, 250 }.CopyTo(percent, 5 * Task.MAX_CAL_POINT_COUNT);
             ptRead = (FenvoLixPressureTransmitterTaskInfo)CallPrivate(pt, "GetTaskInfo", DeviceTask(pt.GetTaskParameters(2), TaskDoingStatus.AsFound, 1, percent), 1);
             Assert.Equal(new List<string> { "0.00", "0.10" }, ptRead.ReadingErrorDict["indicatorErrorAsFound_Up1"]);
+            // A larger error on the way down is the point's error and the maximum.
+            new float[] { 0, 99.7f }.CopyTo(percent, Task.MAX_CAL_POINT_COUNT);
+            ptRead = (FenvoLixPressureTransmitterTaskInfo)CallPrivate(pt, "GetTaskInfo", DeviceTask(pt.GetTaskParameters(2), TaskDoingStatus.AsFound, 1, percent), 1);
+            Assert.Equal("-0.30", ptRead.MaxReadingErrorAsFound);
 
             FenvoLixIPConverterTaskInfo ip = new FenvoLixIPConverterTaskInfo { UUTData = new InstrumentData { Identity = "IP-01", InputMinNativeString = "4", InputMaxNativeString = "20",
                 OutputMinNativeString = "20", OutputMaxNativeString = "100", OutputUnitName = "kPa", OutputItemID = 1 }, Repeats = 1, CalPoints = 2, CalPointsList = new List<double> { 4, 20 } };
