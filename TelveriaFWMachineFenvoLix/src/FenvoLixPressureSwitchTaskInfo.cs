@@ -530,8 +530,8 @@ namespace Telveria.FW.Machine.FenvoLix
             int upCount1 = FenvoLixMethod.GetZHCNDataDoubles(upPoints1);
             int downCount1 = FenvoLixMethod.GetZHCNDataDoubles(downPoints1);
 
-            // The larger point count of the two lists is used for both, so they are converted to
-            // the same length.
+            // The larger decimal count of the two lists is used for both, so they are converted
+            // with the same number of decimals.
             if (upCount1 > downCount1)
             {
                 count = upCount1;
@@ -549,7 +549,7 @@ namespace Telveria.FW.Machine.FenvoLix
             resetPoints.AddRange(downResult1.ToArray());
             ExecuteResult.Add("downRangeI", downResult1);
 
-            // This overwrites the Decimals value read from field 8 with the point count.
+            // This overwrites the Decimals value read from field 8 with that decimal count.
             this.Decimals = count;
 
             /*
